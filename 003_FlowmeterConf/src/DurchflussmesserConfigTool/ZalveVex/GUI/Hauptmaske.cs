@@ -1,0 +1,714 @@
+using EEPROM_IO;
+using ALREREL;
+
+using System;
+using System.Text;
+using System.Windows.Forms;
+using System.Diagnostics;
+using System.Resources;
+using System.Linq;
+using ZalveVex.Properties;
+using System.Security;
+using ZalveVex.FPPtool;
+using ZalveVex.XMLcryp;
+
+namespace ZalveVex.GUI
+{
+	public partial class Hauptmaske : Form
+	{
+		private void FuelleCboA2Messgroesse()
+		{
+			cboA2Messgroesse.Items.Clear();
+			int selectedIndex = cboA2AusgangsArt.SelectedIndex;
+			switch (selectedIndex)
+			{
+			case 0:
+				for (eeMessgroesseA2Schalter eeMessgroesseA2Schalter = eeMessgroesseA2Schalter.mgTemperatur; (int)eeMessgroesseA2Schalter < 4; eeMessgroesseA2Schalter++)
+				{
+					cboA2Messgroesse.Items.Add((object)_locRM.GetString(eeMessgroesseA2Schalter.ToString()));
+				}
+				break;
+			case 1:
+			{
+				for (eeMessgroesseA2Impuls eeMessgroesseA2Impuls = eeMessgroesseA2Impuls.mgVerbrauch; (int)eeMessgroesseA2Impuls < 1; eeMessgroesseA2Impuls++)
+				{
+					cboA2Messgroesse.Items.Add((object)_locRM.GetString(eeMessgroesseA2Impuls.ToString()));
+				}
+				break;
+			}
+			}
+			if (0 < cboA2Messgroesse.Items.Count)
+			{
+				cboA2Messgroesse.SelectedIndex = 0;
+			}
+		}
+
+		private void FuelleCboA2MessgroesseEinheit()
+		{
+			string postfix = ((!rbtnA2US.Checked) ? "SI" : "US");
+			cboA2MBvonEinh.Items.Clear();
+			int selectedIndex = cboA2AusgangsArt.SelectedIndex;
+			switch (selectedIndex)
+			{
+			case 0:
+				switch (cboA2Messgroesse.SelectedIndex)
+				{
+				case 3:
+					if (rbtnA2US.Checked)
+					{
+						for (eeMassendurchflussEinheitUS eeMassendurchflussEinheitUS = eeMassendurchflussEinheitUS.mekg_h; (int)eeMassendurchflussEinheitUS < 2; eeMassendurchflussEinheitUS++)
+						{
+							cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeMassendurchflussEinheitUS.ToString() + postfix));
+						}
+					}
+					else
+					{
+						for (eeMassendurchflussEinheitSI eeMassendurchflussEinheitSI = eeMassendurchflussEinheitSI.mekg_h; (int)eeMassendurchflussEinheitSI < 3; eeMassendurchflussEinheitSI++)
+						{
+							cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeMassendurchflussEinheitSI.ToString() + postfix));
+						}
+					}
+					break;
+				case 1:
+				{
+					for (eeNormstroemungEinheit eeNormstroemungEinheit = eeNormstroemungEinheit.mem_sec; (int)eeNormstroemungEinheit < 1; eeNormstroemungEinheit++)
+					{
+						cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeNormstroemungEinheit.ToString() + postfix));
+					}
+					break;
+				}
+				case 2:
+					if (rbtnA2US.Checked)
+					{
+						for (eeNormvolumendurchflussEinheitUS eeNormvolumendurchflussEinheitUS = eeNormvolumendurchflussEinheitUS.mem3_min; (int)eeNormvolumendurchflussEinheitUS < 2; eeNormvolumendurchflussEinheitUS++)
+						{
+							cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeNormvolumendurchflussEinheitUS.ToString() + postfix));
+						}
+					}
+					else
+					{
+						for (eeNormvolumendurchflussEinheitSI eeNormvolumendurchflussEinheitSI = eeNormvolumendurchflussEinheitSI.mem3_h; (int)eeNormvolumendurchflussEinheitSI < 3; eeNormvolumendurchflussEinheitSI++)
+						{
+							cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeNormvolumendurchflussEinheitSI.ToString() + postfix));
+						}
+					}
+					break;
+				case 0:
+				{
+					for (eeTemperaturEinheit eeTemperaturEinheit = eeTemperaturEinheit.meGrad; (int)eeTemperaturEinheit < 1; eeTemperaturEinheit++)
+					{
+						cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeTemperaturEinheit.ToString() + postfix));
+					}
+					break;
+				}
+				}
+				break;
+			case 1:
+				if (cboA2Messgroesse.SelectedIndex == 0)
+				{
+					for (eeVolumenEinheit eeVolumenEinheit = eeVolumenEinheit.mem3; (int)eeVolumenEinheit < 1; eeVolumenEinheit++)
+					{
+						cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeVolumenEinheit.ToString() + postfix));
+					}
+				}
+				break;
+			}
+			cboA2MBvonEinh.SelectedIndex = ((0 < cboA2MBvonEinh.Items.Count) ? 0 : (-1));
+		}
+
+		private void AendereMesswertEinheitInTabAusgang2()
+		{
+			int num = HoleIndexFuerMessgroesseEinheit(_mgA1Alt, (rbtnA1US.Checked ? ALREREL.Einheit.US : ALREREL.Einheit.SI));
+			Trace.WriteLine("AendereMesswertEinheitInTabAusgang2...");
+			FuelleCboA2MessgroesseEinheit();
+			if (-1 < num)
+			{
+				if (num < cboA2MBvonEinh.Items.Count)
+				{
+					try
+					{
+						cboA2MBvonEinh.SelectedIndex = num;
+					}
+					catch
+					{
+						if (cboA2MBvonEinh.Items.Count == 0)
+						{
+							cboA2MBvonEinh.SelectedIndex = -1;
+						}
+						else
+						{
+							cboA2MBvonEinh.SelectedIndex = 0;
+						}
+					}
+				}
+				else if (cboA2MBvonEinh.Items.Count == 0)
+				{
+					cboA2MBvonEinh.SelectedIndex = -1;
+				}
+				else
+				{
+					cboA2MBvonEinh.SelectedIndex = 0;
+				}
+				AktiviereFelderNachAenderungA2MessbereichEinheit();
+			}
+			lblA2ImpulswertEinh.Text = _locRM.GetString(eeVolumenEinheit.mem3.ToString() + (rbtnA2US.Checked ? "US" : "SI"));
+			BerechneLimitsFuerImpulsLaengeA2();
+			BerechneWerteUndLimitsFuerImpulsWertA2();
+		}
+
+		private void KorrekturFuerNeuesMediumInTabAusgang2()
+		{
+			BerechneWerteUndLimitsFuerMessgroessenA2();
+		}
+
+		private ALREREL.Messgroesse ErmittleA2MessgroesseIdVonMessgroesseUndMesseinheit()
+		{
+			ALREREL.Messgroesse result = ALREREL.Messgroesse.mgTemperatur;
+			int selectedIndex = cboA2AusgangsArt.SelectedIndex;
+			switch (selectedIndex)
+			{
+			case 0:
+			{
+				switch (cboA2Messgroesse.SelectedIndex)
+				{
+				case 3:
+					if (rbtnA2US.Checked)
+					{
+						switch (cboA2MBvonEinh.SelectedIndex)
+						{
+						case 0:
+							result = ALREREL.Messgroesse.mgMandlStromVerbrauch;
+							break;
+						default:
+							result = ALREREL.Messgroesse.mgMassenStromMandlVerbrauch;
+							break;
+						}
+					}
+					else
+					{
+						switch (cboA2MBvonEinh.SelectedIndex)
+						{
+						case 0:
+							result = ALREREL.Messgroesse.mgMandlStromVerbrauch;
+							break;
+						case 2:
+							result = ALREREL.Messgroesse.mgNormstroemungMoment;
+							break;
+						default:
+							result = ALREREL.Messgroesse.mgMassenStromMandlVerbrauch;
+							break;
+						}
+					}
+					break;
+				case 1:
+					result = ALREREL.Messgroesse.mgNormstroemung;
+					break;
+				case 2:
+					if (rbtnA2US.Checked)
+					{
+						switch (cboA2MBvonEinh.SelectedIndex)
+						{
+						case 1:
+							result = ALREREL.Messgroesse.mgNVolumenVerbrauchTot;
+							break;
+						default:
+							result = ALREREL.Messgroesse.mgNormvolumenstromMomentanWert;
+							break;
+						}
+					}
+					else
+					{
+						switch (cboA2MBvonEinh.SelectedIndex)
+						{
+						case 2:
+							result = ALREREL.Messgroesse.mgNVolumenVerbrauchTot;
+							break;
+						case 0:
+							result = ALREREL.Messgroesse.mgNVolumenVerbrauch;
+							break;
+						default:
+							result = ALREREL.Messgroesse.mgNormvolumenstromMomentanWert;
+							break;
+						}
+					}
+					break;
+				case 0:
+					result = ALREREL.Messgroesse.mgTemperatur;
+					break;
+				}
+				break;
+			}
+			case 1:
+			{
+				result = ALREREL.Messgroesse.mgImpuls;
+				break;
+			}
+			}
+			return result;
+		}
+
+		private void BerechneLimitsFuerMessgroessenA2()
+		{
+			string text = "";
+			int nachkomma_wert = 0;
+			int nachkomma_limit = 0;
+			decimal num = Decimal.One;
+			int selectedIndex = cboA2AusgangsArt.SelectedIndex;
+			switch (selectedIndex)
+			{
+			case 0:
+				switch (cboA2Messgroesse.SelectedIndex)
+				{
+				case 3:
+					CfgDezimalMassenstrom(out nachkomma_wert, out nachkomma_limit);
+					break;
+				case 1:
+					CfgDezimalNormstroemung(out nachkomma_wert, out nachkomma_limit);
+					break;
+				case 2:
+					CfgDezimalNormvolumenstrom(out nachkomma_wert, out nachkomma_limit);
+					break;
+				case 0:
+					CfgDezimalTemperatur(out nachkomma_wert, out nachkomma_limit);
+					break;
+				}
+				break;
+			case 1:
+				if (cboA2Messgroesse.SelectedIndex == 0)
+				{
+					CfgDezimalVerbrauch(out nachkomma_wert, out nachkomma_limit);
+				}
+				break;
+			}
+			for (int i = 0; i < nachkomma_wert && i < 3; i++)
+			{
+				num /= 10m;
+			}
+			if (-1 < cboA2Messgroesse.SelectedIndex && -1 < cboA2MBvonEinh.SelectedIndex)
+			{
+				string text2 = "";
+				ALREREL.Messgroesse messgroesse = ErmittleA2MessgroesseIdVonMessgroesseUndMesseinheit();
+				float min;
+				float max;
+				BerechneLimitsFuerMessgroesse(messgroesse, fixedMaxValues: false, out min, out max);
+				float min2;
+				float max2;
+				BerechneLimitsFuerMessgroesse(messgroesse, fixedMaxValues: true, out min2, out max2);
+				text2 = "0.";
+				for (int j = 0; j < nachkomma_limit; j++)
+				{
+					text2 += "0";
+				}
+				text = string.Format("{0} {1:" + text2 + "} ... {2:" + text2 + "} {3}", new object[4]
+				{
+					_locRM.GetString("infoMessbereich"),
+					min,
+					max,
+					cboA2MBvonEinh.SelectedItem.ToString()
+				});
+				try
+				{
+					txtA2MBvon.Minimum = (decimal)min2;
+					txtA2MBvon.Maximum = (decimal)max2;
+					txtA2MBbis.Minimum = (decimal)min2;
+					txtA2MBbis.Maximum = (decimal)max2;
+					txtA2Schaltpunkt1.Minimum = (decimal)min;
+					txtA2Schaltpunkt1.Maximum = (decimal)max;
+					txtA2Schaltpunkt2.Minimum = (decimal)min;
+					txtA2Schaltpunkt2.Maximum = (decimal)max;
+				}
+				catch
+				{
+				}
+			}
+			lblA2MbBereich.Text = text;
+			txtA2MBvon.DecimalPlaces = nachkomma_wert;
+			txtA2MBbis.DecimalPlaces = nachkomma_wert;
+			txtA2MBvon.Increment = num;
+			txtA2MBbis.Increment = num;
+			txtA2Schaltpunkt1.DecimalPlaces = nachkomma_wert;
+			txtA2Schaltpunkt2.DecimalPlaces = nachkomma_wert;
+			txtA2Schaltpunkt1.Increment = num;
+			txtA2Schaltpunkt2.Increment = num;
+		}
+
+		private void BerechneWerteUndLimitsFuerMessgroessenA2()
+		{
+			ALREREL.Messgroesse messgroesse = ErmittleA2MessgroesseIdVonMessgroesseUndMesseinheit();
+			decimal num = txtA2MBvon.Value;
+			decimal num2 = txtA2MBbis.Value;
+			decimal num3 = txtA2Schaltpunkt1.Value;
+			decimal num4 = txtA2Schaltpunkt2.Value;
+			decimal num5 = num;
+			decimal num6 = num2;
+			decimal num7 = num3;
+			decimal num8 = num4;
+			bool flag = _MediumSet._FaktorAkt != _MediumSet._FaktorNeu || _MediumSet._SetAkt != _MediumSet._SetNeu;
+			if (_mgA2Alt != messgroesse || flag)
+			{
+				Trace.WriteLine("BerechneWerteUndLimitsFuerMessgroessenA2: Messwerteinheit oder Medium-Faktor geändert");
+				num5 = (decimal)BerechneWertFuerMesswerteEinheit((float)num, _mgA2Alt, messgroesse, _aktDlgEinheit);
+				num6 = (decimal)BerechneWertFuerMesswerteEinheit((float)num2, _mgA2Alt, messgroesse, _aktDlgEinheit);
+				num7 = (decimal)BerechneWertFuerMesswerteEinheit((float)num3, _mgA2Alt, messgroesse, _aktDlgEinheit);
+				num8 = (decimal)BerechneWertFuerMesswerteEinheit((float)num4, _mgA2Alt, messgroesse, _aktDlgEinheit);
+				_mgA2Alt = messgroesse;
+			}
+			if (rbtnA1US.Checked && _aktDlgEinheit == ALREREL.Einheit.SI)
+			{
+				num5 = (decimal)SIzuUS((float)num5, messgroesse);
+				num6 = (decimal)SIzuUS((float)num6, messgroesse);
+				num7 = (decimal)SIzuUS((float)num7, messgroesse);
+				num8 = (decimal)SIzuUS((float)num8, messgroesse);
+			}
+			if (rbtnA1SI.Checked && _aktDlgEinheit == ALREREL.Einheit.US)
+			{
+				num5 = (decimal)USzuSI((float)num5, messgroesse);
+				num6 = (decimal)USzuSI((float)num6, messgroesse);
+				num7 = (decimal)USzuSI((float)num7, messgroesse);
+				num8 = (decimal)USzuSI((float)num8, messgroesse);
+			}
+			try
+			{
+				txtA2MBvon.Minimum = ((num >= num5) ? num5 : num) - 1m;
+				txtA2MBvon.Maximum = ((num > num5) ? num : num5) + 1m;
+				txtA2MBvon.Value = num5;
+			}
+			catch (Exception ex)
+			{
+				SchreibeMeldungInListe(_locRM.GetString("logA2MBvon"), ex.Message);
+			}
+			try
+			{
+				txtA2MBbis.Minimum = ((num2 >= num6) ? num6 : num2) - 1m;
+				txtA2MBbis.Maximum = ((num2 > num6) ? num2 : num6) + 1m;
+				txtA2MBbis.Value = num6;
+			}
+			catch (Exception ex2)
+			{
+				SchreibeMeldungInListe(_locRM.GetString("logA2MBbis"), ex2.Message);
+			}
+			try
+			{
+				txtA2Schaltpunkt1.Minimum = ((num3 >= num7) ? num7 : num3) - 1m;
+				txtA2Schaltpunkt1.Maximum = ((num3 > num7) ? num3 : num7) + 1m;
+				txtA2Schaltpunkt1.Value = num7;
+			}
+			catch (Exception ex3)
+			{
+				SchreibeMeldungInListe(_locRM.GetString("logA2Schaltpunkt1"), ex3.Message);
+			}
+			try
+			{
+				txtA2Schaltpunkt2.Minimum = ((num4 >= num8) ? num8 : num4) - 1m;
+				txtA2Schaltpunkt2.Maximum = ((num4 > num8) ? num4 : num8) + 1m;
+				txtA2Schaltpunkt2.Value = num8;
+			}
+			catch (Exception ex4)
+			{
+				SchreibeMeldungInListe(_locRM.GetString("logA2Schaltpunkt2"), ex4.Message);
+			}
+			BerechneLimitsFuerMessgroessenA2();
+		}
+
+		private void BerechneLimitsFuerImpulsLaengeA2()
+		{
+			string text = "";
+			decimal num = 1m;
+			string text2 = "";
+			Trace.WriteLine("BerechneLimitsFuerImpulsLaengeA2...");
+			CfgLimitImpulsBreiteMinMax(out double min, out double max);
+			CfgDezimalImpulsbreite(out var nachkomma_wert, out var nachkomma_limit);
+			for (int i = 0; i < nachkomma_wert && i < 3; i++)
+			{
+				num /= 10m;
+			}
+			text2 = "0.";
+			for (int j = 0; j < nachkomma_limit; j++)
+			{
+				text2 += "0";
+			}
+			text = string.Format("{0:" + text2 + "} ... {1:" + text2 + "} sec", min, max);
+			lblA2ILaengeBereich.Text = text;
+			txtA2Impulslaenge.DecimalPlaces = nachkomma_wert;
+			txtA2Impulslaenge.Increment = num;
+			txtA2Impulslaenge.Minimum = (decimal)min;
+			txtA2Impulslaenge.Maximum = (decimal)max;
+		}
+
+		private void BerechneLimitsFuerImpulsWertA2()
+		{
+			string text = "";
+			decimal num = 1m;
+			string text3 = "";
+			string str = "";
+			Trace.WriteLine("BerechneLimitsFuerImpulsWertA2...");
+			CfgDezimalImpulswert(out var nachkomma_wert, out var nachkomma_limit);
+			CfgLimitImpulsWertMinMax(out var myMin, out var myMax);
+			float num2 = (float)myMin;
+			float num3 = (float)myMax;
+			if (rbtnA2US.Checked)
+			{
+				num2 = SIzuUS(num2, ALREREL.Messgroesse.mgImpuls);
+				num3 = SIzuUS(num3, ALREREL.Messgroesse.mgImpuls);
+			}
+			for (int i = 0; i < nachkomma_wert && i < 3; i++)
+			{
+				num /= 10m;
+			}
+			text3 = "###,###,###,##0.";
+			for (int j = 0; j < nachkomma_limit; j++)
+			{
+				text3 += "0";
+			}
+			str = _locRM.GetString(eeVolumenEinheit.mem3.ToString() + (rbtnA2US.Checked ? "US" : "SI"));
+			text = string.Format("{0:" + text3 + "} ... {1:" + text3 + "} {2}", num2, num3, str);
+			lblA2IWertBereich.Text = text;
+			txtA2Impulswert.DecimalPlaces = nachkomma_wert;
+			txtA2Impulswert.Increment = num;
+			txtA2Impulswert.Minimum = (decimal)num2;
+			txtA2Impulswert.Maximum = (decimal)num3;
+			lblA2ImpulswertEinh.Text = str;
+		}
+
+		private void BerechneWerteUndLimitsFuerImpulsWertA2()
+		{
+			decimal val = (decimal)_tm.ALREREL_A2ImpulswertDlg;
+			Trace.WriteLine("BerechneWerteUndLimitsFuerImpulsWertA2...");
+			if (rbtnA1US.Checked && _aktDlgEinheit == ALREREL.Einheit.SI)
+			{
+				val = (decimal)BerechneVolumenUS((float)txtA2Impulswert.Value);
+			}
+			if (rbtnA1SI.Checked && _aktDlgEinheit == ALREREL.Einheit.US)
+			{
+				val = (decimal)BerechneVolumenSI((float)txtA2Impulswert.Value);
+			}
+			BerechneLimitsFuerImpulsWertA2();
+			val = ((val < txtA2Impulswert.Minimum) ? txtA2Impulswert.Minimum : val);
+			val = ((val > txtA2Impulswert.Maximum) ? txtA2Impulswert.Maximum : val);
+			try
+			{
+				txtA2Impulswert.Value = val;
+			}
+			catch (Exception ex)
+			{
+				SchreibeMeldungInListe(_locRM.GetString("logA2Impulswert"), ex.Message);
+				txtA2Impulswert.Value = txtA2Impulswert.Minimum;
+			}
+		}
+
+		private double Divisor(double div)
+		{
+			if (0.0 != div)
+			{
+				return div;
+			}
+			return 1.0;
+		}
+
+		private float Divisor(float div)
+		{
+			if (0f != div)
+			{
+				return div;
+			}
+			return 1f;
+		}
+
+		private float SIzuUS(float si, ALREREL.Messgroesse mg)
+		{
+			float num = si;
+			switch (mg)
+			{
+			case ALREREL.Messgroesse.mgTemperatur:
+			case ALREREL.Messgroesse.mgTemperaturMBvon:
+			case ALREREL.Messgroesse.mgTemperaturMBbis:
+			case ALREREL.Messgroesse.mgTemperaturGrad:
+				num = si * 1.8f + 32f;
+				break;
+			case ALREREL.Messgroesse.mgNormstroemung:
+			case ALREREL.Messgroesse.mgNormstroemungMBvon:
+			case ALREREL.Messgroesse.mgNormstroemungMBbis:
+				num = (float)((double)si / Divisor(_param.Faktor_SFPM));
+				break;
+			case ALREREL.Messgroesse.mgMandlStrom:
+			case ALREREL.Messgroesse.mgMassenStromMandl:
+			case ALREREL.Messgroesse.mgMassenStromMBvon:
+			case ALREREL.Messgroesse.mgMassenStromMBbis:
+				num = (float)((double)si / Divisor(_param.Faktor_SLPM));
+				break;
+			case ALREREL.Messgroesse.mgNVolumenVerbrauchTot:
+				num = (float)((double)si / 1000.0 / 60.0 / Divisor(_param.Faktor_SLPM));
+				break;
+			case ALREREL.Messgroesse.mgNormvolumenstrom:
+				num = (float)((double)si / 1000.0 / Divisor(_param.Faktor_SLPM));
+				break;
+			case ALREREL.Messgroesse.mgNVolumenVerbrauch:
+				num = (float)((double)si / 60.0 / 60.0 / Divisor(_param.Faktor_SCFM));
+				break;
+			case ALREREL.Messgroesse.mgNormvolumenstromMomentanWert:
+				num = (float)((double)si / 60.0 / Divisor(_param.Faktor_SCFM));
+				break;
+			case ALREREL.Messgroesse.mgImpuls:
+			case ALREREL.Messgroesse.mgVolumenMBvon:
+			case ALREREL.Messgroesse.mgVolumenMBbis:
+				num = (float)((double)si * _param.Faktor_M3ZuFt3);
+				break;
+			case ALREREL.Messgroesse.mgDruck:
+			case ALREREL.Messgroesse.mgDruckMBvon:
+			case ALREREL.Messgroesse.mgDruckMBbis:
+				num = (float)((double)si * _param.Faktor_BarZuPsi);
+				break;
+			case ALREREL.Messgroesse.mgDruckBetriebsDruckBar:
+				si /= 1000f;
+				num = (float)((double)si * _param.Faktor_BarZuPsi);
+				break;
+			}
+			return num;
+		}
+
+		private float USzuSI(float us, ALREREL.Messgroesse mg)
+		{
+			float num = us;
+			switch (mg)
+			{
+			case ALREREL.Messgroesse.mgTemperatur:
+			case ALREREL.Messgroesse.mgTemperaturMBvon:
+			case ALREREL.Messgroesse.mgTemperaturMBbis:
+			case ALREREL.Messgroesse.mgTemperaturGrad:
+				num = (us - 32f) / 1.8f;
+				break;
+			case ALREREL.Messgroesse.mgNormstroemung:
+			case ALREREL.Messgroesse.mgNormstroemungMBvon:
+			case ALREREL.Messgroesse.mgNormstroemungMBbis:
+				num = (float)((double)us * _param.Faktor_SFPM);
+				break;
+			case ALREREL.Messgroesse.mgMandlStrom:
+			case ALREREL.Messgroesse.mgMassenStromMandl:
+			case ALREREL.Messgroesse.mgMassenStromMBvon:
+			case ALREREL.Messgroesse.mgMassenStromMBbis:
+				num = (float)((double)us * _param.Faktor_SLPM);
+				break;
+			case ALREREL.Messgroesse.mgNVolumenVerbrauchTot:
+				num = (float)((double)us * _param.Faktor_SLPM * 1000.0 * 60.0);
+				break;
+			case ALREREL.Messgroesse.mgNormvolumenstrom:
+				num = (float)((double)us * _param.Faktor_SLPM * 1000.0);
+				break;
+			case ALREREL.Messgroesse.mgNVolumenVerbrauch:
+				num = (float)((double)us * _param.Faktor_SCFM * 60.0 * 60.0);
+				break;
+			case ALREREL.Messgroesse.mgNormvolumenstromMomentanWert:
+				num = (float)((double)us * _param.Faktor_SCFM * 60.0);
+				break;
+			case ALREREL.Messgroesse.mgImpuls:
+			case ALREREL.Messgroesse.mgVolumenMBvon:
+			case ALREREL.Messgroesse.mgVolumenMBbis:
+				num = (float)((double)us / Divisor(_param.Faktor_M3ZuFt3));
+				break;
+			case ALREREL.Messgroesse.mgDruck:
+			case ALREREL.Messgroesse.mgDruckMBvon:
+			case ALREREL.Messgroesse.mgDruckMBbis:
+				num = (float)((double)us / Divisor(_param.Faktor_BarZuPsi));
+				break;
+			case ALREREL.Messgroesse.mgDruckBetriebsDruckBar:
+				num = (float)((double)us / Divisor(_param.Faktor_BarZuPsi));
+				num *= 1000f;
+				break;
+			}
+			return num;
+		}
+
+		private void BerechneLimitsFuerMessgroesse(ALREREL.Messgroesse mg, bool fixedMaxValues, out float min, out float max)
+		{
+			ALREREL.Messgroesse mg2 = mg;
+			float minNormstroemung = _tm.NormstroemungMBvon;
+			float? maxNormstroemung;
+			if (!fixedMaxValues)
+			{
+				maxNormstroemung = _tm.NormstroemungMBbis;
+			}
+			else
+			{
+				maxNormstroemung = null;
+			}
+			BerechneLimitsFuerMessgroesse(mg2, minNormstroemung, maxNormstroemung, out min, out max);
+		}
+
+		private void BerechneLimitsFuerMessgroesse(ALREREL.Messgroesse mg, float minNormstroemung, float? maxNormstroemung, out float min, out float max)
+		{
+			min = 0f;
+			max = 0f;
+			switch (mg)
+			{
+			case ALREREL.Messgroesse.mgNormstroemungMoment:
+			case ALREREL.Messgroesse.mgMandlStrom:
+			case ALREREL.Messgroesse.mgNormstroemung:
+			case ALREREL.Messgroesse.mgMassenStromMandlVerbrauch:
+			case ALREREL.Messgroesse.mgMandlStromVerbrauch:
+			case ALREREL.Messgroesse.mgMassenStromMandl:
+			case ALREREL.Messgroesse.mgNormvolumenstromMomentanWert:
+			case ALREREL.Messgroesse.mgNVolumenVerbrauch:
+			case ALREREL.Messgroesse.mgNVolumenVerbrauchTot:
+			case ALREREL.Messgroesse.mgNormvolumenstrom:
+			{
+				ALREREL.Einheit einheit2 = ((!rbtnA1US.Checked) ? ALREREL.Einheit.SI : ALREREL.Einheit.US);
+				min = BerechneWertAusNormstroemung(minNormstroemung, mg, einheit2);
+				max = ((!maxNormstroemung.HasValue) ? ((einheit2 == ALREREL.Einheit.SI) ? _fixedUpperLimitsSI[mg] : _fixedUpperLimitsUS[mg]) : BerechneWertAusNormstroemung(maxNormstroemung.Value, mg, einheit2));
+				Trace.WriteLine($"BerechneLimitsFuerMessgroesse.... {mg}: Limit = {min}...{max} {einheit2}");
+				break;
+			}
+			case ALREREL.Messgroesse.mgTemperatur:
+				min = _tm.ALREREL_TemperaturMBvon;
+				max = _tm.ALREREL_TemperaturMBbis;
+				if (rbtnA1US.Checked)
+				{
+					min = SIzuUS(min, ALREREL.Messgroesse.mgTemperatur);
+					max = SIzuUS(max, ALREREL.Messgroesse.mgTemperatur);
+				}
+				Trace.WriteLine($"BerechneLimitsFuerMessgroesse.... {mg}: Limit = {min}...{max}");
+				break;
+			default:
+				Trace.WriteLine($"BerechneLimitsFuerMessgroesse.... {mg}: Limit = {min}...{max}");
+				break;
+			}
+		}
+
+		private float BerechneWertFuerMesswerteEinheit(float wertAlt, ALREREL.Messgroesse mgAlt, ALREREL.Messgroesse mgNeu, ALREREL.Einheit einh)
+		{
+			float result = 0f;
+			switch (mgAlt)
+			{
+			case ALREREL.Messgroesse.mgNormstroemungMoment:
+			case ALREREL.Messgroesse.mgMassenStromMandlVerbrauch:
+			case ALREREL.Messgroesse.mgMandlStromVerbrauch:
+				if (ALREREL.Einheit.US == einh)
+				{
+					result = MediumKorrektur(BerechneMassenstromFuerMesswerteEinheitUS(wertAlt, mgAlt, mgNeu), eeWertHerkunft.whEingabewert);
+				}
+				else
+				{
+					result = MediumKorrektur(BerechneMassenstromFuerMesswerteEinheitSI(wertAlt, mgAlt, mgNeu), eeWertHerkunft.whEingabewert);
+				}
+				break;
+			case ALREREL.Messgroesse.mgMassenStromMandl:
+			case ALREREL.Messgroesse.mgNormvolumenstromMomentanWert:
+			case ALREREL.Messgroesse.mgNVolumenVerbrauch:
+			case ALREREL.Messgroesse.mgNVolumenVerbrauchTot:
+			case ALREREL.Messgroesse.mgNormvolumenstrom:
+				if (ALREREL.Einheit.US == einh)
+				{
+					result = MediumKorrektur(BerechneVolumenstromFuerMesswerteEinheitUS(wertAlt, mgAlt, mgNeu), eeWertHerkunft.whEingabewert);
+				}
+				else
+				{
+					result = MediumKorrektur(BerechneVolumenstromFuerMesswerteEinheitSI(wertAlt, mgAlt, mgNeu), eeWertHerkunft.whEingabewert);
+				}
+				break;
+			default:
+				result = wertAlt;
+				break;
+			}
+			return result;
+		}
+	}
+}
