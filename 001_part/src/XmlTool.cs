@@ -135,8 +135,8 @@ namespace XMLcryp{
 			StreamWriter dw = null;
 			try{
 				ICryptoTransform encrypt = new RijndaelManaged().CreateEncryptor(_key, _IV);
-				dw = new StreamWriter(ziel, false, Encoding.Default);
-				CryptoStream cryptostreamEnd = new CryptoStream(dw.BaseStream, encrypt, CryptoStreamMode.Write );
+				dw = new StreamWriter(ziel, false, new UTF8Encoding(false));
+				CryptoStream cryptostreamEnd = new CryptoStream(dw.BaseStream, encrypt, CryptoStreamMode.Write, true);
 				_DataSet.WriteXml(cryptostreamEnd);
 
 				cryptostreamEnd.Close();

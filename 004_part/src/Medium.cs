@@ -211,8 +211,8 @@ namespace Medium
         ICryptoTransform enc = cneu.CreateEncryptor(_key, _IV);
 
         //Ab gehts ...
-        tmpStream = new StreamWriter(pfad, false, Encoding.Default);
-        CryptoStream cStream = new CryptoStream(tmpStream.BaseStream, enc, CryptoStreamMode.Write);
+        tmpStream = new StreamWriter(pfad, false, new UTF8Encoding(false));
+        CryptoStream cStream = new CryptoStream(tmpStream.BaseStream, enc, CryptoStreamMode.Write, true);
         _DataSet.WriteXml(cStream);
         cStream.Close();
         cStream = null;

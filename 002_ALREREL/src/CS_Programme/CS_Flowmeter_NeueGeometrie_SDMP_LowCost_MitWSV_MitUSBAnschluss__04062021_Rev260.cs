@@ -8,13 +8,8 @@ using System.Threading;
 
 namespace ALREREL
 {
-    public enum Geraet { EE77x = 0xF6, HF730USB = 200};
 
     #region B0xDC
-    public enum Baudrate { Baud1200, Baud2400, Baud4800, Baud9600, Baud19200, Baud38400, Baud57600, Baud600 };
-    public enum Parity { None, Odd, Even };
-    public enum Stopbits { ONE, TWO };
-    public enum RelaisMode { Schliesser = 0, Wechsler = 2, Oeffner = 3 };
     #endregion
 
     public partial class Transmitter

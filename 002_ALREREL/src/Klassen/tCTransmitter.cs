@@ -99,10 +99,10 @@ namespace ALREREL
             set { _97_SWVersion = value; }
         }
 
-        public DateTime EE97_JustDatumElvokal
+        public DateTime EE97_JustDatumJalvirix
         {
-            get { return _97_JustDatumElvokal; }
-            set { _97_JustDatumElvokal = value; }
+            get { return _97_JustDatumJalvirix; }
+            set { _97_JustDatumJalvirix = value; }
         }
 
         public DateTime EE97_JustDatumWerk
@@ -377,7 +377,7 @@ namespace ALREREL
             EE97_Modell = "";
             EE97_Seriennummer = "";
             EE97_SWVersion = "";
-            EE97_JustDatumElvokal = DateTime.Now;
+            EE97_JustDatumJalvirix = DateTime.Now;
             EE97_JustDatumWerk = DateTime.Now;
             EE97_LuftdruckWerk = 0;
             EE97_TemperaturWerk = 0;
@@ -406,7 +406,7 @@ namespace ALREREL
             {
                 try
                 {
-                    m_Com = new SerialPort(ComPort, 9600, Parity.None, 8, StopBits.One);
+                    m_Com = new SerialPort(ComPort, 9600, System.IO.Ports.Parity.None, 8, StopBits.One);
                     m_Com.ReadTimeout = 5000;
                     m_Com.WriteTimeout = 500;
                     m_Com.Open();
@@ -980,7 +980,7 @@ namespace ALREREL
                                 {
                                     blnErfolgreich = true;
                                     Klartext = LeseTextAusEmpfangsbuffer(6, m_Antwort[5]);
-                                    if (adr == Geraet.ALREREL)
+                                    if (adr == Geraet.EE77x)
                                     {
                                         ALREREL_Modell = Klartext;
                                         System.Diagnostics.Trace.WriteLine(String.Format("{0,40}: ALREREL = '{1}'", "ModellKlartextausgeben()", Klartext));

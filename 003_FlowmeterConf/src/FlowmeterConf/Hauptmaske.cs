@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using ALREREL;
-using ZalveVex.Medium;
 
 namespace ZalveVex.GUI
 {

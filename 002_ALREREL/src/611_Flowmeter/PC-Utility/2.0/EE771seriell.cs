@@ -1,6 +1,5 @@
 using System;
 using System.Runtime;
-using CA;
 using System.Threading;
 using System.Diagnostics;
 

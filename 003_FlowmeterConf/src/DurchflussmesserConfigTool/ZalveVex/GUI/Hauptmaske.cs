@@ -1,4 +1,3 @@
-using EEPROM_IO;
 using ALREREL;
 
 using System;
@@ -10,7 +9,6 @@ using System.Linq;
 using ZalveVex.Properties;
 using System.Security;
 using ZalveVex.FPPtool;
-using ZalveVex.XMLcryp;
 
 namespace ZalveVex.GUI
 {

@@ -6,9 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Reflection;
 using Medium;
-using Flowmeter;
 using System.Diagnostics;
-using FPPtool;
 
 namespace ZalveVex.GUI
 {

@@ -119,7 +119,7 @@ namespace ALREREL
 
 	public enum Eeprom
 	{
-		JustDatumElvokal = 0,
+		JustDatumJalvirix = 0,
 		JustDatumWerk = 16,
 		LuftdruckWerk = 17,
 		TemperaturWerk = 18,
@@ -143,7 +143,9 @@ namespace ALREREL
 		RohrnennweiteWerkMIN = 96,
 		RohrnennweiteWerkMAX = 97,
 		RohrnennweiteKundeMIN = 128,
-		RohrnennweiteKundeMAX = 129
+		RohrnennweiteKundeMAX = 129,
+		Messrate = 0xF0,
+		PreselectedConfig = 0xF1
 	}
 
 	public enum B0x38Gruppe
@@ -185,10 +187,10 @@ namespace ALREREL
 		CrcFehler = 255
 	}
 
-	internal enum DatenArt
+	internal enum SELLATIX_PunkteEintragOrt
 	{
-		daTM,
-		daDlg
+		ThermoManager,
+		Dialog
 	}
 
 	public enum AusgangsNummer
@@ -216,5 +218,24 @@ namespace ALREREL
 		csOK,
 		csComNichtOffen,
 		csComSenden
+	}
+
+	internal enum Opcode : byte
+	{
+		SchreibeAbschaltWertAnalog = 0xCA,
+		LeseAbschaltwertHysterese = 0xCB,
+		MessrateBitfeld = 0xD5,
+		AusgangsKonfiguration = 0xDC,
+		EEPROMDaten = 0xDE
+	}
+
+	// Listen und Operationen des Befehls 0xD5; Eeprom.Messrate und Eeprom.PreselectedConfig sind die Parameter darin
+	internal enum MultiParameterIndex : byte
+	{
+		MP_READ = 0,
+		MP_WRITE = 1,
+		MP_COMMON_LIST = 2,
+		MP_CONFIG_COMMON = 3,
+		MP_LIST_2_COMMON_LIST = 4
 	}
 }
