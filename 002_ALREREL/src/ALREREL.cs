@@ -521,7 +521,7 @@ namespace ALREREL
 							break;
 
 						case Eeprom.MediumFaktor:
-							m_Befehl[3] += (byte)3;     // Feld[3] = str->head.length
+							m_Befehl[3] += (byte)4;     // Feld[3] = str->head.length
 							SchreibeFloatInSendebuffer(ALREREL_MediumFaktorDlg, 5);
 							System.Diagnostics.Trace.WriteLine(String.Format("{0,40}: MediumFaktor = '{1}'", "EEPROMDatenEingeben()", ALREREL_MediumFaktorDlg));
 							break;

@@ -29,59 +29,59 @@ namespace ZalveVex.GUI
 
             switch (mg)
             {
-                case ALREREL.Messgroesse.mgMassenstromKgS:
-                case ALREREL.Messgroesse.mgMassenstromKgMin:
-                case ALREREL.Messgroesse.mgMassenstromKgH:
+                case ALREREL.Messgroesse.Massenstrom_kg_s:
+                case ALREREL.Messgroesse.Massenstrom_kg_min:
+                case ALREREL.Messgroesse.Massenstrom_kg_h:
                     float massenstrom = wert;
-                    if (mg == ALREREL.Messgroesse.mgMassenstromKgMin)
+                    if (mg == ALREREL.Messgroesse.Massenstrom_kg_min)
                         massenstrom = wert / 60f;
-                    else if (mg == ALREREL.Messgroesse.mgMassenstromKgH)
+                    else if (mg == ALREREL.Messgroesse.Massenstrom_kg_h)
                         massenstrom = wert / 60f / 60f;
 
                     volumenstrom = massenstrom / Divisor(_tm.ALREREL_MediumFaktorDlg);
                     normstroemung = volumenstrom / Divisor(querschnitt);
                     break;
 
-                case ALREREL.Messgroesse.mgNormgeschwindigkeit:
-                    if (ALREREL.Einheit.eeUS == einh)
+                case ALREREL.Messgroesse.Normstroemungsgeschwindigkeit:
+                    if (ALREREL.Einheit.US == einh)
                         normstroemung = (float)(wert * _param.Faktor_SFPM);
                     else
                         normstroemung = wert;
                     break;
 
-                case ALREREL.Messgroesse.mgNormVolumenstromM3Min:
-                case ALREREL.Messgroesse.mgVolumenstromM3S:
-                case ALREREL.Messgroesse.mgVolumenstromM3Min:
-                case ALREREL.Messgroesse.mgVolumenstromM3H:
-                case ALREREL.Messgroesse.mgVolumenstromLMin:
-                case ALREREL.Messgroesse.mgVolumenstromLS:
+                case ALREREL.Messgroesse.Volumenstrom:
+                case ALREREL.Messgroesse.Volumenstrom_m3_s:
+                case ALREREL.Messgroesse.Volumenstrom_m3_min:
+                case ALREREL.Messgroesse.Volumenstrom_m3_h:
+                case ALREREL.Messgroesse.Volumenstrom_l_min:
+                case ALREREL.Messgroesse.Volumenstrom_l_s:
                     switch (mg)
                     {
-                        case ALREREL.Messgroesse.mgNormVolumenstromM3Min:
-                            if (ALREREL.Einheit.eeUS == einh)
+                        case ALREREL.Messgroesse.Volumenstrom:
+                            if (ALREREL.Einheit.US == einh)
                                 volumenstrom = (float)(wert * _param.Faktor_SCFM);
                             else
                                 volumenstrom = wert / 60f;
                             break;
-                        case ALREREL.Messgroesse.mgVolumenstromLMin:
-                            if (ALREREL.Einheit.eeUS == einh)
+                        case ALREREL.Messgroesse.Volumenstrom_l_min:
+                            if (ALREREL.Einheit.US == einh)
                                 volumenstrom = (float)(wert * _param.Faktor_SLPM);
                             else
                                 volumenstrom = wert / 60f / 1000f;
                             break;
-                        case ALREREL.Messgroesse.mgVolumenstromLS:
+                        case ALREREL.Messgroesse.Volumenstrom_l_s:
                             volumenstrom = wert / 1000f;
                             break;
-                        case ALREREL.Messgroesse.mgVolumenstromM3H:
+                        case ALREREL.Messgroesse.Volumenstrom_m3_h:
                             volumenstrom = wert / 60f / 60f;
                             break;
-                        case ALREREL.Messgroesse.mgVolumenstromM3Min:
-                            if (ALREREL.Einheit.eeUS == einh)
+                        case ALREREL.Messgroesse.Volumenstrom_m3_min:
+                            if (ALREREL.Einheit.US == einh)
                                 volumenstrom = (float)(wert * _param.Faktor_SCFM);
                             else
                                 volumenstrom = wert / 60f;
                             break;
-                        case ALREREL.Messgroesse.mgVolumenstromM3S:
+                        case ALREREL.Messgroesse.Volumenstrom_m3_s:
                             volumenstrom = wert;
                             break;
                     }
@@ -103,45 +103,45 @@ namespace ZalveVex.GUI
 
             switch (mg)
             {
-                case ALREREL.Messgroesse.mgMassenstromKgH:
+                case ALREREL.Messgroesse.Massenstrom_kg_h:
                     wert = massenstrom * 60f * 60f;
                     break;
-                case ALREREL.Messgroesse.mgMassenstromKgMin:
+                case ALREREL.Messgroesse.Massenstrom_kg_min:
                     wert = massenstrom * 60f;
                     break;
-                case ALREREL.Messgroesse.mgMassenstromKgS:
+                case ALREREL.Messgroesse.Massenstrom_kg_s:
                     wert = massenstrom;
                     break;
-                case ALREREL.Messgroesse.mgNormgeschwindigkeit:
+                case ALREREL.Messgroesse.Normstroemungsgeschwindigkeit:
                     wert = normstroemung;
-                    if (ALREREL.Einheit.eeUS == einh)
+                    if (ALREREL.Einheit.US == einh)
                         wert /= (float)Divisor(_param.Faktor_SFPM);
                     break;
-                case ALREREL.Messgroesse.mgNormVolumenstromM3Min:
-                    if (ALREREL.Einheit.eeUS == einh)
+                case ALREREL.Messgroesse.Volumenstrom:
+                    if (ALREREL.Einheit.US == einh)
                         wert = (float)(volumenstrom / Divisor(_param.Faktor_SCFM));
                     else
                         wert = volumenstrom * 60f;
                     break;
-                case ALREREL.Messgroesse.mgVolumenstromLMin:
-                    if (ALREREL.Einheit.eeUS == einh)
+                case ALREREL.Messgroesse.Volumenstrom_l_min:
+                    if (ALREREL.Einheit.US == einh)
                         wert = (float)(volumenstrom / Divisor(_param.Faktor_SLPM));
                     else
                         wert = volumenstrom * 60f * 1000f;
                     break;
-                case ALREREL.Messgroesse.mgVolumenstromLS:
+                case ALREREL.Messgroesse.Volumenstrom_l_s:
                     wert = volumenstrom * 1000f;
                     break;
-                case ALREREL.Messgroesse.mgVolumenstromM3H:
+                case ALREREL.Messgroesse.Volumenstrom_m3_h:
                     wert = volumenstrom * 60f * 60f;
                     break;
-                case ALREREL.Messgroesse.mgVolumenstromM3Min:
-                    if (ALREREL.Einheit.eeUS == einh)
+                case ALREREL.Messgroesse.Volumenstrom_m3_min:
+                    if (ALREREL.Einheit.US == einh)
                         wert = (float)(volumenstrom / Divisor(_param.Faktor_SCFM));
                     else
                         wert = volumenstrom * 60f;
                     break;
-                case ALREREL.Messgroesse.mgVolumenstromM3S:
+                case ALREREL.Messgroesse.Volumenstrom_m3_s:
                     wert = volumenstrom;
                     break;
             }
@@ -157,10 +157,10 @@ namespace ZalveVex.GUI
             // auf kg/s umrechnen
             switch (mgAlt)
             {
-                case ALREREL.Messgroesse.mgMassenstromKgMin:
+                case ALREREL.Messgroesse.Massenstrom_kg_min:
                     massenstromProSekunde = wertAlt / 60f;
                     break;
-                case ALREREL.Messgroesse.mgMassenstromKgH:
+                case ALREREL.Messgroesse.Massenstrom_kg_h:
                     massenstromProSekunde = wertAlt / 60f / 60f;
                     break;
                 default:
@@ -171,13 +171,13 @@ namespace ZalveVex.GUI
             // auf neue Messgröße umrechnen
             switch (mgNeu)
             {
-                case ALREREL.Messgroesse.mgMassenstromKgMin:
+                case ALREREL.Messgroesse.Massenstrom_kg_min:
                     ergebnis = massenstromProSekunde * 60f;
                     break;
-                case ALREREL.Messgroesse.mgMassenstromKgS:
+                case ALREREL.Messgroesse.Massenstrom_kg_s:
                     ergebnis = massenstromProSekunde;
                     break;
-                case ALREREL.Messgroesse.mgMassenstromKgH:
+                case ALREREL.Messgroesse.Massenstrom_kg_h:
                     ergebnis = massenstromProSekunde * 60f * 60f;
                     break;
             }
@@ -198,16 +198,16 @@ namespace ZalveVex.GUI
             // auf m3/s umrechnen
             switch (mgAlt)
             {
-                case ALREREL.Messgroesse.mgVolumenstromLMin:
+                case ALREREL.Messgroesse.Volumenstrom_l_min:
                     volumenstromProSekunde = wertAlt / 1000f / 60f;
                     break;
-                case ALREREL.Messgroesse.mgVolumenstromLS:
+                case ALREREL.Messgroesse.Volumenstrom_l_s:
                     volumenstromProSekunde = wertAlt / 1000f;
                     break;
-                case ALREREL.Messgroesse.mgVolumenstromM3H:
+                case ALREREL.Messgroesse.Volumenstrom_m3_h:
                     volumenstromProSekunde = wertAlt / 60f / 60f;
                     break;
-                case ALREREL.Messgroesse.mgVolumenstromM3Min:
+                case ALREREL.Messgroesse.Volumenstrom_m3_min:
                     volumenstromProSekunde = wertAlt / 60f;
                     break;
                 default:
@@ -218,19 +218,19 @@ namespace ZalveVex.GUI
             // auf neue Messgröße umrechnen
             switch (mgNeu)
             {
-                case ALREREL.Messgroesse.mgVolumenstromLMin:
+                case ALREREL.Messgroesse.Volumenstrom_l_min:
                     ergebnis = volumenstromProSekunde * 60f * 1000f;
                     break;
-                case ALREREL.Messgroesse.mgVolumenstromLS:
+                case ALREREL.Messgroesse.Volumenstrom_l_s:
                     ergebnis = volumenstromProSekunde * 1000f;
                     break;
-                case ALREREL.Messgroesse.mgVolumenstromM3H:
+                case ALREREL.Messgroesse.Volumenstrom_m3_h:
                     ergebnis = volumenstromProSekunde * 60f * 60f;
                     break;
-                case ALREREL.Messgroesse.mgVolumenstromM3Min:
+                case ALREREL.Messgroesse.Volumenstrom_m3_min:
                     ergebnis = volumenstromProSekunde * 60f;
                     break;
-                case ALREREL.Messgroesse.mgVolumenstromM3S:
+                case ALREREL.Messgroesse.Volumenstrom_m3_s:
                     ergebnis = volumenstromProSekunde;
                     break;
             }
@@ -243,16 +243,16 @@ namespace ZalveVex.GUI
             float ergebnis = wertAlt;
             float volumenstromSI;
 
-            if (mgAlt == ALREREL.Messgroesse.mgVolumenstromM3Min)
+            if (mgAlt == ALREREL.Messgroesse.Volumenstrom_m3_min)
                 volumenstromSI = (float)(wertAlt * _param.Faktor_SCFM);
-            else if (mgAlt == ALREREL.Messgroesse.mgVolumenstromLMin)
+            else if (mgAlt == ALREREL.Messgroesse.Volumenstrom_l_min)
                 volumenstromSI = (float)(wertAlt * _param.Faktor_SLPM);
             else
                 volumenstromSI = wertAlt;
 
-            if (mgNeu == ALREREL.Messgroesse.mgVolumenstromM3Min)
+            if (mgNeu == ALREREL.Messgroesse.Volumenstrom_m3_min)
                 ergebnis = (float)(volumenstromSI / Divisor(_param.Faktor_SCFM));
-            else if (mgNeu == ALREREL.Messgroesse.mgVolumenstromLMin)
+            else if (mgNeu == ALREREL.Messgroesse.Volumenstrom_l_min)
                 ergebnis = (float)(volumenstromSI / Divisor(_param.Faktor_SLPM));
 
             return ergebnis;
@@ -273,7 +273,7 @@ namespace ZalveVex.GUI
         private void InitialisiereCboDDisplayMode()
         {
             cboDDisplayMode.Items.Clear();
-            for (eeDisplayMode i = eeDisplayMode.dmEinZeilig; i < eeDisplayMode.dmAnzahlModes; i++)
+            for (eeDisplayMode i = eeDisplayMode.dmEinZeilig; i < eeDisplayMode.Anzahl; i++)
                 cboDDisplayMode.Items.Add(_locRM.GetString(i.ToString()));
         }
 
@@ -291,7 +291,7 @@ namespace ZalveVex.GUI
         // siehe ALREREL, Blatt 20, Abschnitt OI_DIP
         private void SchreibeDatenInDDisplayMode()
         {
-            if ((_tm.ALREREL_DisplayModeDlg & 0x0F) == (int)ALREREL.DisplayMode.onOneFlow)
+            if ((_tm.ALREREL_DisplayModeDlg & 0x0F) == (int)ALREREL.DisplayMode.Display1Zeilig)
                 cboDDisplayMode.SelectedIndex = 0; // dargestellt wird Flow1
             else
                 cboDDisplayMode.SelectedIndex = 1; // dargestellt wird Summe Flow1 + Flow2
@@ -300,7 +300,7 @@ namespace ZalveVex.GUI
         private void SchreibeDatenInDHintergrundbeleuchtung()
         {
             int displayMode = _tm.ALREREL_DisplayModeDlg;
-            chkDHGbeleuchtung.Checked = (int)DisplayMode.onBackLight == (displayMode & (int)DisplayMode.onBackLight);
+            chkDHGbeleuchtung.Checked = (int)DisplayMode.DisplayBeleuchtung == (displayMode & (int)DisplayMode.DisplayBeleuchtung);
         }
 
         private void SchreibeDatenInDBeschreibung()
@@ -321,14 +321,14 @@ namespace ZalveVex.GUI
         private void LeseDatenAusDDisplayMode()
         {
             byte displayMode = _tm.ALREREL_DisplayModeTM;
-            displayMode = LoescheBits(displayMode, ALREREL.DisplayMode.onOneFlow | ALREREL.DisplayMode.twoFlowAnd | ALREREL.DisplayMode.onBackLight);
+            displayMode = LoescheBits(displayMode, ALREREL.DisplayMode.Display1Zeilig | ALREREL.DisplayMode.Display2Zeilig | ALREREL.DisplayMode.DisplayBeleuchtung);
             switch (cboDDisplayMode.SelectedIndex)
             {
-                case 0: displayMode = SetzeBits(displayMode, ALREREL.DisplayMode.onOneFlow); break;
-                case 1: displayMode = SetzeBits(displayMode, ALREREL.DisplayMode.onOneFlow | ALREREL.DisplayMode.twoFlowAnd); break;
+                case 0: displayMode = SetzeBits(displayMode, ALREREL.DisplayMode.Display1Zeilig); break;
+                case 1: displayMode = SetzeBits(displayMode, ALREREL.DisplayMode.Display1Zeilig | ALREREL.DisplayMode.Display2Zeilig); break;
             }
             if (chkDHGbeleuchtung.Checked)
-                displayMode = SetzeBits(displayMode, ALREREL.DisplayMode.onBackLight);
+                displayMode = SetzeBits(displayMode, ALREREL.DisplayMode.DisplayBeleuchtung);
 
             _tm.ALREREL_DisplayModeDlg = displayMode;
         }
@@ -443,7 +443,7 @@ namespace ZalveVex.GUI
         private void InitialisiereCboEDTAusgangssignal()
         {
             cboEDTAusgangsSignal.Items.Clear();
-            for (eeAusgangssignalDT i = eeAusgangssignalDT.asI4_20mA; i < eeAusgangssignalDT.asAnzahlDT; i++)
+            for (eeAusgangssignalDT i = eeAusgangssignalDT.asI4_20mA; i < eeAusgangssignalDT.Anzahl; i++)
                 cboEDTAusgangsSignal.Items.Add(_locRM.GetString(i.ToString()));
             if (0 < cboEDTAusgangsSignal.Items.Count)
                 cboEDTAusgangsSignal.SelectedIndex = (int)eeAusgangssignalDT.asI4_20mA;
@@ -525,7 +525,7 @@ namespace ZalveVex.GUI
         /// <returns>Messgrößen Id.</returns>
         private ALREREL.Messgroesse ErmittleEDTMessgroesseIdVonMesseinheit()
         {
-            return ALREREL.Messgroesse.mgDT;
+            return ALREREL.Messgroesse.Druck;
         }
 
         /// <summary>
@@ -578,8 +578,8 @@ namespace ZalveVex.GUI
             //umrechen der Limits falls nicht in SI
             if (rbtnA1US.Checked)
             {
-                minimum = SIzuUS(minimum, ALREREL.Messgroesse.mgDT);
-                maximum = SIzuUS(maximum, ALREREL.Messgroesse.mgDT);
+                minimum = SIzuUS(minimum, ALREREL.Messgroesse.Druck);
+                maximum = SIzuUS(maximum, ALREREL.Messgroesse.Druck);
             }
 
             // Inkrement
@@ -647,13 +647,13 @@ namespace ZalveVex.GUI
                 _mgDTAlt = mg;
             }
 
-            if (rbtnA1US.Checked && (_aktDlgEinheit == ALREREL.Einheit.eeSI))
+            if (rbtnA1US.Checked && (_aktDlgEinheit == ALREREL.Einheit.SI))
             {
                 vonWert = (decimal)SIzuUS((float)txtEDTMBvon.Value, mg);
                 bisWert = (decimal)SIzuUS((float)txtEDTMBbis.Value, mg);
             }
 
-            if (rbtnA1SI.Checked && (_aktDlgEinheit == ALREREL.Einheit.eeUS))
+            if (rbtnA1SI.Checked && (_aktDlgEinheit == ALREREL.Einheit.US))
             {
                 vonWert = (decimal)USzuSI((float)txtEDTMBvon.Value, mg);
                 bisWert = (decimal)USzuSI((float)txtEDTMBbis.Value, mg);
@@ -967,7 +967,7 @@ namespace ZalveVex.GUI
                 }
                 else if ((_MediumSet._FaktorAkt != _MediumSet._FaktorNeu) || AenderungVonSIUS())
                 {
-                    if (herkunft == eeWertHerkunft.whDialog)
+                    if (herkunft == eeWertHerkunft.whEingabewert)
                         ergebnis /= Divisor(_MediumSet._FaktorAkt);
 
                     ergebnis *= _MediumSet._FaktorNeu;

@@ -125,7 +125,7 @@ private void InitialisiereTabAusgang1()
 private void InitialisiereCboA1AusgangsArt()
 {
     cboA1AusgangsArt.Items.Clear();
-    for(eeAusgangsArtA1 Art = eeAusgangsArtA1.aaAnalog; Art < eeAusgangsArtA1.aaAnzahl; Art++)
+    for(eeAusgangsArtA1 Art = eeAusgangsArtA1.aaAnalog; Art < eeAusgangsArtA1.Anzahl; Art++)
     {
         cboA1AusgangsArt.Items.Add(_locRM.GetString(Art.ToString()));
     }
@@ -134,14 +134,14 @@ private void InitialisiereCboA1AusgangsArt()
 private void InitialisiereCboA1Messgroesse()
 {
     cboA1Messgroesse.Items.Clear();
-    for(eeMessgroesseA1 Mg = eeMessgroesseA1.mgTemperatur; Mg < eeMessgroesseA1.mgAnzahl; Mg++)
+    for(eeMessgroesseA1 Mg = eeMessgroesseA1.mgTemperatur; Mg < eeMessgroesseA1.Anzahl; Mg++)
         cboA1Messgroesse.Items.Add(_locRM.GetString(Mg.ToString()));
 }
 
 private void InitialisiereCboA1SchalterMode()
 {
     cboA1SchalterMode.Items.Clear();
-    for(eeFensterMode SchMode = eeFensterMode.fmHysterese; SchMode < eeFensterMode.fmAnzahl; SchMode++)
+    for(eeFensterMode SchMode = eeFensterMode.fmHysterese; SchMode < eeFensterMode.Anzahl; SchMode++)
     {
         cboA1SchalterMode.Items.Add(_locRM.GetString(SchMode.ToString()));
     }
@@ -150,7 +150,7 @@ private void InitialisiereCboA1SchalterMode()
 private void InitialisiereCboA1SchalterTyp()
 {
     cboA1SchalterTyp.Items.Clear();
-    for(eeAusgangsTyp Typ = eeAusgangsTyp.atNO; Typ < eeAusgangsTyp.atAnzahl; Typ++)
+    for(eeAusgangsTyp Typ = eeAusgangsTyp.atNO; Typ < eeAusgangsTyp.Anzahl; Typ++)
     {
         cboA1SchalterTyp.Items.Add(_locRM.GetString(Typ.ToString()));
     }
@@ -159,7 +159,7 @@ private void InitialisiereCboA1SchalterTyp()
 private void InitialisiereCboA1Ausgangssignal()
 {
     cboA1AusgangsSignal.Items.Clear();
-    for(eeAusgangssignal Signal = eeAusgangssignal.asU0_5V; Signal < eeAusgangssignal.asAnzahl; Signal++)
+    for(eeAusgangssignal Signal = eeAusgangssignal.asU0_5V; Signal < eeAusgangssignal.Anzahl; Signal++)
     {
         cboA1AusgangsSignal.Items.Add(_locRM.GetString(Signal.ToString()));
     }
@@ -168,7 +168,7 @@ private void InitialisiereCboA1Ausgangssignal()
 private void InitialisiereCboA1AusgangssignalEinheit()
 {
     cboA1ABvonEinh.Items.Clear();
-    for(eeAusgangssignalEinheit Einheit = eeAusgangssignalEinheit.asSpannung; Einheit < eeAusgangssignalEinheit.asAnzahl; Einheit++)
+    for(eeAusgangssignalEinheit Einheit = eeAusgangssignalEinheit.asSpannung; Einheit < eeAusgangssignalEinheit.Anzahl; Einheit++)
         cboA1ABvonEinh.Items.Add(_locRM.GetString(Einheit.ToString()));
 }
 
@@ -386,12 +386,12 @@ private void SchreibeDatenInA1AusgangsArt()
 {
     switch(_tm.ALREREL_A1AusgangsModeDlg)
     {
-        case ALREREL.AusgangsMode.mmAnalog420mA:
-        case ALREREL.AusgangsMode.mmAnalog010V:
+        case ALREREL.AusgangsMode.AnalogStrom:
+        case ALREREL.AusgangsMode.AnalogSpannung:
             cboA1AusgangsArt.SelectedIndex = 0; // Analog
             break;
-        case ALREREL.AusgangsMode.mmFensterStd:
-        case ALREREL.AusgangsMode.mmFensterUms:
+        case ALREREL.AusgangsMode.SchalterHysterese:
+        case ALREREL.AusgangsMode.SchalterFenster:
             cboA1AusgangsArt.SelectedIndex = 1; // Fenster
             break;
     }
@@ -407,23 +407,20 @@ private void SchreibeDatenInA1Messgroesse()
     {
         switch(_tm.ALREREL_A1MessgroesseDlg)
         {
-            case ALREREL.Messgroesse.mfNormstroemung:
+            case ALREREL.Messgroesse.Normstroemungsgeschwindigkeit:
                 cboA1Messgroesse.SelectedIndex = (int)eeMessgroesseA1.mgNormstroemung;
             break;
-            case ALREREL.Messgroesse.mfMassendurchfluss:
-            case ALREREL.Messgroesse.mfMassendurchflussUSlb_h:
-            case ALREREL.Messgroesse.mfMassendurchflussUSkg_h:
-                cboA1Messgroesse.SelectedIndex = (int)eeMessgroesseA1.mgMassendurchfluss;
+            case ALREREL.Messgroesse.Massenstrom_kg_s:
+            case ALREREL.Messgroesse.Massenstrom_kg_min:
+            case ALREREL.Messgroesse.Massenstrom_kg_h:
+                cboA1Messgroesse.SelectedIndex = (int)eeMessgroesseA1.mgMassenstrom;
             break;
-            case ALREREL.Messgroesse.mfNormvolumendurchfluss:
-            case ALREREL.Messgroesse.mfNormvolumendurchflussUS:
-            case ALREREL.Messgroesse.mfNormvolumendurchflussDual:
-            case ALREREL.Messgroesse.mfNormvolumendurchflussNm3_h:
-            case ALREREL.Messgroesse.mfNormvolumendurchflussUSn_ft3_min:
-            case ALREREL.Messgroesse.mfNormvolumendurchflussUSS_ft3_min:
+            case ALREREL.Messgroesse.Volumenstrom_m3_h:
+            case ALREREL.Messgroesse.Volumenstrom_m3_min:
+            case ALREREL.Messgroesse.Volumenstrom_l_min:
                 cboA1Messgroesse.SelectedIndex = (int)eeMessgroesseA1.mgNormvolumenstrom;
             break;
-            case ALREREL.Messgroesse.mfTemperatur:
+            case ALREREL.Messgroesse.Temperatur:
                 cboA1Messgroesse.SelectedIndex = (int)eeMessgroesseA1.mgTemperatur;
             break;
         }
@@ -437,22 +434,22 @@ private void SchreibeDatenInA1SchalterMode()
 {
     switch(_tm.ALREREL_A1AusgangsModeDlg)
     {
-        case ALREREL.AusgangsMode.mmFensterStd:
+        case ALREREL.AusgangsMode.SchalterHysterese:
         default:
             cboA1SchalterMode.SelectedIndex = 0;
         break;
-        case ALREREL.AusgangsMode.mmFensterUms:
+        case ALREREL.AusgangsMode.SchalterFenster:
             cboA1SchalterMode.SelectedIndex = 1;
         break;
     }
 
     switch(_tm.ALREREL_R1RelaisModeDlg)
     {
-        case ALREREL.RelaisMode.rmFensterStd:
+        case ALREREL.RelaisMode.RelaisNO:
         default:
             cboA1SchalterTyp.SelectedIndex = 0;
         break;
-        case ALREREL.RelaisMode.rmFensterUms:
+        case ALREREL.RelaisMode.RelaisNC:
             cboA1SchalterTyp.SelectedIndex = 1;
         break;
     }
@@ -545,10 +542,10 @@ private void SchreibeDatenInA1Ausgangssignal()
 
     switch(_tm.ALREREL_A1AusgangsModeDlg)
     {
-        case ALREREL.AusgangsMode.mmAnalog420mA:
+        case ALREREL.AusgangsMode.AnalogStrom:
         Art = _locRM.GetString(eeAusgangssignalEinheit.asStrom.ToString());
             break;
-        case ALREREL.AusgangsMode.mmAnalog010V:
+        case ALREREL.AusgangsMode.AnalogSpannung:
             Art = _locRM.GetString(eeAusgangssignalEinheit.asSpannung.ToString());
             break;
     }
@@ -558,14 +555,14 @@ private void SchreibeDatenInA1Ausgangssignal()
     cboA1AusgangsSignal.SelectedIndex = SignalIndex;
     if(-1 == cboA1AusgangsSignal.SelectedIndex)
     {
-        cboA1AusgangsSignal.SelectedIndex = ((int)eeAusgangssignal.asIndividuell);
+        cboA1AusgangsSignal.SelectedIndex = ((int)eeAusgangssignal.asBenutzerdefiniert);
 
         switch(_tm.ALREREL_A1AusgangsModeDlg)
         {
-            case ALREREL.AusgangsMode.mmAnalog420mA:
+            case ALREREL.AusgangsMode.AnalogStrom:
                 cboA1ABvonEinh.SelectedIndex = ((int)eeAusgangssignalEinheit.asStrom);
                 break;
-            case ALREREL.AusgangsMode.mmAnalog010V:
+            case ALREREL.AusgangsMode.AnalogSpannung:
                 cboA1ABvonEinh.SelectedIndex = ((int)eeAusgangssignalEinheit.asSpannung);
                 break;
         }
@@ -660,10 +657,10 @@ private void LeseDatenAusA1AusgangsArt()
             switch(cboA1ABvonEinh.SelectedIndex)
             {
                 case (int)eeAusgangssignalEinheit.asSpannung:
-                    _tm.ALREREL_A1AusgangsModeDlg = ALREREL.AusgangsMode.mmAnalog010V;
+                    _tm.ALREREL_A1AusgangsModeDlg = ALREREL.AusgangsMode.AnalogSpannung;
                     break;
                 case (int)eeAusgangssignalEinheit.asStrom:
-                    _tm.ALREREL_A1AusgangsModeDlg = ALREREL.AusgangsMode.mmAnalog420mA;
+                    _tm.ALREREL_A1AusgangsModeDlg = ALREREL.AusgangsMode.AnalogStrom;
                     break;
             }
         break;
@@ -671,10 +668,10 @@ private void LeseDatenAusA1AusgangsArt()
             switch(cboA1SchalterMode.SelectedIndex)
             {
                 case 0: // Hysterese
-                    _tm.ALREREL_A1AusgangsModeDlg = ALREREL.AusgangsMode.mmFensterStd;
+                    _tm.ALREREL_A1AusgangsModeDlg = ALREREL.AusgangsMode.SchalterHysterese;
                 break;
                 case 1: // Fenster
-                    _tm.ALREREL_A1AusgangsModeDlg = ALREREL.AusgangsMode.mmFensterUms;
+                    _tm.ALREREL_A1AusgangsModeDlg = ALREREL.AusgangsMode.SchalterFenster;
                 break;
             }
         break;
@@ -691,10 +688,10 @@ private void LeseDatenAusA1Messgroesse()
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
                     case 0: // kg/h
-                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.mfMassendurchflussUSkg_h;
+                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_h;
                      break;
                     case 1: // lb/h
-                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.mfMassendurchflussUSlb_h;
+                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_min;
                      break;
                 }
             }
@@ -703,19 +700,19 @@ private void LeseDatenAusA1Messgroesse()
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
                     case 0: // kg/h
-                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.mfMassendurchflussUSkg_h;
+                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_h;
                      break;
                     case 2: // g/h
-                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.mfMassendurchfluss;
+                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_s;
                      break;
                     case 1: // lb/h
-                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.mfMassendurchflussUSlb_h;
+                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_min;
                      break;
                 }
             }
         break;
         case 1: // Normstroemung
-            _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.mfNormstroemung;
+            _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Normstroemungsgeschwindigkeit;
         break;
         case 2: // Normvolumendurchfluss
             if(rbtnA1US.Checked)
@@ -723,10 +720,10 @@ private void LeseDatenAusA1Messgroesse()
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
                     case 0: // nft³/min
-                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.mfNormvolumendurchflussUSn_ft3_min;
+                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_min;
                     break;
                     case 1: // Sft³/min
-                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.mfNormvolumendurchflussUSS_ft3_min;
+                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_l_min;
                     break;
                 }
             }
@@ -735,19 +732,19 @@ private void LeseDatenAusA1Messgroesse()
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
                     case 2: // Nm³/h
-                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.mfNormvolumendurchflussUSS_ft3_min;
+                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_l_min;
                     break;
                     case 0: // Nl/h
-                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.mfNormvolumendurchfluss;
+                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_h;
                     break;
                     case 1:
-                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.mfNormvolumendurchflussUSn_ft3_min;
+                        _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_min;
                     break;
                 }
             }
         break;
         case 0: // Temperatur
-            _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.mfTemperatur;
+            _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Temperatur;
         break;
     }
 }
@@ -757,10 +754,10 @@ private void LeseDatenAusA1SchalterTyp()
     switch(cboA1SchalterTyp.SelectedIndex)
     {
         case 0:
-            _tm.ALREREL_R1RelaisModeDlg = ALREREL.RelaisMode.rmFensterStd;
+            _tm.ALREREL_R1RelaisModeDlg = ALREREL.RelaisMode.RelaisNO;
         break;
         case 1:
-            _tm.ALREREL_R1RelaisModeDlg = ALREREL.RelaisMode.rmFensterUms;
+            _tm.ALREREL_R1RelaisModeDlg = ALREREL.RelaisMode.RelaisNC;
         break;
     }
 }
@@ -813,21 +810,21 @@ private void FuelleCboA1MessgroesseEinheit()
         case 3: // Massendurchfluss
             if(rbtnA1US.Checked)
             {
-                for(eeMassendurchflussEinheitUS Mfe = eeMassendurchflussEinheitUS.mekg_h; Mfe < eeMassendurchflussEinheitUS.meAnzahl; Mfe++)
+                for(eeMassendurchflussEinheitUS Mfe = eeMassendurchflussEinheitUS.mekg_h; Mfe < eeMassendurchflussEinheitUS.Anzahl; Mfe++)
                 {
                     cboA1MBvonEinh.Items.Add(_locRM.GetString(Mfe.ToString() + Eenhden));
                 }
             }
             else
             {
-                for(eeMassendurchflussEinheitSI Mfe = eeMassendurchflussEinheitSI.mekg_h; Mfe < eeMassendurchflussEinheitSI.meAnzahl; Mfe++)
+                for(eeMassendurchflussEinheitSI Mfe = eeMassendurchflussEinheitSI.mekg_h; Mfe < eeMassendurchflussEinheitSI.Anzahl; Mfe++)
                 {
                     cboA1MBvonEinh.Items.Add(_locRM.GetString(Mfe.ToString() + Eenhden));
                 }
             }
         break;
         case 1: // Normstroemung
-            for(eeNormstroemungEinheit Ne = eeNormstroemungEinheit.mem_sec; Ne < eeNormstroemungEinheit.meAnzahl; Ne++)
+            for(eeNormstroemungEinheit Ne = eeNormstroemungEinheit.mem_sec; Ne < eeNormstroemungEinheit.Anzahl; Ne++)
             {
                 cboA1MBvonEinh.Items.Add(_locRM.GetString(Ne.ToString() + Eenhden)); // mem_sec
             }
@@ -835,14 +832,14 @@ private void FuelleCboA1MessgroesseEinheit()
         case 2: // Normvolumendurchfluss
             if(rbtnA1US.Checked)
             {
-                for(eeNormvolumendurchflussEinheitUS Nve = eeNormvolumendurchflussEinheitUS.mem3_min; Nve < eeNormvolumendurchflussEinheitUS.meAnzahl; Nve++)
+                for(eeNormvolumendurchflussEinheitUS Nve = eeNormvolumendurchflussEinheitUS.mem3_min; Nve < eeNormvolumendurchflussEinheitUS.Anzahl; Nve++)
                 {
                     cboA1MBvonEinh.Items.Add(_locRM.GetString(Nve.ToString() + Eenhden));
                 }
             }
             else
             {
-                for(eeNormvolumendurchflussEinheitSI Nve = eeNormvolumendurchflussEinheitSI.mem3_h; Nve < eeNormvolumendurchflussEinheitSI.meAnzahl; Nve++)
+                for(eeNormvolumendurchflussEinheitSI Nve = eeNormvolumendurchflussEinheitSI.mem3_h; Nve < eeNormvolumendurchflussEinheitSI.Anzahl; Nve++)
                 {
                     cboA1MBvonEinh.Items.Add(_locRM.GetString(Nve.ToString() + Eenhden));
                 }
@@ -852,7 +849,7 @@ private void FuelleCboA1MessgroesseEinheit()
             chkMinimalStroemungsAbschaltungAktiv.Checked = false;
             gboA1MinimalStroemungsAbschaltung.Enabled = false;
 
-            for(eeTemperaturEinheit Te = eeTemperaturEinheit.meGrad; Te < eeTemperaturEinheit.meAnzahl; Te++)
+            for(eeTemperaturEinheit Te = eeTemperaturEinheit.meGrad; Te < eeTemperaturEinheit.Anzahl; Te++)
             {
                 cboA1MBvonEinh.Items.Add(_locRM.GetString(Te.ToString() + Eenhden));
             }
@@ -913,7 +910,7 @@ private void KorrekturFuerNeuesMediumInTabAusgang1()
 
 private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit()
 {
-    ALREREL.Messgroesse EE771Mb = ALREREL.Messgroesse.mfTemperatur;
+    ALREREL.Messgroesse EE771Mb = ALREREL.Messgroesse.Temperatur;
 
     switch(cboA1Messgroesse.SelectedIndex)
     {
@@ -924,13 +921,13 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
                 {
                     case 0: // kg/h
                     {
-                        EE771Mb = ALREREL.Messgroesse.mfMassendurchflussUSkg_h;
+                        EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_h;
                         break;
                     }
                     case 1: // lb/h
                     default:
                     {
-                        EE771Mb = ALREREL.Messgroesse.mfMassendurchflussUSlb_h;
+                        EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_min;
                         break;
                     }
                 }
@@ -941,18 +938,18 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
                 {
                     case 0: // kg/h
                     {
-                        EE771Mb = ALREREL.Messgroesse.mfMassendurchflussUSkg_h;
+                        EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_h;
                         break;
                     }
                     case 2: // g/h
                     {
-                        EE771Mb = ALREREL.Messgroesse.mfMassendurchfluss;
+                        EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_s;
                         break;
                     }
                     case 1: // lb/h
                     default:
                     {
-                        EE771Mb = ALREREL.Messgroesse.mfMassendurchflussUSlb_h;
+                        EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_min;
                         break;
                     }
                 }
@@ -960,7 +957,7 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
         break;
         case 1: // Normstroemung
         {
-            EE771Mb = ALREREL.Messgroesse.mfNormstroemung;
+            EE771Mb = ALREREL.Messgroesse.Normstroemungsgeschwindigkeit;
             break;
         }
         case 2: // Normvolumendurchfluss
@@ -970,13 +967,13 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
                 {
                     case 1: // Sft³/min
                     {
-                        EE771Mb = ALREREL.Messgroesse.mfNormvolumendurchflussUSS_ft3_min;
+                        EE771Mb = ALREREL.Messgroesse.Volumenstrom_l_min;
                         break;
                     }
                     case 0: // nft³/min
                     default:
                     {
-                        EE771Mb = ALREREL.Messgroesse.mfNormvolumendurchflussUSn_ft3_min;
+                        EE771Mb = ALREREL.Messgroesse.Volumenstrom_m3_min;
                         break;
                     }
                 }
@@ -987,18 +984,18 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
                 {
                     case 2: // Nm³/h
                     {
-                        EE771Mb = ALREREL.Messgroesse.mfNormvolumendurchflussUSS_ft3_min;
+                        EE771Mb = ALREREL.Messgroesse.Volumenstrom_l_min;
                         break;
                     }
                     case 0: // Nl/h
                     {
-                        EE771Mb = ALREREL.Messgroesse.mfNormvolumendurchfluss;
+                        EE771Mb = ALREREL.Messgroesse.Volumenstrom_m3_h;
                         break;
                     }
                     case 1:
                     default:
                     {
-                        EE771Mb = ALREREL.Messgroesse.mfNormvolumendurchflussUSn_ft3_min;
+                        EE771Mb = ALREREL.Messgroesse.Volumenstrom_m3_min;
                         break;
                     }
                 }
@@ -1006,7 +1003,7 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
         break;
         case 0: // Temperatur
         {
-            EE771Mb = ALREREL.Messgroesse.mfTemperatur;
+            EE771Mb = ALREREL.Messgroesse.Temperatur;
             break;
         }
     }

@@ -49,7 +49,7 @@ namespace ZalveVex.GUI
                     case 1:
                         // Seriennnummer einlesen
                         _tm.ResetEmpfangsdaten();
-                        RetCode = _tm.B0x61_SerienNrAusgeben(Geraet.TM);
+                        RetCode = _tm.B0x61_SerienNrAusgeben(Geraet.EE77x);
                         if (!RetCode)
                         {
                             fehler = true;
@@ -59,7 +59,7 @@ namespace ZalveVex.GUI
                         break;
 
                     case 2:
-                        RetCode = _tm.B0x61_SerienNrAusgeben(Geraet.FK);
+                        RetCode = _tm.B0x61_SerienNrAusgeben(Geraet.EE97);
 
                         if (!RetCode)
                         {
@@ -74,11 +74,11 @@ namespace ZalveVex.GUI
                         break;
 
                     case 4:
-                        RetCode = _tm.B0x31_ModellKlartextausgeben(Geraet.TM);
+                        RetCode = _tm.B0x31_ModellKlartextausgeben(Geraet.EE77x);
                         break;
 
                     case 5:
-                        RetCode = _tm.B0x31_ModellKlartextausgeben(Geraet.FK);
+                        RetCode = _tm.B0x31_ModellKlartextausgeben(Geraet.EE97);
                         break;
 
                     case 6:
@@ -90,7 +90,7 @@ namespace ZalveVex.GUI
                         break;
 
                     case 8:
-                        RetCode = _tm.B0x64_SwVersionAusgeben(Geraet.TM);
+                        RetCode = _tm.B0x64_SwVersionAusgeben(Geraet.EE77x);
                         if ((RetCode) && _tm.SWVersionIstGroesserAlsUnterstuetzt())
                         {
                             RetCode = false;
@@ -100,84 +100,84 @@ namespace ZalveVex.GUI
                         break;
 
                     case 9:
-                        RetCode = _tm.B0x64_SwVersionAusgeben(Geraet.FK);
+                        RetCode = _tm.B0x64_SwVersionAusgeben(Geraet.EE97);
                         break;
 
                     case 10:
-                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_MessbereichKonfiguration);
+                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.LuftdruckWerk);
                         break;
 
                     case 11:
-                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_NormvolumenstromEinheit);
+                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.LuftdruckKunde);
                         break;
 
                     case 12:
-                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_MessbereichOffset);
+                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.TemperaturWerk);
                         break;
 
                     case 13:
-                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_DisplaywerkModeSTM32);
+                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.TemperaturKunde);
                         break;
 
                     case 14:
                         if (!_tm.UnterstuetzungWahlMedium())
                         {
-                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_Druck);
+                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.MediumFaktor);
                         }
                         break;
 
                     case 15:
-                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_AktivAnalog);
+                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.Bauform);
 
                         break;
 
                     case 16:
-                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_AktivDigital);
+                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.Messbereich);
 
                         break;
 
                     case 17:
-                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_DisplaywerkMode);
+                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteWerk);
 
                         break;
 
                     case 18:
-                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_DisplaywerkZeile);
+                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteKunde);
 
                         break;
 
                     case 19:
-                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_NormTemperaturWert);
+                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.KundenjustTemperaturAktiv);
 
                         break;
 
                     case 20:
-                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_NormDruckWert);
+                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.KundenjustStroemungAktiv);
 
                         break;
 
                     case 21:
-                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_AbschaltwertKonfiguration);
+                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.DatumKundeJustStroemung);
 
                         break;
 
                     case 22:
-                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_NormVolumenstromFlagRein);
+                        RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.DatumKundeJustTemperatur);
 
                         break;
 
                     case 23:
-                        RetCode = _tm.B0xDD_AusgangRelaisKonfigAusgeben(AusgangsNummer.A1);
+                        RetCode = _tm.B0xDD_AusgangRelaisKonfigAusgeben(AusgangsNummer.Ausgang1);
 
                         break;
 
                     case 24:
-                        RetCode = _tm.B0xDD_AusgangRelaisKonfigAusgeben(AusgangsNummer.A2);
+                        RetCode = _tm.B0xDD_AusgangRelaisKonfigAusgeben(AusgangsNummer.Ausgang2);
 
                         break;
 
                     case 25:
-                        RetCode = _tm.B0xDD_DrucktransmitterBereichAusgeben(AusgangsNummer.A21);
+                        RetCode = _tm.B0xDD_DrucktransmitterBereichAusgeben(AusgangsNummer.Eingang1);
 
                         break;
 
@@ -209,7 +209,7 @@ namespace ZalveVex.GUI
                     case 31:
                         if (_tm.UnterstuetzungWahlMedium())
                         {
-                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_Medium);
+                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.AktivesMedium);
                         }
 
                         break;
@@ -217,7 +217,7 @@ namespace ZalveVex.GUI
                     case 32:
                         if (_tm.UnterstuetzungWahlMedium())
                         {
-                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_Mediumsatz);
+                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.MediumBerechnungVersion);
                         }
 
                         break;
@@ -237,7 +237,7 @@ namespace ZalveVex.GUI
                         break;
 
                     case 34:
-                        _normDat.InitNormDatListe(_tm.EE97_Messbereich, _param.NormstroemunggeschwindigkeitMedKzDefault, _tm.EE97_RohrnennweiteKundeTM);
+                        RetCode = _normDat.InitNormDatListe(_tm.EE97_Messbereich, _param.NormstroemunggeschwindigkeitMedKzDefault, _tm.EE97_RohrnennweiteKundeTM);
                         if (RetCode)
                         {
                             _tm.NormstroemungMBvon = _normDat.NormstroemungMin;
@@ -250,7 +250,7 @@ namespace ZalveVex.GUI
                             fehler = true;
 
                             string msg = "";
-                            if (_tm.ALREREL_MessEinheitDlg == Einheit.Metrisch)
+                            if (_tm.ALREREL_MessEinheitDlg == Einheit.SI)
                             {
                                 msg = string.Format(fmt, _tm.EE97_Messbereich, DN, "mm");
                             }
@@ -270,7 +270,7 @@ namespace ZalveVex.GUI
                         // Normdruck und NormTemperatur für die Durchflusstransmitter
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
-                            Messgroesse[] anforderung = { Messgroesse.NormDruck, Messgroesse.NormTemperatur };
+                            Messgroesse[] anforderung = { Messgroesse.Kundenreferenzdruck, Messgroesse.Kundenreferenztemperatur };
 
                             RetCode = _tm.B0x67_DatenAusgeben(anforderung);
                             if (!RetCode)
@@ -317,7 +317,7 @@ namespace ZalveVex.GUI
                         // 0-Punktabschaltung
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
-                            Messgroesse[] anforderung = { Messgroesse.FreigabeAlarmText };
+                            Messgroesse[] anforderung = { Messgroesse.Druckoffset };
 
                             RetCode = _tm.B0x67_DatenAusgeben(anforderung);
                         }
@@ -326,42 +326,42 @@ namespace ZalveVex.GUI
                     case 41:
                         if (_tm.UnterstuetzungMessrate())
                         {
-                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_MinMessrateM);
+                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteWerkMIN);
                         }
                         break;
 
                     case 42:
                         if (_tm.UnterstuetzungMessrate())
                         {
-                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_MaxMessrateM);
+                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteWerkMAX);
                         }
                         break;
 
                     case 43:
                         if (_tm.UnterstuetzungMessrate())
                         {
-                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_Messrate);
+                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteKundeMIN);
                         }
                         break;
 
                     case 44:
                         if (_tm.UnterstuetzungMessrate())
                         {
-                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE_MessrateFreigaben);
+                            RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteKundeMAX);
                         }
                         break;
 
                     case 45:
                         if (_tm.UnterstuetzungMessrate())
                         {
-                            RetCode = _tm.B0xD5_MessrateAusgeben(Geraet.TM);
+                            RetCode = _tm.B0xD5_MessrateAusgeben(Geraet.EE77x);
                         }
                         break;
 
                     case 46:
                         if (_tm.UnterstuetzungMessrate())
                         {
-                            RetCode = _tm.B0xD5_BitfeldFreigabenAusgeben(Geraet.TM);
+                            RetCode = _tm.B0xD5_BitfeldFreigabenAusgeben(Geraet.EE77x);
                         }
                         break;
 
@@ -389,8 +389,8 @@ namespace ZalveVex.GUI
                                         {
                                             ushort bitSet = (ushort)(_tm.ALREREL_BitfeldFreigaben | 1);
 
-                                            _tm.B0xD5_SetBits(Geraet.TM, bitSet);
-                                            _tm.B0xD5_BitfeldFreigabenAusgeben(Geraet.TM);
+                                            _tm.B0xD5_SetBits(Geraet.EE77x, bitSet);
+                                            _tm.B0xD5_BitfeldFreigabenAusgeben(Geraet.EE77x);
 
                                             RetCode = _tm.ALREREL_BitfeldFreigaben == bitSet;
                                         }
@@ -491,7 +491,7 @@ namespace ZalveVex.GUI
             {
                 string SerNr = _tm.ALREREL_Seriennummer; // gemerkte SerNr
 
-                if (_tm.B0x61_SerienNrAusgeben(Geraet.TM))
+                if (_tm.B0x61_SerienNrAusgeben(Geraet.EE77x))
                 {
                     if (SerNr != _tm.ALREREL_Seriennummer)
                     {
@@ -577,7 +577,7 @@ namespace ZalveVex.GUI
                         switch (Stelle)
                         {
                             case 0:
-                                RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenAnalog(AusgangsNummer.A1);
+                                RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenAnalog(AusgangsNummer.Ausgang1);
                                 break;
 
                             case 1:
@@ -586,11 +586,11 @@ namespace ZalveVex.GUI
                                 switch (Stelle)
                                 {
                                     case 0:
-                                        RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenSchalterHMode(AusgangsNummer.A1);
+                                        RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenSchalterHMode(AusgangsNummer.Ausgang1);
                                         break;
 
                                     case 1:
-                                        RetCode = _tm.B0xDC_AusgangRelaisKonfigEingabenSchalterFMode(AusgangsNummer.A1);
+                                        RetCode = _tm.B0xDC_AusgangRelaisKonfigEingabenSchalterFMode(AusgangsNummer.Ausgang1);
                                         break;
                                 }
 
@@ -609,17 +609,17 @@ namespace ZalveVex.GUI
                                 switch (Stelle)
                                 {
                                     case 0:
-                                        RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenSchalterHMode(AusgangsNummer.A2);
+                                        RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenSchalterHMode(AusgangsNummer.Ausgang2);
                                         break;
 
                                     case 1:
-                                        RetCode = _tm.B0xDC_AusgangRelaisKonfigEingabenSchalterFMode(AusgangsNummer.A2);
+                                        RetCode = _tm.B0xDC_AusgangRelaisKonfigEingabenSchalterFMode(AusgangsNummer.Ausgang2);
                                         break;
                                 }
                                 break;
 
                             case 1:
-                                RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenImpuls(AusgangsNummer.A2);
+                                RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenImpuls(AusgangsNummer.Ausgang2);
                                 break;
                         }
 
@@ -643,7 +643,7 @@ namespace ZalveVex.GUI
                     case 7:
                         if (_tm.UnterstuetzungWahlMedium())
                         {
-                            RetCode = _tm.B0xDE_EEPROMDatenEingeben(Geraet.TM, Eeprom.EE_Medium);
+                            RetCode = _tm.B0xDE_EEPROMDatenEingeben(Geraet.EE77x, Eeprom.AktivesMedium);
                         }
 
                         break;
@@ -688,19 +688,19 @@ namespace ZalveVex.GUI
 
                             switch (AnzeigeMessgroesse)
                             {
-                                case Messgroesse.Massenstrom:
+                                case Messgroesse.Massenstrom_kg_h:
                                     meldung = "kg/h";
                                     break;
 
-                                case Messgroesse.MassenstromProMinute:
+                                case Messgroesse.Massenstrom_kg_min:
                                     meldung = "kg/miin";
                                     break;
 
-                                case Messgroesse.MassenstromProSekunde:
+                                case Messgroesse.Massenstrom_kg_s:
                                     meldung = "kg/s";
                                     break;
 
-                                case Messgroesse.Stroemungsgeschwindigkeit:
+                                case Messgroesse.Normstroemungsgeschwindigkeit:
                                     meldung = "m/s";
                                     break;
 
@@ -708,23 +708,23 @@ namespace ZalveVex.GUI
                                     meldung = "°C|°F";
                                     break;
 
-                                case Messgroesse.VolumenstromProMinute:
+                                case Messgroesse.Volumenstrom_l_min:
                                     meldung = "l/min";
                                     break;
 
-                                case Messgroesse.VolumenstromProSekunde:
+                                case Messgroesse.Volumenstrom_l_s:
                                     meldung = "l/s";
                                     break;
 
-                                case Messgroesse.VolumenstromStunde:
+                                case Messgroesse.Volumenstrom_m3_h:
                                     meldung = "m³/h";
                                     break;
 
-                                case Messgroesse.VolumenstromMinute:
+                                case Messgroesse.Volumenstrom_m3_min:
                                     meldung = "m³/min";
                                     break;
 
-                                case Messgroesse.VolumenstromSekunde:
+                                case Messgroesse.Volumenstrom_m3_s:
                                     meldung = "m³/s";
                                     break;
 
@@ -758,14 +758,14 @@ namespace ZalveVex.GUI
                         // 0-Punktabschaltung
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
-                            RetCode = _tm.B0xDE_EEPROMDatenEingeben(Geraet.TM, Eeprom.EE_TextInAlarmSenden);
+                            RetCode = _tm.B0xDE_EEPROMDatenEingeben(Geraet.EE77x, Eeprom.Druckoffset);
                         }
                         break;
 
                     case 13:
                         if (_tm.UnterstuetzungMessrate())
                         {
-                            _tm.B0xD5_MessrateEingeben(Geraet.TM, (byte)this.txtMMessrate.Value);
+                            _tm.B0xD5_MessrateEingeben(Geraet.EE77x, (byte)this.txtMMessrate.Value);
                         }
 
                         break;
@@ -833,7 +833,7 @@ namespace ZalveVex.GUI
         }
         private bool HoleTemperaturMessbereich()
         {
-            Messgroesse[] anforderung = { Messgroesse.TemperaturMessbereichAnfang, Messgroesse.TemperaturMessbereichEnde };
+            Messgroesse[] anforderung = { Messgroesse.TemperaturMessbereichStart, Messgroesse.TemperaturMessbereichEnde };
 
             return _tm.B0x67_DatenAusgeben(anforderung);
         }

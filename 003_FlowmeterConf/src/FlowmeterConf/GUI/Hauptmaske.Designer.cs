@@ -606,6 +606,7 @@ namespace ZalveVex.GUI
             // 
             resources.ApplyResources(this.txtA1Schaltpunkt1, "txtA1Schaltpunkt1");
             this.txtA1Schaltpunkt1.Name = "txtA1Schaltpunkt1";
+            this.txtA1Schaltpunkt1.Leave += new System.EventHandler(this.txtA1Schaltpunkt1_Leave);
             // 
             // lblA1Hysterese2Einh
             // 
@@ -1738,6 +1739,7 @@ namespace ZalveVex.GUI
             resources.ApplyResources(this.chkENormbedingungen, "chkENormbedingungen");
             this.chkENormbedingungen.Name = "chkENormbedingungen";
             this.chkENormbedingungen.UseVisualStyleBackColor = true;
+            this.chkENormbedingungen.CheckedChanged += new System.EventHandler(this.chkENormbedingungen_CheckedChanged);
             // 
             // btnEWerksJustageAktivieren
             // 
@@ -1751,12 +1753,14 @@ namespace ZalveVex.GUI
             resources.ApplyResources(this.chkEProzessdruck, "chkEProzessdruck");
             this.chkEProzessdruck.Name = "chkEProzessdruck";
             this.chkEProzessdruck.UseVisualStyleBackColor = true;
+            this.chkEProzessdruck.CheckedChanged += new System.EventHandler(this.chkEProzessdruck_CheckedChanged);
             // 
             // chkERohrnennweite
             // 
             resources.ApplyResources(this.chkERohrnennweite, "chkERohrnennweite");
             this.chkERohrnennweite.Name = "chkERohrnennweite";
             this.chkERohrnennweite.UseVisualStyleBackColor = true;
+            this.chkERohrnennweite.CheckedChanged += new System.EventHandler(this.chkERohrnennweite_CheckedChanged);
             // 
             // btnERohrnennweite
             // 

@@ -1,4 +1,3 @@
-using FPPSerial;
 using Medium;
 using System;
 using System.Diagnostics;
@@ -452,8 +451,8 @@ namespace ZalveVex.GUI
 
             if (rbtnA1US.Checked)
             {//US
-                fWertMin = SIzuUS(fWertMin, ALREREL.Messgroesse.Prozessdruck);
-                fWertMax = SIzuUS(fWertMax, ALREREL.Messgroesse.Prozessdruck);
+                fWertMin = SIzuUS(fWertMin, ALREREL.Messgroesse.Druck);
+                fWertMax = SIzuUS(fWertMax, ALREREL.Messgroesse.Druck);
             }
 
             for (int j = 0; (j < n) && (j < 3); j++)
@@ -485,11 +484,11 @@ namespace ZalveVex.GUI
 
             if (rbtnA1US.Checked && (_aktDlgEinheit == ALREREL.Einheit.SI))
             {//MesseinheitImDialogGeaendert = US
-                _Druck = (decimal)SIzuUS((float)txtEProzessdruck.Value, ALREREL.Messgroesse.Prozessdruck);
+                _Druck = (decimal)SIzuUS((float)txtEProzessdruck.Value, ALREREL.Messgroesse.Druck);
             }
             if (rbtnA1SI.Checked && (_aktDlgEinheit == ALREREL.Einheit.US))
             {//MesseinheitImDialogGeaendert = SI
-                _Druck = (decimal)USzuSI((float)txtEProzessdruck.Value, ALREREL.Messgroesse.Prozessdruck);
+                _Druck = (decimal)USzuSI((float)txtEProzessdruck.Value, ALREREL.Messgroesse.Druck);
             }
 
             BerechneLimitsFuerProzessdruckE();
@@ -589,8 +588,8 @@ namespace ZalveVex.GUI
 
             if (rbtnA1US.Checked)
             {//US
-                fWertMin = SIzuUS(fWertMin, ALREREL.Messgroesse.Normtemperatur);
-                fWertMax = SIzuUS(fWertMax, ALREREL.Messgroesse.Normtemperatur);
+                fWertMin = SIzuUS(fWertMin, ALREREL.Messgroesse.Kundenreferenztemperatur);
+                fWertMax = SIzuUS(fWertMax, ALREREL.Messgroesse.Kundenreferenztemperatur);
             }
 
             for (int j = 0; (j < n) && (j < 3); j++)
@@ -648,11 +647,11 @@ namespace ZalveVex.GUI
 
             if (rbtnA1US.Checked && (_aktDlgEinheit == ALREREL.Einheit.SI))
             {//MesseinheitImDialogGeaendert = US
-                 _Druck = (decimal)SIzuUS((float)txtENormbedingungDruck.Value, ALREREL.Messgroesse.Normdruck);
+                 _Druck = (decimal)SIzuUS((float)txtENormbedingungDruck.Value, ALREREL.Messgroesse.Kundenreferenzdruck);
             }
             if (rbtnA1SI.Checked && (_aktDlgEinheit == ALREREL.Einheit.US))
             {//MesseinheitImDialogGeaendert = SI
-                 _Druck = (decimal)USzuSI((float)txtENormbedingungDruck.Value, ALREREL.Messgroesse.Normdruck);
+                 _Druck = (decimal)USzuSI((float)txtENormbedingungDruck.Value, ALREREL.Messgroesse.Kundenreferenzdruck);
             }
 
             BerechneLimitsFuerNormDruckE();
@@ -685,8 +684,8 @@ namespace ZalveVex.GUI
 
             if (rbtnA1US.Checked)
             {//US
-                fWertMin = SIzuUS(fWertMin, ALREREL.Messgroesse.Normdruck);
-                fWertMax = SIzuUS(fWertMax, ALREREL.Messgroesse.Normdruck);
+                fWertMin = SIzuUS(fWertMin, ALREREL.Messgroesse.Kundenreferenzdruck);
+                fWertMax = SIzuUS(fWertMax, ALREREL.Messgroesse.Kundenreferenzdruck);
             }
 
             for (int j = 0; (j < n) && (j < 3); j++)
@@ -719,7 +718,7 @@ namespace ZalveVex.GUI
                     {
                         if(_tm.ALREREL_MessEinheitDlg == ALREREL.Einheit.SI)
                         {//Wandle "normal" berechneten Dialogwert gemäß US in SI-Einheit
-                            _tm.ALREREL_NormDruckDlg = USzuSI(fDruck, ALREREL.Messgroesse.Normdruck);
+                            _tm.ALREREL_NormDruckDlg = USzuSI(fDruck, ALREREL.Messgroesse.Kundenreferenzdruck);
                         }
                     }
                 }
@@ -729,15 +728,15 @@ namespace ZalveVex.GUI
                     {
                         if (ALREREL.Einheit.US == (ALREREL.Einheit)_tm.ALREREL_MessEinheitDlg)
                         {//Wandle "normal" berechneten Dialogwert gemäß SI in US-Einheit
-                            _tm.ALREREL_NormDruckDlg = SIzuUS(fDruck, ALREREL.Messgroesse.Normdruck);
+                            _tm.ALREREL_NormDruckDlg = SIzuUS(fDruck, ALREREL.Messgroesse.Kundenreferenzdruck);
                         }
                     }
                 }
 
                 _tm.ComOeffnen();
-                if (_tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.Master, ALREREL.Eeprom.Norm_Druck))
+                if (_tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.EE77x, ALREREL.Eeprom.Kundenreferenzdruck))
                 {
-                    _tm.B0x67_DatenAusgeben(new[] { ALREREL.Messgroesse.Normdruck });
+                    _tm.B0x67_DatenAusgeben(new[] { ALREREL.Messgroesse.Kundenreferenzdruck });
                     FuelleInfoListe();
                     AktiviereFelderEAufWerkseinstellungRuecksetzen();
                 }
@@ -745,7 +744,7 @@ namespace ZalveVex.GUI
             }
             catch
             {
-                SchreibeMeldungInListe(_locRM.GetString("logENormdruck"), _locRM.GetString("logENormdruckSendenFehler"));
+                SchreibeMeldungInListe(_locRM.GetString("logENormDruck"), _locRM.GetString("logENormdruckSendenFehler"));
             }
             finally
             {
@@ -780,9 +779,9 @@ namespace ZalveVex.GUI
                 }
 
                 _tm.ComOeffnen();
-                if (_tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.Master, ALREREL.Eeprom.Norm_Temperatur))
+                if (_tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.EE77x, ALREREL.Eeprom.Kundenreferenztemperatur))
                 {
-                    _tm.B0x67_DatenAusgeben(new[] { ALREREL.Messgroesse.Normtemperatur });
+                    _tm.B0x67_DatenAusgeben(new[] { ALREREL.Messgroesse.Kundenreferenztemperatur });
                     FuelleInfoListe();
                     AktiviereFelderEAufWerkseinstellungRuecksetzen();
                 }
@@ -790,7 +789,7 @@ namespace ZalveVex.GUI
             }
             catch
             {
-                SchreibeMeldungInListe(_locRM.GetString("logENormtemperatur"), _locRM.GetString("logENormtemperaturSendenFehler"));
+                SchreibeMeldungInListe(_locRM.GetString("logENormTemperatur"), _locRM.GetString("logENormtemperaturSendenFehler"));
             }
             finally
             {
@@ -816,16 +815,16 @@ namespace ZalveVex.GUI
                     _tm.EE97_LuftdruckKundeDlg = BerechneEProzessdruckSI(fDruck);
                 }
 
-                if (_tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.Kunde, ALREREL.Eeprom.Druck_Flow_CalP2))
+                if (_tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.EE97, ALREREL.Eeprom.LuftdruckKunde))
                 {
                     // Eintrag wird auch in Master-Board geschrieben
-                    _tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.Master, ALREREL.Eeprom.Druck_Flow_CalP2);
+                    _tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.EE77x, ALREREL.Eeprom.LuftdruckKunde);
 
                     System.Threading.Thread.Sleep(250);
 
                     // Die für den Druckabgleich benötigten Parameter werden ausgelesen.
-                    _tm.B0x6E_EEPROMDatenAusgeben(ALREREL.Eeprom.Druck_Flow_CalP1);
-                    _tm.B0x6E_EEPROMDatenAusgeben(ALREREL.Eeprom.Druck_Flow_CalP2);
+                    _tm.B0x6E_EEPROMDatenAusgeben(ALREREL.Eeprom.LuftdruckWerk);
+                    _tm.B0x6E_EEPROMDatenAusgeben(ALREREL.Eeprom.LuftdruckKunde);
 
                     FuelleInfoListe();
                     AktiviereFelderEAufWerkseinstellungRuecksetzen();
@@ -853,10 +852,10 @@ namespace ZalveVex.GUI
                 {
                     _tm.EE97_RohrnennweiteKundeDlg = BerechneERohrnennweiteSI(fWeite);
 
-                    if (_tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.Kunde, ALREREL.Eeprom.BezugsDuchflussweite))
+                    if (_tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.EE97, ALREREL.Eeprom.RohrnennweiteKunde))
                     {
                         // Eintrag wird auch in Master-Board geschrieben
-                        _tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.Master, ALREREL.Eeprom.BezugsDuchflussweite);
+                        _tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.EE77x, ALREREL.Eeprom.RohrnennweiteKunde);
 
                         System.Threading.Thread.Sleep(250);
                     }
@@ -916,8 +915,8 @@ namespace ZalveVex.GUI
 
                     if ((ALREREL.Einheit)_tm.ALREREL_MessEinheitTM == ALREREL.Einheit.US)
                     {
-                        drucknorm = SIzuUS(drucknorm, ALREREL.Messgroesse.Normdruck);
-                        tempnorm = SIzuUS(tempnorm, ALREREL.Messgroesse.Normtemperatur);
+                        drucknorm = SIzuUS(drucknorm, ALREREL.Messgroesse.Kundenreferenzdruck);
+                        tempnorm = SIzuUS(tempnorm, ALREREL.Messgroesse.Kundenreferenztemperatur);
                     }
 
                     EinstellungenNormDruckSpeichern(drucknorm);

@@ -148,7 +148,7 @@ namespace ZalveVex.GUI
 		private Boolean HoleMNormverbrauchZaehler()
 		{
 		  Boolean sendeOk = false;
-		  Messgroesse[] messwerte = { Messgroesse.Normverbrauch };
+		  Messgroesse[] messwerte = { Messgroesse.VolumenKunde_m3 };
 
 		  if (_tm.B0x67_DatenAusgeben(messwerte))
 		  {
@@ -183,7 +183,7 @@ namespace ZalveVex.GUI
 		{
 		  Boolean sendeOk = false;
 
-		  if (_tm.B0xD5_MessrateAusgeben(Geraet.eeGeraetTM))
+		  if (_tm.B0xD5_MessrateAusgeben(Geraet.EE77x))
 		  {
 			try
 			{
@@ -276,7 +276,7 @@ namespace ZalveVex.GUI
 		{
 		  if (_tm.ComOeffnen())
 		  {
-			_tm.B0xD5_MessrateEingeben(Geraet.eeGeraetTM, (Byte)txtMMessrate.Value);
+			_tm.B0xD5_MessrateEingeben(Geraet.EE77x, (Byte)txtMMessrate.Value);
 			HoleMMessrate();
 			_tm.ComSchliessen();
 		  }
@@ -657,7 +657,7 @@ namespace ZalveVex.GUI
 
 		private void InitialisiereCboBCParitaet()
 		{
-		  cboBCParitaet.DataSource = Enum.GetNames(typeof(Parity));
+		  cboBCParitaet.DataSource = Enum.GetNames(typeof(ALREREL.Parity));
 		}
 
 		private void InitialisiereCboBCStopbits()
@@ -672,9 +672,9 @@ namespace ZalveVex.GUI
 		{
 		  gboBCEinstellungen.Enabled = false;
 		  cboBCBaudrate.SelectedItem = (int)ModBusBaudrate.Baud9600;
-		  cboBCParitaet.SelectedItem = Parity.None.ToString();
+		  cboBCParitaet.SelectedItem = ALREREL.Parity.None.ToString();
 		  cboBCStopBit.SelectedItem = (int)Stopbits.ONE;
-		  lblBCBusprotokollType.Text = Busprotokoll.eeModBus.ToString();
+		  lblBCBusprotokollType.Text = Busprotokoll.Modbus.ToString();
 		  txtBCNetzwerkadresse.Value = txtBCNetzwerkadresse.Minimum;
 		  BerechneLimitsFuerBuskonfiguration();
 		}
@@ -684,9 +684,9 @@ namespace ZalveVex.GUI
 		  if (_tm.UnterstuetzungMBus0Punktabschaltung())
 		  {
 			Busprotokoll busprotokollTM = _tm.ALREREL_BusprotokollTM;
-			gboBCEinstellungen.Enabled = (busprotokollTM == Busprotokoll.eeAus ? false : true);
+			gboBCEinstellungen.Enabled = (busprotokollTM == Busprotokoll.KeinBus ? false : true);
 
-			if (busprotokollTM == Busprotokoll.eeAus)
+			if (busprotokollTM == Busprotokoll.KeinBus)
 			{
 			  ResetBCEingabefelder();
 			}
@@ -694,7 +694,7 @@ namespace ZalveVex.GUI
 			{
 			  try
 			  {
-				if (_tm.ALREREL_BusprotokollDlg == Busprotokoll.eeModBus)
+				if (_tm.ALREREL_BusprotokollDlg == Busprotokoll.Modbus)
 				{
 				  InitialisiereCboBCBaudrateModBus();
 				}
@@ -717,7 +717,7 @@ namespace ZalveVex.GUI
 			  catch (Exception e)
 			  {
 				SchreibeMeldungInListe(_locRM.GetString("logParitaet"), e.Message);
-				cboBCParitaet.SelectedItem = Parity.None.ToString();
+				cboBCParitaet.SelectedItem = ALREREL.Parity.None.ToString();
 			  }
 
 			  try
@@ -737,7 +737,7 @@ namespace ZalveVex.GUI
 			  catch (Exception e)
 			  {
 				SchreibeMeldungInListe(_locRM.GetString("logBusprotokoll"), e.Message);
-				lblBCBusprotokollType.Text = Busprotokoll.eeModBus.ToString();
+				lblBCBusprotokollType.Text = Busprotokoll.Modbus.ToString();
 			  }
 
 			  try
@@ -767,7 +767,7 @@ namespace ZalveVex.GUI
 		  }
 		  catch
 		  {
-			_tm.ALREREL_BaudrateDlg = (Baudrate.ALREREL_Baudrate_9600);
+			_tm.ALREREL_BaudrateDlg = (Baudrate.Baud9600);
 		  }
 
 		  try
@@ -803,7 +803,7 @@ namespace ZalveVex.GUI
 		  int min = 0;
 		  int max = 0;
 
-		  if (_tm.ALREREL_BusprotokollDlg == Busprotokoll.eeMBus)
+		  if (_tm.ALREREL_BusprotokollDlg == Busprotokoll.MBus)
 		  {
 			max = 254;
 		  }

@@ -116,7 +116,7 @@ namespace ZalveVex.GUI
 
 		private void AendereMesswertEinheitInTabAusgang2()
 		{
-			int num = HoleIndexFuerMessgroesseEinheit(_mgA1Alt, (rbtnA1US.Checked ? ALREREL.Einheit.US : ALREREL.Einheit.SI));
+			int num = HoleIndexFuerMessgroesseEinheit(_mgA2Alt, (rbtnA1US.Checked ? ALREREL.Einheit.US : ALREREL.Einheit.SI));
 			Trace.WriteLine("AendereMesswertEinheitInTabAusgang2...");
 			FuelleCboA2MessgroesseEinheit();
 			if (-1 < num)
@@ -161,7 +161,7 @@ namespace ZalveVex.GUI
 
 		private ALREREL.Messgroesse ErmittleA2MessgroesseIdVonMessgroesseUndMesseinheit()
 		{
-			ALREREL.Messgroesse result = ALREREL.Messgroesse.mgTemperatur;
+			ALREREL.Messgroesse result = ALREREL.Messgroesse.Temperatur;
 			int selectedIndex = cboA2AusgangsArt.SelectedIndex;
 			switch (selectedIndex)
 			{
@@ -175,10 +175,10 @@ namespace ZalveVex.GUI
 						switch (cboA2MBvonEinh.SelectedIndex)
 						{
 						case 0:
-							result = ALREREL.Messgroesse.mgMandlStromVerbrauch;
+							result = ALREREL.Messgroesse.Massenstrom_kg_h;
 							break;
 						default:
-							result = ALREREL.Messgroesse.mgMassenStromMandlVerbrauch;
+							result = ALREREL.Messgroesse.Massenstrom_kg_min;
 							break;
 						}
 					}
@@ -187,19 +187,19 @@ namespace ZalveVex.GUI
 						switch (cboA2MBvonEinh.SelectedIndex)
 						{
 						case 0:
-							result = ALREREL.Messgroesse.mgMandlStromVerbrauch;
+							result = ALREREL.Messgroesse.Massenstrom_kg_h;
 							break;
 						case 2:
-							result = ALREREL.Messgroesse.mgNormstroemungMoment;
+							result = ALREREL.Messgroesse.Massenstrom_kg_s;
 							break;
 						default:
-							result = ALREREL.Messgroesse.mgMassenStromMandlVerbrauch;
+							result = ALREREL.Messgroesse.Massenstrom_kg_min;
 							break;
 						}
 					}
 					break;
 				case 1:
-					result = ALREREL.Messgroesse.mgNormstroemung;
+					result = ALREREL.Messgroesse.Normstroemungsgeschwindigkeit;
 					break;
 				case 2:
 					if (rbtnA2US.Checked)
@@ -207,10 +207,10 @@ namespace ZalveVex.GUI
 						switch (cboA2MBvonEinh.SelectedIndex)
 						{
 						case 1:
-							result = ALREREL.Messgroesse.mgNVolumenVerbrauchTot;
+							result = ALREREL.Messgroesse.Volumenstrom_l_min;
 							break;
 						default:
-							result = ALREREL.Messgroesse.mgNormvolumenstromMomentanWert;
+							result = ALREREL.Messgroesse.Volumenstrom_m3_min;
 							break;
 						}
 					}
@@ -219,26 +219,26 @@ namespace ZalveVex.GUI
 						switch (cboA2MBvonEinh.SelectedIndex)
 						{
 						case 2:
-							result = ALREREL.Messgroesse.mgNVolumenVerbrauchTot;
+							result = ALREREL.Messgroesse.Volumenstrom_l_min;
 							break;
 						case 0:
-							result = ALREREL.Messgroesse.mgNVolumenVerbrauch;
+							result = ALREREL.Messgroesse.Volumenstrom_m3_h;
 							break;
 						default:
-							result = ALREREL.Messgroesse.mgNormvolumenstromMomentanWert;
+							result = ALREREL.Messgroesse.Volumenstrom_m3_min;
 							break;
 						}
 					}
 					break;
 				case 0:
-					result = ALREREL.Messgroesse.mgTemperatur;
+					result = ALREREL.Messgroesse.Temperatur;
 					break;
 				}
 				break;
 			}
 			case 1:
 			{
-				result = ALREREL.Messgroesse.mgImpuls;
+				result = ALREREL.Messgroesse.VolumenKunde_m3;
 				break;
 			}
 			}
@@ -446,8 +446,8 @@ namespace ZalveVex.GUI
 			float num3 = (float)myMax;
 			if (rbtnA2US.Checked)
 			{
-				num2 = SIzuUS(num2, ALREREL.Messgroesse.mgImpuls);
-				num3 = SIzuUS(num3, ALREREL.Messgroesse.mgImpuls);
+				num2 = SIzuUS(num2, ALREREL.Messgroesse.VolumenKunde_m3);
+				num3 = SIzuUS(num3, ALREREL.Messgroesse.VolumenKunde_m3);
 			}
 			for (int i = 0; i < nachkomma_wert && i < 3; i++)
 			{
@@ -517,46 +517,46 @@ namespace ZalveVex.GUI
 			float num = si;
 			switch (mg)
 			{
-			case ALREREL.Messgroesse.mgTemperatur:
-			case ALREREL.Messgroesse.mgTemperaturMBvon:
-			case ALREREL.Messgroesse.mgTemperaturMBbis:
-			case ALREREL.Messgroesse.mgTemperaturGrad:
+			case ALREREL.Messgroesse.Temperatur:
+			case ALREREL.Messgroesse.TemperaturMessbereichStart:
+			case ALREREL.Messgroesse.TemperaturMessbereichEnde:
+			case ALREREL.Messgroesse.Kundenreferenztemperatur:
 				num = si * 1.8f + 32f;
 				break;
-			case ALREREL.Messgroesse.mgNormstroemung:
-			case ALREREL.Messgroesse.mgNormstroemungMBvon:
-			case ALREREL.Messgroesse.mgNormstroemungMBbis:
+			case ALREREL.Messgroesse.Normstroemungsgeschwindigkeit:
+			case ALREREL.Messgroesse.NormstroemungMessbereichStart:
+			case ALREREL.Messgroesse.NormstroemungMessbereichEnde:
 				num = (float)((double)si / Divisor(_param.Faktor_SFPM));
 				break;
-			case ALREREL.Messgroesse.mgMandlStrom:
-			case ALREREL.Messgroesse.mgMassenStromMandl:
-			case ALREREL.Messgroesse.mgMassenStromMBvon:
-			case ALREREL.Messgroesse.mgMassenStromMBbis:
+			case ALREREL.Messgroesse.Volumenstrom:
+			case ALREREL.Messgroesse.Volumenstrom_m3_s:
+			case ALREREL.Messgroesse.Massenstrom_Min:
+			case ALREREL.Messgroesse.Massenstrom_Max:
 				num = (float)((double)si / Divisor(_param.Faktor_SLPM));
 				break;
-			case ALREREL.Messgroesse.mgNVolumenVerbrauchTot:
+			case ALREREL.Messgroesse.Volumenstrom_l_min:
 				num = (float)((double)si / 1000.0 / 60.0 / Divisor(_param.Faktor_SLPM));
 				break;
-			case ALREREL.Messgroesse.mgNormvolumenstrom:
+			case ALREREL.Messgroesse.Volumenstrom_l_s:
 				num = (float)((double)si / 1000.0 / Divisor(_param.Faktor_SLPM));
 				break;
-			case ALREREL.Messgroesse.mgNVolumenVerbrauch:
+			case ALREREL.Messgroesse.Volumenstrom_m3_h:
 				num = (float)((double)si / 60.0 / 60.0 / Divisor(_param.Faktor_SCFM));
 				break;
-			case ALREREL.Messgroesse.mgNormvolumenstromMomentanWert:
+			case ALREREL.Messgroesse.Volumenstrom_m3_min:
 				num = (float)((double)si / 60.0 / Divisor(_param.Faktor_SCFM));
 				break;
-			case ALREREL.Messgroesse.mgImpuls:
-			case ALREREL.Messgroesse.mgVolumenMBvon:
-			case ALREREL.Messgroesse.mgVolumenMBbis:
+			case ALREREL.Messgroesse.VolumenKunde_m3:
+			case ALREREL.Messgroesse.Volumen_Min:
+			case ALREREL.Messgroesse.Volumen_Max:
 				num = (float)((double)si * _param.Faktor_M3ZuFt3);
 				break;
-			case ALREREL.Messgroesse.mgDruck:
-			case ALREREL.Messgroesse.mgDruckMBvon:
-			case ALREREL.Messgroesse.mgDruckMBbis:
+			case ALREREL.Messgroesse.Druck:
+			case ALREREL.Messgroesse.Druck_Min:
+			case ALREREL.Messgroesse.Druck_Max:
 				num = (float)((double)si * _param.Faktor_BarZuPsi);
 				break;
-			case ALREREL.Messgroesse.mgDruckBetriebsDruckBar:
+			case ALREREL.Messgroesse.Kundenreferenzdruck:
 				si /= 1000f;
 				num = (float)((double)si * _param.Faktor_BarZuPsi);
 				break;
@@ -569,46 +569,46 @@ namespace ZalveVex.GUI
 			float num = us;
 			switch (mg)
 			{
-			case ALREREL.Messgroesse.mgTemperatur:
-			case ALREREL.Messgroesse.mgTemperaturMBvon:
-			case ALREREL.Messgroesse.mgTemperaturMBbis:
-			case ALREREL.Messgroesse.mgTemperaturGrad:
+			case ALREREL.Messgroesse.Temperatur:
+			case ALREREL.Messgroesse.TemperaturMessbereichStart:
+			case ALREREL.Messgroesse.TemperaturMessbereichEnde:
+			case ALREREL.Messgroesse.Kundenreferenztemperatur:
 				num = (us - 32f) / 1.8f;
 				break;
-			case ALREREL.Messgroesse.mgNormstroemung:
-			case ALREREL.Messgroesse.mgNormstroemungMBvon:
-			case ALREREL.Messgroesse.mgNormstroemungMBbis:
+			case ALREREL.Messgroesse.Normstroemungsgeschwindigkeit:
+			case ALREREL.Messgroesse.NormstroemungMessbereichStart:
+			case ALREREL.Messgroesse.NormstroemungMessbereichEnde:
 				num = (float)((double)us * _param.Faktor_SFPM);
 				break;
-			case ALREREL.Messgroesse.mgMandlStrom:
-			case ALREREL.Messgroesse.mgMassenStromMandl:
-			case ALREREL.Messgroesse.mgMassenStromMBvon:
-			case ALREREL.Messgroesse.mgMassenStromMBbis:
+			case ALREREL.Messgroesse.Volumenstrom:
+			case ALREREL.Messgroesse.Volumenstrom_m3_s:
+			case ALREREL.Messgroesse.Massenstrom_Min:
+			case ALREREL.Messgroesse.Massenstrom_Max:
 				num = (float)((double)us * _param.Faktor_SLPM);
 				break;
-			case ALREREL.Messgroesse.mgNVolumenVerbrauchTot:
+			case ALREREL.Messgroesse.Volumenstrom_l_min:
 				num = (float)((double)us * _param.Faktor_SLPM * 1000.0 * 60.0);
 				break;
-			case ALREREL.Messgroesse.mgNormvolumenstrom:
+			case ALREREL.Messgroesse.Volumenstrom_l_s:
 				num = (float)((double)us * _param.Faktor_SLPM * 1000.0);
 				break;
-			case ALREREL.Messgroesse.mgNVolumenVerbrauch:
+			case ALREREL.Messgroesse.Volumenstrom_m3_h:
 				num = (float)((double)us * _param.Faktor_SCFM * 60.0 * 60.0);
 				break;
-			case ALREREL.Messgroesse.mgNormvolumenstromMomentanWert:
+			case ALREREL.Messgroesse.Volumenstrom_m3_min:
 				num = (float)((double)us * _param.Faktor_SCFM * 60.0);
 				break;
-			case ALREREL.Messgroesse.mgImpuls:
-			case ALREREL.Messgroesse.mgVolumenMBvon:
-			case ALREREL.Messgroesse.mgVolumenMBbis:
+			case ALREREL.Messgroesse.VolumenKunde_m3:
+			case ALREREL.Messgroesse.Volumen_Min:
+			case ALREREL.Messgroesse.Volumen_Max:
 				num = (float)((double)us / Divisor(_param.Faktor_M3ZuFt3));
 				break;
-			case ALREREL.Messgroesse.mgDruck:
-			case ALREREL.Messgroesse.mgDruckMBvon:
-			case ALREREL.Messgroesse.mgDruckMBbis:
+			case ALREREL.Messgroesse.Druck:
+			case ALREREL.Messgroesse.Druck_Min:
+			case ALREREL.Messgroesse.Druck_Max:
 				num = (float)((double)us / Divisor(_param.Faktor_BarZuPsi));
 				break;
-			case ALREREL.Messgroesse.mgDruckBetriebsDruckBar:
+			case ALREREL.Messgroesse.Kundenreferenzdruck:
 				num = (float)((double)us / Divisor(_param.Faktor_BarZuPsi));
 				num *= 1000f;
 				break;
@@ -638,16 +638,16 @@ namespace ZalveVex.GUI
 			max = 0f;
 			switch (mg)
 			{
-			case ALREREL.Messgroesse.mgNormstroemungMoment:
-			case ALREREL.Messgroesse.mgMandlStrom:
-			case ALREREL.Messgroesse.mgNormstroemung:
-			case ALREREL.Messgroesse.mgMassenStromMandlVerbrauch:
-			case ALREREL.Messgroesse.mgMandlStromVerbrauch:
-			case ALREREL.Messgroesse.mgMassenStromMandl:
-			case ALREREL.Messgroesse.mgNormvolumenstromMomentanWert:
-			case ALREREL.Messgroesse.mgNVolumenVerbrauch:
-			case ALREREL.Messgroesse.mgNVolumenVerbrauchTot:
-			case ALREREL.Messgroesse.mgNormvolumenstrom:
+			case ALREREL.Messgroesse.Massenstrom_kg_s:
+			case ALREREL.Messgroesse.Volumenstrom:
+			case ALREREL.Messgroesse.Normstroemungsgeschwindigkeit:
+			case ALREREL.Messgroesse.Massenstrom_kg_min:
+			case ALREREL.Messgroesse.Massenstrom_kg_h:
+			case ALREREL.Messgroesse.Volumenstrom_m3_s:
+			case ALREREL.Messgroesse.Volumenstrom_m3_min:
+			case ALREREL.Messgroesse.Volumenstrom_m3_h:
+			case ALREREL.Messgroesse.Volumenstrom_l_min:
+			case ALREREL.Messgroesse.Volumenstrom_l_s:
 			{
 				ALREREL.Einheit einheit2 = ((!rbtnA1US.Checked) ? ALREREL.Einheit.SI : ALREREL.Einheit.US);
 				min = BerechneWertAusNormstroemung(minNormstroemung, mg, einheit2);
@@ -655,13 +655,13 @@ namespace ZalveVex.GUI
 				Trace.WriteLine($"BerechneLimitsFuerMessgroesse.... {mg}: Limit = {min}...{max} {einheit2}");
 				break;
 			}
-			case ALREREL.Messgroesse.mgTemperatur:
+			case ALREREL.Messgroesse.Temperatur:
 				min = _tm.ALREREL_TemperaturMBvon;
 				max = _tm.ALREREL_TemperaturMBbis;
 				if (rbtnA1US.Checked)
 				{
-					min = SIzuUS(min, ALREREL.Messgroesse.mgTemperatur);
-					max = SIzuUS(max, ALREREL.Messgroesse.mgTemperatur);
+					min = SIzuUS(min, ALREREL.Messgroesse.Temperatur);
+					max = SIzuUS(max, ALREREL.Messgroesse.Temperatur);
 				}
 				Trace.WriteLine($"BerechneLimitsFuerMessgroesse.... {mg}: Limit = {min}...{max}");
 				break;
@@ -676,9 +676,9 @@ namespace ZalveVex.GUI
 			float result = 0f;
 			switch (mgAlt)
 			{
-			case ALREREL.Messgroesse.mgNormstroemungMoment:
-			case ALREREL.Messgroesse.mgMassenStromMandlVerbrauch:
-			case ALREREL.Messgroesse.mgMandlStromVerbrauch:
+			case ALREREL.Messgroesse.Massenstrom_kg_s:
+			case ALREREL.Messgroesse.Massenstrom_kg_min:
+			case ALREREL.Messgroesse.Massenstrom_kg_h:
 				if (ALREREL.Einheit.US == einh)
 				{
 					result = MediumKorrektur(BerechneMassenstromFuerMesswerteEinheitUS(wertAlt, mgAlt, mgNeu), eeWertHerkunft.whEingabewert);
@@ -688,11 +688,11 @@ namespace ZalveVex.GUI
 					result = MediumKorrektur(BerechneMassenstromFuerMesswerteEinheitSI(wertAlt, mgAlt, mgNeu), eeWertHerkunft.whEingabewert);
 				}
 				break;
-			case ALREREL.Messgroesse.mgMassenStromMandl:
-			case ALREREL.Messgroesse.mgNormvolumenstromMomentanWert:
-			case ALREREL.Messgroesse.mgNVolumenVerbrauch:
-			case ALREREL.Messgroesse.mgNVolumenVerbrauchTot:
-			case ALREREL.Messgroesse.mgNormvolumenstrom:
+			case ALREREL.Messgroesse.Volumenstrom_m3_s:
+			case ALREREL.Messgroesse.Volumenstrom_m3_min:
+			case ALREREL.Messgroesse.Volumenstrom_m3_h:
+			case ALREREL.Messgroesse.Volumenstrom_l_min:
+			case ALREREL.Messgroesse.Volumenstrom_l_s:
 				if (ALREREL.Einheit.US == einh)
 				{
 					result = MediumKorrektur(BerechneVolumenstromFuerMesswerteEinheitUS(wertAlt, mgAlt, mgNeu), eeWertHerkunft.whEingabewert);

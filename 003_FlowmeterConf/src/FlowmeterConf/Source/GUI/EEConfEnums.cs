@@ -55,6 +55,27 @@ namespace ZalveVex.GUI
 
 
 	#region EE-A1
+	enum eeAusgangsArtA1
+	{
+		aaAnalog,
+		aaSchalter,
+		Anzahl = 2
+	};
+
+	enum eeAusgangsArtA2
+	{
+		aaSchalter,
+		aaImpuls,
+		Anzahl = 2
+	};
+
+	enum eeAusgangsTyp
+	{
+		atNO,
+		atNC,
+		Anzahl = 2
+	};
+
 	enum eeMessgroesseA1
 	{
 		mgTemperatur,
@@ -94,6 +115,13 @@ namespace ZalveVex.GUI
 	{
 		msStdMedium,
 		msWahlMedium,
+	};
+
+	// Positionen in cboEDTTransmitterTyp (Liste aus DruckTransmitterTyp)
+	enum eeAbsDruck
+	{
+		TypNormalabsolutKompakt = 0,
+		TypRelativdruck = 1
 	};
 	#endregion
 
@@ -331,6 +359,25 @@ namespace ZalveVex.GUI
 		Anzahl = 19
 	}
 	#endregion
+	#endregion
+
+	#region Buskonfiguration
+	// Werte = Baudrate (werden nach ALREREL.Baudrate gewandelt)
+	enum ModBusBaudrate
+	{
+		Baud4800 = 4800,
+		Baud9600 = 9600,
+		Baud19200 = 19200,
+		Baud38400 = 38400,
+		Baud57600 = 57600
+	};
+
+	enum MBusBaudrate
+	{
+		Baud600 = 600,
+		Baud1200 = 1200,
+		Baud2400 = 2400
+	};
 	#endregion
 
 	#region Alarm-Logik

@@ -231,7 +231,7 @@ namespace ZalveVex.GUI
             }
 
             // Zusätzlich die Umrechnung E<->SI berücksichtigen
-            if (rbtnA1US.Checked && _aktDlgEinheit == ALREREL.Einheit.Einheit_SI)
+            if (rbtnA1US.Checked && _aktDlgEinheit == ALREREL.Einheit.SI)
             {
                 decMbvonNeu = (decimal)SIzuUS((float)(float)decMbvonNeu,  nMgNeu);
                 decMbbisNeu = (decimal)SIzuUS((float)(float)decMbbisNeu,  nMgNeu);
@@ -240,7 +240,7 @@ namespace ZalveVex.GUI
                 decAbschaltWertNeu = (decimal)SIzuUS((float)(float)decAbschaltWertNeu, nMgNeu);
                 decAbschaltHystNeu = (decimal)SIzuUS((float)(float)decAbschaltHystNeu, nMgNeu);
             }
-            if (rbtnA1SI.Checked && _aktDlgEinheit == ALREREL.Einheit.Einheit_US)
+            if (rbtnA1SI.Checked && _aktDlgEinheit == ALREREL.Einheit.US)
             {
                 decMbvonNeu = (decimal)USzuSI((float)(float)decMbvonNeu, nMgNeu);
                 decMbbisNeu = (decimal)USzuSI((float)(float)decMbbisNeu, nMgNeu);
@@ -592,7 +592,7 @@ namespace ZalveVex.GUI
         private void InitialisiereCboA2AusgangsArt()
         {
             cboA2AusgangsArt.Items.Clear();
-            for (eeAusgangsArtA2 i = eeAusgangsArtA2.aaSchalter; i < eeAusgangsArtA2.eeAusgangsArtA2_CNT ; i++)
+            for (eeAusgangsArtA2 i = eeAusgangsArtA2.aaSchalter; i < eeAusgangsArtA2.Anzahl ; i++)
             {
                 cboA2AusgangsArt.Items.Add(_locRM.GetString(i.ToString()));
             }
@@ -601,7 +601,7 @@ namespace ZalveVex.GUI
         private void InitialisiereCboA2SchalterMode()
         {
             cboA2SchalterMode.Items.Clear();
-            for (eeFensterMode i = eeFensterMode.fmHysterese ;  i < eeFensterMode.eeFensterMode_CNT; i++)
+            for (eeFensterMode i = eeFensterMode.fmHysterese ;  i < eeFensterMode.Anzahl; i++)
             {
                 cboA2SchalterMode.Items.Add(_locRM.GetString(i.ToString()));
             }
@@ -610,7 +610,7 @@ namespace ZalveVex.GUI
         private void InitialisiereCboA2SchalterTyp()
         {
             cboA2SchalterTyp.Items.Clear();
-            for (eeAusgangsTyp i = eeAusgangsTyp.atNO; i < eeAusgangsTyp.eeAusgangsTyp_CNT; i++)
+            for (eeAusgangsTyp i = eeAusgangsTyp.atNO; i < eeAusgangsTyp.Anzahl; i++)
             {
                 cboA2SchalterTyp.Items.Add(_locRM.GetString(i.ToString()));
             }
@@ -715,11 +715,11 @@ namespace ZalveVex.GUI
         {
             switch (_tm.ALREREL_A2AusgangsModeDlg)
             {
-                case ALREREL.AusgangsMode.Ausgang_Modus_ImpulsMENGE :
+                case ALREREL.AusgangsMode.Impuls :
                     cboA2AusgangsArt.SelectedIndex = 1;
                     break;
-                case ALREREL.AusgangsMode.Ausgang_Modus_SchalterNAMUR_HYS :
-                case ALREREL.AusgangsMode.Ausgang_Modus_SchalterNAMUR_MIN_MAX :
+                case ALREREL.AusgangsMode.SchalterHysterese :
+                case ALREREL.AusgangsMode.SchalterFenster :
                     cboA2AusgangsArt.SelectedIndex = 0;
                     break;
             }
@@ -735,32 +735,24 @@ namespace ZalveVex.GUI
             {
                 switch (_tm.ALREREL_A2MessgroesseDlg)
                 {
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Q_Volumen :
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Q_rohMassenstrom :
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Q_Masse :
+                    case ALREREL.Messgroesse.Massenstrom_kg_s :
+                    case ALREREL.Messgroesse.Massenstrom_kg_min :
+                    case ALREREL.Messgroesse.Massenstrom_kg_h :
                         cboA2Messgroesse.SelectedIndex = 3;
                         break;
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Q_Normvolumen :
+                    case ALREREL.Messgroesse.Normstroemungsgeschwindigkeit :
                         cboA2Messgroesse.SelectedIndex = 1;
                         break;
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Temp :
+                    case ALREREL.Messgroesse.Temperatur :
                         cboA2Messgroesse.SelectedIndex = 0;
                         break;
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_P1abs :
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_P1diff :
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Pambient :
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_P2abs :
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_P2diff :
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Pdiff :
+                    case ALREREL.Messgroesse.Volumenstrom_m3_min :
+                    case ALREREL.Messgroesse.Volumenstrom_m3_h :
+                    case ALREREL.Messgroesse.Volumenstrom_l_min :
                         cboA2Messgroesse.SelectedIndex = 2;
                         break;
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Massenstrom :
+                    case ALREREL.Messgroesse.VolumenKunde_m3 :
                         cboA2Messgroesse.SelectedIndex = 0;
-                        break;
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Dichte :
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Energiefluss :
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_SpezEnthalpie :
-                    case ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Waermedifferenz :
                         break;
                 }
                 cboA2MBvonEinh.SelectedIndex = HoleIndexFuerMessgroesseEinheit(_tm.ALREREL_A2MessgroesseDlg, _tm.ALREREL_MessEinheitDlg);
@@ -774,10 +766,10 @@ namespace ZalveVex.GUI
         {
             switch (_tm.ALREREL_A2AusgangsModeDlg)
             {
-                case ALREREL.AusgangsMode.Ausgang_Modus_SchalterNAMUR_MIN_MAX :
+                case ALREREL.AusgangsMode.SchalterFenster :
                     cboA2SchalterMode.SelectedIndex = 1;
                     break;
-                case ALREREL.AusgangsMode.Ausgang_Modus_SchalterNAMUR_HYS :
+                case ALREREL.AusgangsMode.SchalterHysterese :
                 default :
                     cboA2SchalterMode.SelectedIndex = 0;
                     break;
@@ -785,10 +777,10 @@ namespace ZalveVex.GUI
 
             switch (_tm.ALREREL_R2RelaisModeDlg)
             {
-                case ALREREL.RelaisMode.Relais_Modus_Schliesser :
+                case ALREREL.RelaisMode.RelaisNC :
                     cboA2SchalterTyp.SelectedIndex = 1;
                     break;
-                case ALREREL.RelaisMode.Relais_Modus_Oeffner :
+                case ALREREL.RelaisMode.RelaisNO :
                 default :
                     cboA2SchalterTyp.SelectedIndex = 0;
                     break;
@@ -913,12 +905,12 @@ namespace ZalveVex.GUI
                     {
                         case 0 :
                         {
-                            _tm.ALREREL_A2AusgangsModeDlg = ALREREL.AusgangsMode.Ausgang_Modus_SchalterNAMUR_HYS;
+                            _tm.ALREREL_A2AusgangsModeDlg = ALREREL.AusgangsMode.SchalterHysterese;
                             break;
                         }
                         case 1 :
                         {
-                            _tm.ALREREL_A2AusgangsModeDlg = ALREREL.AusgangsMode.Ausgang_Modus_SchalterNAMUR_MIN_MAX;
+                            _tm.ALREREL_A2AusgangsModeDlg = ALREREL.AusgangsMode.SchalterFenster;
                             break;
                         }
                     }
@@ -927,7 +919,7 @@ namespace ZalveVex.GUI
                 }
                 case 1 :
                 {
-                    _tm.ALREREL_A2AusgangsModeDlg = ALREREL.AusgangsMode.Ausgang_Modus_ImpulsMENGE;
+                    _tm.ALREREL_A2AusgangsModeDlg = ALREREL.AusgangsMode.Impuls;
                     LeseDatenAusA2MessgroesseImpuls();
                     break;
                 }
@@ -940,12 +932,12 @@ namespace ZalveVex.GUI
             {
                 case 0 : // Temperatur
                 {
-                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Temp;
+                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Temperatur;
                     break;
                 }
                 case 1 : // Norm-Volumenstrom
                 {
-                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Q_Normvolumen;
+                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Normstroemungsgeschwindigkeit;
                     break;
                 }
                 case 2 : // Druck
@@ -957,12 +949,12 @@ namespace ZalveVex.GUI
                         {
                             case 0:
                                 {
-                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Pambient;
+                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_min;
                                     break;
                                 }
                             case 1:
                                 {
-                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_P2diff;
+                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_l_min;
                                     break;
                                 }
                         }
@@ -974,17 +966,17 @@ namespace ZalveVex.GUI
                         {
                             case 0:
                                 {
-                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_P2abs;
+                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_h;
                                     break;
                                 }
                             case 1:
                                 {
-                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Pambient;
+                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_min;
                                     break;
                                 }
                             case 2:
                                 {
-                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_P2diff;
+                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_l_min;
                                     break;
                                 }
                         }
@@ -1000,12 +992,12 @@ namespace ZalveVex.GUI
                         {
                             case 0:
                                 {
-                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Q_Masse;
+                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_h;
                                     break;
                                 }
                             case 1:
                                 {
-                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Q_rohMassenstrom;
+                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_min;
                                     break;
                                 }
                         }
@@ -1017,17 +1009,17 @@ namespace ZalveVex.GUI
                         {
                             case 0:
                                 {
-                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Q_Masse;
+                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_h;
                                     break;
                                 }
                             case 1:
                                 {
-                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Q_rohMassenstrom;
+                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_min;
                                     break;
                                 }
                             case 2:
                                 {
-                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Q_Volumen;
+                                    _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_s;
                                     break;
                                 }
                         }
@@ -1041,7 +1033,7 @@ namespace ZalveVex.GUI
         {
             if (cboA2Messgroesse.SelectedIndex == 0)
             {
-                _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.MARIO_A1_KErg_MBE_Massenstrom;
+                _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.VolumenKunde_m3;
             }
         }
 
@@ -1051,12 +1043,12 @@ namespace ZalveVex.GUI
             {
                 case 0:
                     {
-                        _tm.ALREREL_R2RelaisModeDlg = ALREREL.RelaisMode.Relais_Modus_Oeffner;
+                        _tm.ALREREL_R2RelaisModeDlg = ALREREL.RelaisMode.RelaisNO;
                         break;
                     }
                 case 1:
                     {
-                        _tm.ALREREL_R2RelaisModeDlg = ALREREL.RelaisMode.Relais_Modus_Schliesser;
+                        _tm.ALREREL_R2RelaisModeDlg = ALREREL.RelaisMode.RelaisNC;
                         break;
                     }
             }

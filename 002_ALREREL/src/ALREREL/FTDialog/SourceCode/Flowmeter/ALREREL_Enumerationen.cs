@@ -86,6 +86,7 @@ namespace ALREREL
 		Kundenreferenztemperatur = 0x4A,
 		Kundenreferenzdruck = 0x4B,
 		Druckoffset = 0x4C,
+		MGROESSE_NICHT_DEFINIERT = 0xFE,
 		MasterReset = 0xFF
 	}
 

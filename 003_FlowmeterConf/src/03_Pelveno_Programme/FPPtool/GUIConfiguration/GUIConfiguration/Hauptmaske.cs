@@ -43,29 +43,29 @@ namespace ZalveVex.GUI
 
         private Dictionary<ALREREL.Messgroesse, float> _fixedUpperLimitsSI = new Dictionary<ALREREL.Messgroesse, float>()
         {
-            { ALREREL.Messgroesse.Massenstrom,     400000.0f },
-            { ALREREL.Messgroesse.MassenstromMin,    6666.66650390625f },
-            { ALREREL.Messgroesse.MassenstromSek,     111.111114501953f },
-            { ALREREL.Messgroesse.Stroemung,          300.0f },
-            { ALREREL.Messgroesse.Prozessdruck,      5000.0f },
-            { ALREREL.Messgroesse.VolumenstromLiter, 5000000.0f },
-            { ALREREL.Messgroesse.Normvolumenstrom,     83333.3359375f },
+            { ALREREL.Messgroesse.Massenstrom_kg_h,     400000.0f },
+            { ALREREL.Messgroesse.Massenstrom_kg_min,    6666.66650390625f },
+            { ALREREL.Messgroesse.Massenstrom_kg_s,     111.111114501953f },
+            { ALREREL.Messgroesse.Normstroemungsgeschwindigkeit,          300.0f },
+            { ALREREL.Messgroesse.Volumenstrom_m3_h,      5000.0f },
+            { ALREREL.Messgroesse.Volumenstrom_l_min, 5000000.0f },
+            { ALREREL.Messgroesse.Volumenstrom_l_s,     83333.3359375f },
             { ALREREL.Messgroesse.Volumenstrom,     300000.0f },
-            { ALREREL.Messgroesse.SummeNormvolumen,   5000.0f },
-            { ALREREL.Messgroesse.SummeMasse,         83.333335876465f }
+            { ALREREL.Messgroesse.Volumenstrom_m3_min,   5000.0f },
+            { ALREREL.Messgroesse.Volumenstrom_m3_s,         83.333335876465f }
         };
         private Dictionary<ALREREL.Messgroesse, float> _fixedUpperLimitsUS = new Dictionary<ALREREL.Messgroesse, float>()
         {
-            { ALREREL.Messgroesse.Massenstrom,    400000.0f },
-            { ALREREL.Messgroesse.MassenstromMin,   6666.66650390625f },
-            { ALREREL.Messgroesse.MassenstromSek,    111.111114501953f },
-            { ALREREL.Messgroesse.Stroemung,       59055.1015625f },
-            { ALREREL.Messgroesse.Prozessdruck,      2942.889f },
-            { ALREREL.Messgroesse.VolumenstromLiter, 5000000.0f },
-            { ALREREL.Messgroesse.Normvolumenstrom,    83333.3359375f },
+            { ALREREL.Messgroesse.Massenstrom_kg_h,    400000.0f },
+            { ALREREL.Messgroesse.Massenstrom_kg_min,   6666.66650390625f },
+            { ALREREL.Messgroesse.Massenstrom_kg_s,    111.111114501953f },
+            { ALREREL.Messgroesse.Normstroemungsgeschwindigkeit,       59055.1015625f },
+            { ALREREL.Messgroesse.Volumenstrom_m3_h,      2942.889f },
+            { ALREREL.Messgroesse.Volumenstrom_l_min, 5000000.0f },
+            { ALREREL.Messgroesse.Volumenstrom_l_s,    83333.3359375f },
             { ALREREL.Messgroesse.Volumenstrom,    300000.0f },
-            { ALREREL.Messgroesse.SummeNormvolumen, 176573.296875f },
-            { ALREREL.Messgroesse.SummeMasse,         83.333335876465f }
+            { ALREREL.Messgroesse.Volumenstrom_m3_min, 176573.296875f },
+            { ALREREL.Messgroesse.Volumenstrom_m3_s,         83.333335876465f }
         };
 
         private System.ComponentModel.IContainer components;
@@ -392,8 +392,8 @@ namespace ZalveVex.GUI
             InitialisiereTabBuskonfiguration();
 
             // Defaulteinstellungen
-            _defMessgroesse.mgMassenstrom = ALREREL.Messgroesse.Massenstrom;
-            _defMessgroesse.mgStroemung = ALREREL.Messgroesse.Stroemung;
+            _defMessgroesse.mgMassenstrom = ALREREL.Messgroesse.Massenstrom_kg_h;
+            _defMessgroesse.mgStroemung = ALREREL.Messgroesse.Normstroemungsgeschwindigkeit;
             _defMessgroesse.mgTemperatur = ALREREL.Messgroesse.Temperatur;
             _defMessgroesse.mgVolumenstrom = ALREREL.Messgroesse.Volumenstrom;
 

@@ -299,7 +299,7 @@ namespace ZalveVex.GUI
 
         private void JZeigeEinheiten()
         {
-            string kz = (Einheit.USEinheit == _tm.ALREREL_MessEinheitTM ? "US" : "SI");
+            string kz = (Einheit.US == _tm.ALREREL_MessEinheitTM ? "US" : "SI");
 
             // Normstroemung
             switch (cboJJustage.SelectedIndex)
@@ -381,10 +381,10 @@ namespace ZalveVex.GUI
             int dezTemperatur;
             decimal inc = (decimal)1.0;
 
-            if (Einheit.USEinheit == _tm.ALREREL_MessEinheitTM)
+            if (Einheit.US == _tm.ALREREL_MessEinheitTM)
             {
-                min = SIzuUS(_tm.NormstroemungMBvon, Messgroesse.Normstroemung);
-                max = SIzuUS(_tm.NormstroemungMBbis, Messgroesse.Normstroemung);
+                min = SIzuUS(_tm.NormstroemungMBvon, Messgroesse.Normstroemungsgeschwindigkeit);
+                max = SIzuUS(_tm.NormstroemungMBbis, Messgroesse.Normstroemungsgeschwindigkeit);
             }
 
             // Für "Masseinheit -> SI":
@@ -403,7 +403,7 @@ namespace ZalveVex.GUI
                 format += "0";
             }
 
-            msg = string.Format("{0:" + format + "} ... {1:" + format + "} {2}", min, max, _locRM.GetString(eeNormstroemungEinheit.mem_sec.ToString() + (Einheit.USEinheit == _tm.ALREREL_MessEinheitTM ? "US" : "SI")));
+            msg = string.Format("{0:" + format + "} ... {1:" + format + "} {2}", min, max, _locRM.GetString(eeNormstroemungEinheit.mem_sec.ToString() + (Einheit.US == _tm.ALREREL_MessEinheitTM ? "US" : "SI")));
 
             txtJTMMesswert.DecimalPlaces = dezNorm;
             txtJRefWert.DecimalPlaces = dezNorm;
@@ -423,7 +423,7 @@ namespace ZalveVex.GUI
             int dezMax;
             decimal inc = (decimal)1.0;
 
-            if (Einheit.USEinheit == _tm.ALREREL_MessEinheitTM)
+            if (Einheit.US == _tm.ALREREL_MessEinheitTM)
             {
                 min = SIzuUS(_tm.ALREREL_TemperaturMBvon, Messgroesse.Temperatur);
                 max = SIzuUS(_tm.ALREREL_TemperaturMBbis, Messgroesse.Temperatur);
@@ -444,7 +444,7 @@ namespace ZalveVex.GUI
                 format += "0";
             }
 
-            msg = string.Format("{0:" + format + "} ... {1:" + format + "} {2}", min, max, _locRM.GetString(eeTemperaturEinheit.meGrad.ToString() + (Einheit.USEinheit == _tm.ALREREL_MessEinheitTM ? "US" : "SI")));
+            msg = string.Format("{0:" + format + "} ... {1:" + format + "} {2}", min, max, _locRM.GetString(eeTemperaturEinheit.meGrad.ToString() + (Einheit.US == _tm.ALREREL_MessEinheitTM ? "US" : "SI")));
 
             txtJTMMesswert.DecimalPlaces = dezTemperatur;
             txtJRefWert.DecimalPlaces = dezTemperatur;
@@ -456,7 +456,7 @@ namespace ZalveVex.GUI
 
         private void JustageStroemungTemperatur()
         {
-            bool einheitUS = (Einheit.USEinheit == _tm.ALREREL_MessEinheitTM); ;
+            bool einheitUS = (Einheit.US == _tm.ALREREL_MessEinheitTM); ;
 
             btnJJustageSpeichern.Enabled = false;
             timerKundenJustage.Stop();
@@ -483,16 +483,16 @@ namespace ZalveVex.GUI
 
                     CfgDezimalTemperatur(out intDezKomma, out intDezTemperatur);
 
-                    if (Einheit.USEinheit == _tm.ALREREL_MessEinheitTM)
+                    if (Einheit.US == _tm.ALREREL_MessEinheitTM)
                     {
-                        tempMin = SIzuUS((float)tempMin, Messgroesse.TemperaturKundeJustageMin);
-                        tempMax = SIzuUS((float)tempMax, Messgroesse.TemperaturKundeJustageMax);
+                        tempMin = SIzuUS((float)tempMin, Messgroesse.TemperaturMessbereichStart);
+                        tempMax = SIzuUS((float)tempMax, Messgroesse.TemperaturMessbereichEnde);
                     }
 
                     jusTemperatur.InitTemperaturwert(intDezKomma, (decimal)0.01, (decimal)tempMin, (decimal)tempMax, (decimal)temperatur, kz, string.Format("{0} ... {1} {2}", tempMin, tempMax, kz));
 
                     double prozessdruck = _tm.ALREREL_MessDruck;
-                    string kzProzessdruck = HoleTextFuerMessgroesseEinheit(Messgroesse.Pressure, _tm.ALREREL_MessEinheitTM);
+                    string kzProzessdruck = HoleTextFuerMessgroesseEinheit(Messgroesse.Druck, _tm.ALREREL_MessEinheitTM);
 
                     if (0.0 == prozessdruck)
                     {
@@ -502,31 +502,31 @@ namespace ZalveVex.GUI
                             prozessdruck = _tm.EE97_LuftdruckWerk;
                         }
 
-                        if (Einheit.USEinheit == _tm.ALREREL_MessEinheitTM)
+                        if (Einheit.US == _tm.ALREREL_MessEinheitTM)
                         {
-                            prozessdruck = SIzuUS((float)prozessdruck, Messgroesse.Pressure);
+                            prozessdruck = SIzuUS((float)prozessdruck, Messgroesse.Druck);
                         }
                     }
 
                     CfgLimitProzessdruckMinMax(out tempMin, out tempMax);
                     CfgDezimalProzessdruck(out intDezTemperatur, out intDezKomma);
 
-                    if (Einheit.USEinheit == _tm.ALREREL_MessEinheitTM)
+                    if (Einheit.US == _tm.ALREREL_MessEinheitTM)
                     {
-                        tempMin = SIzuUS((float)tempMin, Messgroesse.PressureMin);
-                        tempMax = SIzuUS((float)tempMax, Messgroesse.PressureMax);
+                        tempMin = SIzuUS((float)tempMin, Messgroesse.Druck_Min);
+                        tempMax = SIzuUS((float)tempMax, Messgroesse.Druck_Max);
                     }
 
                     jusTemperatur.InitProzessdruck(intDezTemperatur, (decimal)0.01, (decimal)tempMin, (decimal)tempMax, (decimal)prozessdruck, kzProzessdruck, "");
 
-                    string kzRn = _locRM.GetString(eeRohrnennweiteEinheit.memm.ToString() + (Einheit.USEinheit == _tm.ALREREL_MessEinheitTM ? "US" : "SI"));
+                    string kzRn = _locRM.GetString(eeRohrnennweiteEinheit.memm.ToString() + (Einheit.US == _tm.ALREREL_MessEinheitTM ? "US" : "SI"));
                     double valueDN = _tm.EE97_RohrnennweiteKundeTM;
                     tempMin = _DNmin;
                     tempMax = _DNmax;
 
                     CfgDezimalRohrnennweite(out intDezTemperatur, out intDezKomma);
 
-                    if (Einheit.USEinheit == _tm.ALREREL_MessEinheitTM)
+                    if (Einheit.US == _tm.ALREREL_MessEinheitTM)
                     {
                         tempMin /= Divisor(_param.Faktor_InchZuMm);
                         tempMax /= Divisor(_param.Faktor_InchZuMm);
@@ -537,7 +537,7 @@ namespace ZalveVex.GUI
 
                     if (System.Windows.Forms.DialogResult.OK == jusTemperatur.ShowDialog())
                     {
-                        _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE97);
+                        _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.KundenjustStroemungAktiv);
 
                         if (jusTemperatur.Ergebnis)
                         {
@@ -560,7 +560,7 @@ namespace ZalveVex.GUI
                         // Neuen Kundenjustagewert übernehmen
                         txtJRefWert.Value = jusTemperatur.Referenzwert;
 
-                        _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE96);
+                        _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.KundenjustTemperaturAktiv);
 
                         if (jusTemperatur.Ergebnis)
                         {
@@ -612,8 +612,8 @@ namespace ZalveVex.GUI
 
                 System.Threading.Thread.Sleep(250);
 
-                _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE97);
-                _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.EE96);
+                _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.KundenjustStroemungAktiv);
+                _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.KundenjustTemperaturAktiv);
                 _tm.ComSchliessen();
             }
 
