@@ -29,7 +29,11 @@ namespace ZalveVex.Tests
 			string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(SimulatorFixture).Assembly.CodeBase).LocalPath), "TransmitterSimulator.exe");
 			simulator = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" \"{sim}\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
 			if (simulator.StandardOutput.ReadLine() == null)     // first line once its port is open
-				throw new InvalidOperationException("TransmitterSimulator did not start (is LD_PRELOAD=<repo>/stubs/libioctl_preload.so set?): " + simulator.StandardError.ReadToEnd());
+			{
+				string fehler = simulator.StandardError.ReadToEnd();
+				Dispose();
+				throw new InvalidOperationException("TransmitterSimulator did not start (is LD_PRELOAD=<repo>/stubs/libioctl_preload.so set?): " + fehler);
+			}
 		}
 
 		// A Transmitter on the line with the port open and the firmware version read (it gates commands)

@@ -4,7 +4,7 @@ using ALREREL;
 using Xunit;
 
 // The library's jobs through the real ALREREL.Transmitter on the pty, answered by stubs/TransmitterSimulator
-// (simulator values: v = 5 m/s ±1 %, t = 21.5 °C ±0.2, p = 1.013 bar, density 1.204 kg/m³).
+// (simulator values: v = 5 m/s ±1 %, t = 21.5 °C ±0.2, p = 1.013 bar, density = F002 of the active medium).
 namespace ZalveVex.Tests
 {
 	public abstract class AmSimulator
@@ -207,6 +207,10 @@ namespace ZalveVex.Tests
 		public void VolumenUndMassenstroemeAusGeschwindigkeitUndRohrweite() => Mit(tm =>
 		{
 			Ok(tm, tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteKunde));
+			Ok(tm, tm.B0x6E_EEPROMDatenAusgeben(Eeprom.AktivesMedium));
+			Ok(tm, tm.B0x9F_MediumParameterAusgeben(false));
+			Ok(tm, tm.B0x9F_MediumParameterAusgeben(true));
+			double dichte = tm.ALREREL_AktivesMediumTM == (byte)AktivesMedium.ProzessGas ? tm.ALREREL_MediumF002TM : tm.ALREREL_KalibMediumF002;
 			Ok(tm, tm.B0x67_DatenAusgeben(new[] { Messgroesse.Normstroemungsgeschwindigkeit, Messgroesse.Volumenstrom_m3_s, Messgroesse.Volumenstrom_m3_min,
 				Messgroesse.Volumenstrom_m3_h, Messgroesse.Volumenstrom_l_min, Messgroesse.Volumenstrom_l_s, Messgroesse.Massenstrom_kg_s,
 				Messgroesse.Massenstrom_kg_min, Messgroesse.Massenstrom_kg_h, Messgroesse.Temperatur, Messgroesse.Druck, Messgroesse.Druckoffset }));
@@ -218,9 +222,9 @@ namespace ZalveVex.Tests
 			Nahe(q * 3600, tm.ALREREL_MessVolumenstrom_m3_h);
 			Nahe(q * 60000, tm.ALREREL_MessVolumenstrom_l_min);
 			Nahe(q * 1000, tm.ALREREL_MessVolumenstrom_l_s);
-			Nahe(q * 1.204, tm.ALREREL_MessMassenstrom_kg_s);
-			Nahe(q * 1.204 * 60, tm.ALREREL_MessMassenstrom_kg_min);
-			Nahe(q * 1.204 * 3600, tm.ALREREL_MessMassenstrom_kg_h);
+			Nahe(q * dichte, tm.ALREREL_MessMassenstrom_kg_s);
+			Nahe(q * dichte * 60, tm.ALREREL_MessMassenstrom_kg_min);
+			Nahe(q * dichte * 3600, tm.ALREREL_MessMassenstrom_kg_h);
 			Assert.InRange(tm.ALREREL_MessTemperatur, 21.25f, 21.75f);
 			Nahe(1.013 + tm.ALREREL_DruckoffsetTM, tm.ALREREL_MessDruck);
 
@@ -234,14 +238,18 @@ namespace ZalveVex.Tests
 		public void MinMaxFolgenUndWerdenZurueckgesetzt() => Mit(tm =>
 		{
 			var mg = new[] { Messgroesse.Normstroemungsgeschwindigkeit, Messgroesse.Normstroemgeschwindigkeit_Min, Messgroesse.Normstroemgeschwindigkeit_Max };
+			tm.EE97_StroemungKundeDlg = 10f;       // the customer adjustment lifts the velocity to 10 m/s and back to 5 m/s
+			Ok(tm, tm.B0xC6_StroemungEingebenKunde(Geraet.EE97));
+			Ok(tm, tm.B0x38_WerkseinstellungAktivieren((ushort)B0x38Gruppe.KundenKonfiguration, (ushort)B0x38Index.JustageStroemung));
 			Ok(tm, tm.B0x67_DatenAusgeben(mg));
-			float min = tm.ALREREL_MessNormstroemgeschwindigkeitMin, max = tm.ALREREL_MessNormstroemgeschwindigkeitMax;
-			Assert.InRange(tm.ALREREL_MessNormstroemungsgeschwindigkeit, min, max);
+			Assert.InRange(tm.ALREREL_MessNormstroemungsgeschwindigkeit, 4.94f, 5.06f);
+			Assert.InRange(tm.ALREREL_MessNormstroemgeschwindigkeitMin, 0f, 5.06f);
+			Assert.InRange(tm.ALREREL_MessNormstroemgeschwindigkeitMax, 9.8f, 10.2f);
+
 			Ok(tm, tm.B0x39_WerteRuecksetzen(new[] { (byte)'8', (byte)'9' }, 2));     // as the program sends them
 			Ok(tm, tm.B0x67_DatenAusgeben(mg));
 			Assert.InRange(tm.ALREREL_MessNormstroemungsgeschwindigkeit, tm.ALREREL_MessNormstroemgeschwindigkeitMin, tm.ALREREL_MessNormstroemgeschwindigkeitMax);
 			Assert.InRange(tm.ALREREL_MessNormstroemgeschwindigkeitMax - tm.ALREREL_MessNormstroemgeschwindigkeitMin, 0f, 0.02f);
-			Assert.True(tm.ALREREL_MessNormstroemgeschwindigkeitMin >= min && tm.ALREREL_MessNormstroemgeschwindigkeitMax <= max);
 		});
 
 		[Fact]
@@ -353,7 +361,7 @@ namespace ZalveVex.Tests
 		{
 			Ok(tm, tm.B0x9F_MediumParameterAusgeben(false));
 			Assert.Equal("Luft", tm.ALREREL_KalibMediumBezeichnung);
-			Assert.Equal(1.204f, tm.ALREREL_KalibMediumF001);
+			Assert.Equal(1.293f, tm.ALREREL_KalibMediumF002);
 
 			tm.ALREREL_MediumIdDlg = 7;
 			tm.ALREREL_MediumParamVersDlg = 2;
@@ -367,6 +375,11 @@ namespace ZalveVex.Tests
 			Assert.Equal("Stickstoff", tm.ALREREL_MediumBezeichnungTM);
 			Assert.Equal(1.165f, tm.ALREREL_MediumF001TM);
 			Assert.Equal(9.5f, tm.ALREREL_MediumF009TM);
+
+			tm.ALREREL_MediumFaktorDlg = 2.5f;
+			Ok(tm, tm.B0xDE_EEPROMDatenEingeben(Geraet.EE77x, Eeprom.MediumFaktor));
+			Ok(tm, tm.B0x6E_EEPROMDatenAusgeben(Eeprom.MediumFaktor));
+			Assert.Equal(2.5f, tm.ALREREL_MediumFaktorTM);
 
 			foreach (byte m in new byte[] { (byte)AktivesMedium.ProzessGas, (byte)AktivesMedium.KalibGas })
 			{

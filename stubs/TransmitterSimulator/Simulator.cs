@@ -6,12 +6,13 @@
 // Prüfsumme (Summe mod 256), Antwort mit ACK 0x06 an Byte 4, NAK 0x15 mit Fehlercode
 // (0xFF Prüfsumme falsch, 0xFE Befehl unbekannt, 0xFC Parameter falsch/außerhalb des Bereichs).
 // Es hält einen Zustand (was geschrieben wird, wird zurückgelesen) und berechnet die Messwerte daraus:
-// Normströmungsgeschwindigkeit × Rohrquerschnitt → Volumenströme, × Dichte → Massenströme,
+// Normströmungsgeschwindigkeit × Rohrquerschnitt → Volumenströme, × Normdichte (F002 des aktiven Mediums)
+// → Massenströme,
 // Verbrauchszähler wächst mit der Zeit, Min/Max folgen den Messwerten.
 //
 // Aufruf: mono TransmitterSimulator.exe <Schnittstelle> [v=<m/s>] [t=<°C>] [p=<bar>] [rho=<kg/m³>]
 //   v   Normströmungsgeschwindigkeit (Vorgabe 5)      t   Temperatur (Vorgabe 21.5)
-//   p   Druck (Vorgabe 1.013)                         rho Dichte des Mediums (Vorgabe 1.204, Luft)
+//   p   Druck (Vorgabe 1.013)                         rho Dichte statt F002 des aktiven Mediums
 // Auf einem pty (socat) braucht Mono LD_PRELOAD=stubs/libioctl_preload.so, siehe stubs/start-line.sh.
 
 using System;
@@ -37,7 +38,8 @@ namespace TransmitterSimulator
 		static readonly float[] NormstroemungMB = { 0f, 20f };
 
 		// Prozess (Kommandozeile)
-		float v = 5f, t = 21.5f, p = 1.013f, rho = 1.204f;
+		float v = 5f, t = 21.5f, p = 1.013f;
+		float? rho;
 
 		// Zustand
 		Dictionary<byte, byte[]> eeprom;
@@ -94,8 +96,8 @@ namespace TransmitterSimulator
 				{ 0x51, new byte[] { 0 } },         // AktivesMedium (0 Kalibriergas, 1 Prozessgas)
 				{ 0x60, F(10f) },                   // RohrnennweiteWerkMIN
 				{ 0x61, F(300f) },                  // RohrnennweiteWerkMAX
-				{ 0x80, F(25f) },                   // RohrnennweiteKundeMIN
-				{ 0x81, F(100f) },                  // RohrnennweiteKundeMAX
+				{ 0x80, F(16.1f) },                 // RohrnennweiteKundeMIN
+				{ 0x81, F(250f) },                  // RohrnennweiteKundeMAX
 			};
 		}
 
@@ -110,12 +112,13 @@ namespace TransmitterSimulator
 				{ 0x16, Ausgang(0x16, 0xFF, 0, 0, 0f, 0f, 0f, 0f) },          // Eingang2: inaktiv
 			};
 			abschalt = new Dictionary<byte, float[]>();
-			byte[] luft = new byte[60];
+			byte[] luft = new byte[60];                     // wie 003_FlowmeterConf/Daten/Medien/Luft.xml
 			luft[0] = 1;                                    // MediumId 1
 			luft[2] = 1;                                    // ParamVers 1
 			Encoding.ASCII.GetBytes("Luft").CopyTo(luft, 4);
-			F(1.204f).CopyTo(luft, 24);                     // F001 Dichte bei 20 °C
-			F(1f).CopyTo(luft, 28);                         // F002
+			float[] stoffwerte = { 0f, 1.293f, 0.0243f, 1.005f, 17.2f, 0.71f };    // F001 Korrektur, F002 Normdichte ...
+			for (int i = 0; i < stoffwerte.Length; i++)
+				F(stoffwerte[i]).CopyTo(luft, 24 + 4 * i);
 			medium = new[] { luft, (byte[])luft.Clone() };
 			freierText = "";
 			displayMode = 0x23;
@@ -156,6 +159,7 @@ namespace TransmitterSimulator
 			float vn = StroemungRoh(s) * faktorStroemung;
 			double d = F(eeprom[0x23]) / 1000.0;            // Rohrnennweite mm → m
 			double q = vn * Math.PI * d * d / 4;            // m³/s
+			double dichte = rho ?? F(medium[eeprom[0x51][0]], 28);     // kg/m³
 			double dt = (jetzt - letzteMessung).TotalSeconds;
 			letzteMessung = jetzt;
 			volumenKunde += q * dt;
@@ -164,7 +168,7 @@ namespace TransmitterSimulator
 			var w = new Dictionary<byte, float>
 			{
 				{ 0x00, TemperaturRoh(s) + offsetTemperatur },
-				{ 0x10, (float)(q * rho) }, { 0x14, (float)(q * rho * 60) }, { 0x15, (float)(q * rho * 3600) },
+				{ 0x10, (float)(q * dichte) }, { 0x14, (float)(q * dichte * 60) }, { 0x15, (float)(q * dichte * 3600) },
 				{ 0x12, (float)(q * 3600) }, { 0x13, vn },
 				{ 0x16, (float)q }, { 0x17, (float)(q * 60) }, { 0x18, (float)(q * 3600) },
 				{ 0x19, (float)(q * 60000) }, { 0x1A, (float)(q * 1000) },
@@ -440,7 +444,7 @@ namespace TransmitterSimulator
 				{
 					float[] ah;
 					if (!abschalt.TryGetValue(req[5], out ah))
-						ah = new[] { 0f, 0f };
+						ah = new[] { 0.2f, 0.05f };     // Werkseinstellung: Nullpunktabschaltung 0,2 m/s, Hysterese 0,05 m/s
 					return new[] { req[4], req[5] }.Concat(F(ah[0])).Concat(F(ah[1])).ToArray();
 				}
 
@@ -515,13 +519,21 @@ namespace TransmitterSimulator
 			using (var port = new SerialPort(args[0], 9600, Parity.None, 8, StopBits.One))
 			{
 				port.Open();
-				Console.WriteLine("TransmitterSimulator an {0}: v={1} m/s, t={2} °C, p={3} bar, rho={4} kg/m³",
-					args[0], sim.v, sim.t, sim.p, sim.rho);
+				Console.WriteLine("TransmitterSimulator an {0}: v={1} m/s, t={2} °C, p={3} bar, rho={4}",
+					args[0], sim.v, sim.t, sim.p, sim.rho?.ToString() ?? "F002 des aktiven Mediums");
 				byte[] kopf = new byte[4];
 				while (true)
 				{
-					port.ReadTimeout = SerialPort.InfiniteTimeout;
-					Lesen(port, kopf, 0, 1);
+					port.ReadTimeout = 100;
+					try
+					{
+						Lesen(port, kopf, 0, 1);
+					}
+					catch (TimeoutException)
+					{
+						sim.Messen();               // das Gerät misst laufend, auch ohne Anfrage
+						continue;
+					}
 					port.ReadTimeout = 500;         // ein begonnener Rahmen muss zügig vollständig sein
 					try
 					{

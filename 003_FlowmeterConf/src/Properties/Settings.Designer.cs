@@ -523,7 +523,7 @@ namespace ZalveVex.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("50")]
+        [global::System.Configuration.DefaultSettingValueAttribute("30")]
         public double Limit_NormTemperaturMax {
             get {
                 return ((double)(this["Limit_NormTemperaturMax"]));
@@ -532,7 +532,7 @@ namespace ZalveVex.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("800")]
+        [global::System.Configuration.DefaultSettingValueAttribute("900")]
         public double Limit_NormDruckMin {
             get {
                 return ((double)(this["Limit_NormDruckMin"]));
@@ -541,7 +541,7 @@ namespace ZalveVex.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("1200")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1100")]
         public double Limit_NormDruckMax {
             get {
                 return ((double)(this["Limit_NormDruckMax"]));
@@ -595,7 +595,7 @@ namespace ZalveVex.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("50")]
+        [global::System.Configuration.DefaultSettingValueAttribute("30")]
         public double StandardTemperaturMaxDefault {
             get {
                 return ((double)(this["StandardTemperaturMaxDefault"]));
@@ -604,7 +604,7 @@ namespace ZalveVex.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("800")]
+        [global::System.Configuration.DefaultSettingValueAttribute("900")]
         public double StandardDruckMinDefault {
             get {
                 return ((double)(this["StandardDruckMinDefault"]));
@@ -613,7 +613,7 @@ namespace ZalveVex.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("1200")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1100")]
         public double StandardDruckMaxDefault {
             get {
                 return ((double)(this["StandardDruckMaxDefault"]));
@@ -622,7 +622,7 @@ namespace ZalveVex.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0.5")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0.2")]
         public float Faktor_StroemungsAbschaltWert {
             get {
                 return ((float)(this["Faktor_StroemungsAbschaltWert"]));
@@ -631,7 +631,7 @@ namespace ZalveVex.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0.2")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0.05")]
         public float Faktor_StroemungsAbschaltHysterese {
             get {
                 return ((float)(this["Faktor_StroemungsAbschaltHysterese"]));

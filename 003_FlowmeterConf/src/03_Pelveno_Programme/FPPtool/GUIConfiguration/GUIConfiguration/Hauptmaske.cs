@@ -395,7 +395,7 @@ namespace ZalveVex.GUI
             _defMessgroesse.mgMassenstrom = ALREREL.Messgroesse.Massenstrom_kg_h;
             _defMessgroesse.mgStroemung = ALREREL.Messgroesse.Normstroemungsgeschwindigkeit;
             _defMessgroesse.mgTemperatur = ALREREL.Messgroesse.Temperatur;
-            _defMessgroesse.mgVolumenstrom = ALREREL.Messgroesse.Volumenstrom;
+            _defMessgroesse.mgVolumenstrom = ALREREL.Messgroesse.Volumenstrom_m3_h;
 
             PruefeFreigabeVomHauptprogramm();
         }
