@@ -73,7 +73,7 @@ namespace ZalveVex.Tests
 			cfg.Version(CfgDat.CfgVersion.V300, out version, -1);
 			Assert.Equal(3, version);
 			cfg.DruckTmOffset(CfgDat.CfgDruckTmOffset.OffsetSI, out faktor, -1);
-			Assert.Equal(1013.25f, faktor);
+			Assert.Equal(1.01325f, faktor);
 		}
 
 		[Fact]

@@ -89,7 +89,7 @@ namespace TransmitterSimulator
 				{ 0x31, F(1f) },                    // DruckKompFaktor
 				{ 0x40, new byte[] { 0 } },         // KundenjustTemperaturAktiv
 				{ 0x41, new byte[] { 0 } },         // KundenjustStroemungAktiv
-				{ 0x4A, F(20f) },                   // Kundenreferenztemperatur (Normtemperatur)
+				{ 0x4A, F(0f) },                    // Kundenreferenztemperatur (Normtemperatur, Werk 0 °C wie ALREREL_NormTemperatur)
 				{ 0x4B, F(1013.25f) },              // Kundenreferenzdruck (Normdruck, mbar)
 				{ 0x4C, F(0f) },                    // Druckoffset
 				{ 0x50, new byte[] { 1 } },         // MediumBerechnungVersion (passt zur mitgelieferten Medium-Bibliothek)
@@ -107,7 +107,7 @@ namespace TransmitterSimulator
 			ausgang = new Dictionary<byte, byte[]>
 			{
 				{ 0x01, Ausgang(0x01, 0x00, 0, 0x13, 0f, 20f, 4f, 20f) },     // A1: Strom 4..20 mA, Normströmung 0..20 m/s
-				{ 0x02, Ausgang(0x02, 0x20, 1, 0x1E, 0f, 0f, 100f, 1f) },     // A2: Impuls 100 ms je 1 l
+				{ 0x02, Ausgang(0x02, 0x20, 1, 0x1E, 0f, 0f, 0.1f, 0.001f) }, // A2: Impuls 0,1 s je 0,001 m³ (Einheiten der Maske, Seite Ausgang2)
 				{ 0x15, Ausgang(0x15, 0x00, 0, 0x20, 0f, 16f, 4f, 20f) },     // Eingang1: Drucktransmitter 0..16 bar, 4..20 mA
 				{ 0x16, Ausgang(0x16, 0xFF, 0, 0, 0f, 0f, 0f, 0f) },          // Eingang2: inaktiv
 			};

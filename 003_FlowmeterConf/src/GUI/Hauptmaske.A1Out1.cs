@@ -543,13 +543,13 @@ private void SchreibeDatenInA1Ausgangssignal()
     switch(_tm.ALREREL_A1AusgangsModeDlg)
     {
         case ALREREL.AusgangsMode.AnalogStrom:
-        Art = _locRM.GetString(eeAusgangssignalEinheit.asStrom.ToString());
+        Art = "mA";
             break;
         case ALREREL.AusgangsMode.AnalogSpannung:
-            Art = _locRM.GetString(eeAusgangssignalEinheit.asSpannung.ToString());
+            Art = "V";
             break;
     }
-    Bereich = String.Format("{0}...{1} {2}", Von, Bis, Art);
+    Bereich = String.Format("{0} - {1} {2}", Von, Bis, Art);
 
     SignalIndex = cboA1AusgangsSignal.FindString(Bereich);
     cboA1AusgangsSignal.SelectedIndex = SignalIndex;

@@ -640,7 +640,7 @@ namespace ZalveVex.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0.1")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0.05")]
         public float Minimal_StroemungsAbschaltWert {
             get {
                 return ((float)(this["Minimal_StroemungsAbschaltWert"]));

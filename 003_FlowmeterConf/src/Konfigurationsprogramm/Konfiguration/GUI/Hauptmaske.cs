@@ -442,8 +442,8 @@ namespace ZalveVex.GUI
 
             return (decimal)(BerechneWertAusNormstroemung(
                 fMeww,
-                _tm.ALREREL_A1MessgroesseTM,
-                _tm.ALREREL_MessEinheitTM));
+                ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(),
+                rbtnA1US.Checked ? ALREREL.Einheit.US : ALREREL.Einheit.SI));
         }
         private decimal BerechneNullpunktabschaltungHystereseA1()
         {
@@ -453,8 +453,8 @@ namespace ZalveVex.GUI
 
             return (decimal)(BerechneWertAusNormstroemung(
                 fMeww,
-                _tm.ALREREL_A1MessgroesseTM,
-                _tm.ALREREL_MessEinheitTM));
+                ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(),
+                rbtnA1US.Checked ? ALREREL.Einheit.US : ALREREL.Einheit.SI));
         }
 
         /// <summary>
