@@ -119,58 +119,32 @@ namespace ZalveVex.FPPtool
 
     /* Interne Funktionen */
 
+    /// <summary>
+    /// Liest das Paket ein, wenn es unter der Produktspalte 'ALREREL' hat.
+    /// </summary>
+    /// <param name="datei">Das Paket mit kompletter Pfadangabe.</param>
+    /// <returns>true, wenn gelesen, sonst false.</returns>
     private bool LeseFppDaten(string datei)
     {
       bool erfolg = false;
-
-      if (TesteFppDatei(datei))
-      {
-        try
-        {
-          using (XmlTool xmlTool = new XmlTool())
-          {
-            xmlTool.LeseXmlDatei(datei);
-            _Set = xmlTool.Datenset();
-            erfolg = true;
-          }
-        }
-        catch
-        {
-          erfolg = false;
-        }
-      }
-
-      return erfolg;
-    }
-
-    /// <summary>
-    /// Testet eine angegebene Datei ob diese unter der Produktspalte 'ALREREL' hat.
-    /// </summary>
-    /// <param name="datei">Die zu testende Datei mit kompletter Pfadangabe.</param>
-    /// <returns>true, wenn ok, sonst false.</returns>
-    private bool TesteFppDatei(string datei)
-    {
-      bool erg = true;
 
       try
       {
         using (XmlTool xmlTool = new XmlTool())
         {
-          xmlTool.LeseXmlDatei(datei);
-          DataTable table = xmlTool.KopfTabelle();
-
-          if ("ALREREL" != table.Rows[0]["Produkt"].ToString())
+          if (xmlTool.LeseXmlDatei(datei) && "ALREREL" == xmlTool.KopfTabelle().Rows[0]["Produkt"].ToString())
           {
-            erg = false;
+            _Set = xmlTool.Datenset();
+            erfolg = true;
           }
         }
       }
       catch
       {
-        erg = false;
+        erfolg = false;
       }
 
-      return erg;
+      return erfolg;
     }
 
     #region Variablen
