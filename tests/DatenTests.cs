@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using ALREREL;
 using XMLcryp;
 using Xunit;
 using ZalveVex.XML;
@@ -203,41 +202,8 @@ namespace ZalveVex.Tests
 				Assert.Equal("", fpp.FppInfotext());
 			}
 		}
-	}
 
-	// Auf dem simulierten Transmitter: Bearbeitung() schreibt das Medium des Pakets und aktiviert es
-	[Collection("Simulator")]
-	public class FppSimulatorTests
-	{
-		private readonly SimulatorFixture _sim;
-
-		public FppSimulatorTests(SimulatorFixture sim)
-		{
-			_sim = sim;
-		}
-
-		[Fact]
-		public void Bearbeitung_SchreibtDasMediumDesPaketsInDenTransmitter()
-		{
-			Assert.True(new FPPtool.FPPtool(FppTests.Paket, "de", _sim.Port).Bearbeitung());
-
-			Transmitter tm = _sim.Verbinden();
-			try
-			{
-				Assert.True(tm.B0x9F_MediumParameterAusgeben(true), tm.HoleFehlerFormatiert);
-				Assert.True(tm.B0x6E_EEPROMDatenAusgeben(Eeprom.AktivesMedium), tm.HoleFehlerFormatiert);
-				Assert.Equal(2, tm.ALREREL_MediumIdTM);
-				Assert.Equal(3, tm.ALREREL_MediumParamVersTM);
-				Assert.Equal("Stickstoff", tm.ALREREL_MediumBezeichnungTM);
-				Assert.Equal(new[] { -1f, 1.2506f, 0.024f }, new[] { tm.ALREREL_MediumF001TM, tm.ALREREL_MediumF002TM, tm.ALREREL_MediumF003TM });
-				Assert.Equal(1, tm.ALREREL_AktivesMediumTM);
-			}
-			finally
-			{
-				tm.ComSchliessen();
-			}
-		}
-
+		// ohne erreichbaren Transmitter (mit Transmitter: ProgrammJobs, Start mit /FPP:)
 		[Fact]
 		public void Bearbeitung_OhneTransmitter_MeldetFehler()
 		{

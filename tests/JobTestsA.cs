@@ -97,7 +97,7 @@ namespace ZalveVex.Tests
 				m.Element<CheckBox>("chkDHGbeleuchtung").Checked = false;
 
 				// abgelehnt: nichts gesendet
-				Assert.Equal(new[] { "Yes No" }, m.Antworte(DialogResult.No, () => m.Klick("btnTransmitterSchreiben_Click")));
+				Assert.Contains("Einzeilig", Assert.Single(m.Antworte(DialogResult.No, () => m.Klick("btnTransmitterSchreiben_Click"))));
 				Assert.Single(Meldungen(m));
 				Pruefe(tm => { Assert.True(tm.B0xBA_DisplayModeAusgeben()); Assert.Equal(0x23, tm.ALREREL_DisplayModeTM); });
 
@@ -126,7 +126,7 @@ namespace ZalveVex.Tests
 
 				// nichts mehr geändert: nur die Meldung "Konfiguration wurde nicht geändert"
 				int anzahl = Meldungen(m).Length;
-				Assert.Equal(new[] { "OK" }, m.Antworte(DialogResult.OK, () => m.Klick("btnTransmitterSchreiben_Click")));
+				Assert.Equal(new[] { "Konfiguration wurde nicht geändert" }, m.Antworte(DialogResult.OK, () => m.Klick("btnTransmitterSchreiben_Click")));
 				Assert.Equal(anzahl, Meldungen(m).Length);
 			}
 		}

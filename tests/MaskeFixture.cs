@@ -44,8 +44,9 @@ namespace ZalveVex.Tests
 		// Eine Ereignisroutine, wie der Klick des Benutzers sie auslöst
 		public void Klick(string routine) => Rufe(routine, Form, EventArgs.Empty);
 
-		// Beantwortet jede Meldung (MessageBox), die während job erscheint, mit antwort; gibt ihre Texte zurück
-		public string[] Antworte(DialogResult antwort, Action job)
+		// Beantwortet jeden Dialog, der während job erscheint, mit antwort (nach eingabe); gibt seine Texte zurück:
+		// bei einer MessageBox ihren Meldungstext, sonst die Texte seiner Steuerelemente
+		public string[] Antworte(DialogResult antwort, Action job, Action<Form> eingabe = null)
 		{
 			var texte = new System.Collections.Generic.List<string>();
 			var timer = new Timer { Interval = 100 };
@@ -53,7 +54,9 @@ namespace ZalveVex.Tests
 			{
 				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f != Form).ToList())
 				{
-					texte.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+					FieldInfo meldung = f.GetType().GetField("msgbox_text", Privat);
+					texte.Add(meldung != null ? (string)meldung.GetValue(f) : string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+					eingabe?.Invoke(f);
 					f.DialogResult = antwort;
 				}
 			};
