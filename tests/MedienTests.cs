@@ -9,21 +9,10 @@ namespace ZalveVex.Tests
 	// Die Medium-Bibliothek (Medium.Medien): die mitgelieferten Medien in 003_FlowmeterConf/Daten/Medien und ihre Ersatzwerte
 	public class MedienTests
 	{
-		// Ordner der mitgelieferten Medien, vom Testprogramm aus gesucht
-		private static string MedienOrdner()
-		{
-			DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-			while (!Directory.Exists(Path.Combine(dir.FullName, "003_FlowmeterConf")))
-			{
-				dir = dir.Parent;
-			}
-			return Path.Combine(dir.FullName, "003_FlowmeterConf", "Daten", "Medien");
-		}
-
 		private static Medien Bibliothek(string sprache)
 		{
 			Medien medien = new Medien();
-			medien.Ordner = MedienOrdner();
+			medien.Ordner = DatenTests.Daten("Medien");
 			medien.Sprache = sprache;
 			return medien;
 		}

@@ -32,8 +32,6 @@ namespace ZalveVex.Tests
 
 		static void Menue(Maske m, string eintrag) => m.Feld<ToolStripMenuItem>(eintrag).PerformClick();
 
-		static string Daten(string datei) => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_FlowmeterConf/Daten", datei));
-
 		[Fact]
 		public void Optionen_PortGiltSofortUndBleibtGespeichert()
 		{
@@ -104,7 +102,7 @@ namespace ZalveVex.Tests
 		public void FppPaket_SeiteZeigtPaket_LesenGibtUpdateFrei_FalschesPasswortAbgelehnt_BearbeitungSchreibt()
 		{
 			Werkseinstellung();
-			string paket = Daten("Beispiel.fpp");
+			string paket = DatenTests.Daten("Beispiel.fpp");
 			CultureInfo kultur = Thread.CurrentThread.CurrentUICulture;
 			Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
 			try
@@ -149,7 +147,7 @@ namespace ZalveVex.Tests
 		[Fact]
 		public void FppPaket_DateiIstKeinPaket_SeiteEntfernt()
 		{
-			MitBefehlszeile("/FPP:" + Daten("Beispiel.xml"), () =>     // die unverschlüsselte Quelle
+			MitBefehlszeile("/FPP:" + DatenTests.Daten("Beispiel.xml"), () =>     // die unverschlüsselte Quelle
 			{
 				using (Maske m = new Maske(sim))
 				{
