@@ -87,11 +87,11 @@ namespace ZalveVex.Tests
 				Waehle(m, "cboA1SchalterTyp", 1);
 				Setze(m, "txtA1Schaltpunkt1", 15m);
 				Setze(m, "txtA1Schaltpunkt2", 5m);
-				// Ausgang 2: Schalter mit Hysterese, Normströmung 0..20 m/s, Schaltpunkt 8 m/s
+				// Ausgang 2: Schalter mit Hysterese, Massenstrom 0..180 kg/h, Schaltpunkt 100 kg/h
 				Waehle(m, "cboA2AusgangsArt", 0);
-				Waehle(m, "cboA2Messgroesse", 1);
-				Setze(m, "txtA2MBbis", 20m);
-				Setze(m, "txtA2Schaltpunkt1", 8m);
+				Waehle(m, "cboA2Messgroesse", 3);
+				Setze(m, "txtA2MBbis", 180m);
+				Setze(m, "txtA2Schaltpunkt1", 100m);
 				// Display einzeilig, ohne Beleuchtung
 				Waehle(m, "cboDDisplayMode", 0);
 				m.Element<CheckBox>("chkDHGbeleuchtung").Checked = false;
@@ -115,14 +115,14 @@ namespace ZalveVex.Tests
 					Assert.Equal(RelaisMode.RelaisNC, tm.ALREREL_R1RelaisModeTM);
 					Assert.Equal(new[] { 15f, 5f }, new[] { tm.ALREREL_A1Schaltpunkt1TM, tm.ALREREL_A1Schaltpunkt2TM });
 					Assert.Equal(AusgangsMode.SchalterHysterese, tm.ALREREL_A2AusgangsModeTM);
-					Assert.Equal(Messgroesse.Normstroemungsgeschwindigkeit, tm.ALREREL_A2MessgroesseTM);
-					Assert.Equal(8f, tm.ALREREL_A2Schaltpunkt1TM);
+					Assert.Equal(Messgroesse.Massenstrom_kg_h, tm.ALREREL_A2MessgroesseTM);
+					Assert.Equal(100f, tm.ALREREL_A2Schaltpunkt1TM);
 					Assert.Equal(0x01, tm.ALREREL_DisplayModeTM);
 				});
 				// zurückgelesen wie gesendet
 				Assert.Equal("Fenster", m.Element<ComboBox>("cboA1SchalterMode").Text);
 				Assert.Equal("Öffner", m.Element<ComboBox>("cboA1SchalterTyp").Text);
-				Assert.Equal(8m, Wert(m, "txtA2Schaltpunkt1"));
+				Assert.Equal(100m, Wert(m, "txtA2Schaltpunkt1"));
 
 				// nichts mehr geändert: nur die Meldung "Konfiguration wurde nicht geändert"
 				int anzahl = Meldungen(m).Length;
@@ -198,6 +198,10 @@ namespace ZalveVex.Tests
 				Nahe(20, mbBis.Value);
 				Nahe(0.2, abschalt.Value);
 
+				// Massenstrom: Volumenstrom × Normdichte der Luft (F002 1,293 kg/m³), 0..20 m/s bei DN 50 → 0..182,79 kg/h
+				Waehle(m, "cboA1Messgroesse", 3);
+				Assert.Equal("Messbereich 0.00 ... 182.79 kg/h", m.Element<Label>("lblA1MbBereich").Text);
+
 				// Analogsignal: feste Bereiche gesperrt, benutzerdefiniert in den CFG-Grenzen (Strom 0..20 mA)
 				ComboBox signal = m.Element<ComboBox>("cboA1AusgangsSignal");
 				NumericUpDown abVon = m.Element<NumericUpDown>("txtA1ABvon"), abBis = m.Element<NumericUpDown>("txtA1ABbis");
@@ -229,6 +233,31 @@ namespace ZalveVex.Tests
 				Assert.Equal(new[] { 0.02m, 2m }, new[] { breite.Minimum, breite.Maximum });
 				Assert.Throws<ArgumentOutOfRangeException>(() => breite.Value = 2.5m);
 				Assert.Throws<ArgumentOutOfRangeException>(() => m.Element<NumericUpDown>("txtA2Impulswert").Value = 0.0005m);
+
+				// Normvolumenstrom, Schaltpunkte 80 % / 20 %, an beiden Ausgängen: nach US und zurück dieselben Ströme
+				// (m³/h → ACF/min → m³/min, l/min → GAL/min → l/min)
+				Waehle(m, "cboA1AusgangsArt", 1);
+				Waehle(m, "cboA2AusgangsArt", 0);
+				foreach (var (einheit, wert, zurueck, faktor) in new[] { (0, 100m, "m³/min", 1 / 60.0), (2, 1000m, "l/min", 1.0) })
+				{
+					foreach (string a in new[] { "A1", "A2" })
+					{
+						Waehle(m, "cbo" + a + "Messgroesse", 2);
+						Waehle(m, "cbo" + a + "MBvonEinh", einheit);
+						Setze(m, "txt" + a + "MBbis", wert);
+						Setze(m, "txt" + a + "Schaltpunkt1", wert * 0.8m);
+						Setze(m, "txt" + a + "Schaltpunkt2", wert * 0.2m);
+					}
+					m.Element<RadioButton>("rbtnA1US").PerformClick();
+					m.Element<RadioButton>("rbtnA1SI").PerformClick();
+					foreach (string a in new[] { "A1", "A2" })
+					{
+						Assert.Equal(zurueck, m.Element<ComboBox>("cbo" + a + "MBvonEinh").Text);
+						Nahe((double)wert * faktor, Wert(m, "txt" + a + "MBbis"));
+						Nahe((double)wert * 0.8 * faktor, Wert(m, "txt" + a + "Schaltpunkt1"));
+						Nahe((double)wert * 0.2 * faktor, Wert(m, "txt" + a + "Schaltpunkt2"));
+					}
+				}
 			}
 		}
 	}

@@ -246,8 +246,8 @@ namespace ZalveVex.Tests
 				medien.SelectedIndex = -1;
 				Assert.NotEmpty(m.Antworte(DialogResult.OK, () => m.Element<RadioButton>("rbtnEMedium2").PerformClick()));  // Warnung: kein Wahlmedium gewählt
 				Assert.Equal(50m, Wert(m, "txtA1MBbis"));
-				medien.SelectedIndex = medien.FindString("03:");     // Argon, Korrektur -40 % → Faktor 1,4
-				Assert.Equal(70m, Wert(m, "txtA1MBbis"));
+				medien.SelectedIndex = medien.FindString("03:");     // Argon
+				Nahe(50 / (1 - 0.01293) * (1 - 0.01784), Wert(m, "txtA1MBbis"));   // Faktor 1 − F002/100: Luft 1,293, Argon 1,784
 				m.Element<RadioButton>("rbtnEMedium1").PerformClick();
 				Assert.Equal(50m, Wert(m, "txtA1MBbis"));
 			}

@@ -595,6 +595,7 @@ namespace ALREREL
                         break;
 
                 }
+                fDlg = fDlg == 0.0f ? 1.0f : fDlg;
                 fTM  = fTM  == 0.0f ? fDlg: fTM;
 
                 this.ALREREL_KalibMediumFaktor = fDlg;

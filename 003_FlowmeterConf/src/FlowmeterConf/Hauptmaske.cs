@@ -250,7 +250,7 @@ namespace ZalveVex.GUI
             else
                 volumenstromSI = wertAlt;
 
-            if (mgNeu == ALREREL.Messgroesse.Volumenstrom_m3_min)
+            if (mgNeu == ALREREL.Messgroesse.Volumenstrom_m3_min || mgNeu == ALREREL.Messgroesse.Volumenstrom_m3_h)
                 ergebnis = (float)(volumenstromSI / Divisor(_param.Faktor_SCFM));
             else if (mgNeu == ALREREL.Messgroesse.Volumenstrom_l_min)
                 ergebnis = (float)(volumenstromSI / Divisor(_param.Faktor_SLPM));

@@ -873,6 +873,10 @@ private void AendereMesswertEinheitInTabAusgang1()
     System.Diagnostics.Trace.WriteLine("AendereMesswertEinheitInTabAusgang1...");
     FuelleCboA1MessgroesseEinheit();
 
+    // die Werte stehen jetzt im neuen Einheitensystem: beim Wechsel der Einheit nicht nochmals SI/US umrechnen
+    ALREREL.Einheit EinheitAlt = _aktDlgEinheit;
+    _aktDlgEinheit = Einheit ? ALREREL.Einheit.US : ALREREL.Einheit.SI;
+
     // Einheiten setzen
     if(-1 < MbAltIndex)
     {
@@ -899,6 +903,7 @@ private void AendereMesswertEinheitInTabAusgang1()
         }
         AktiviereFelderNachAenderungA1MessbereichEinheit();
     }
+    _aktDlgEinheit = EinheitAlt;
 
     BerechneWerteUndLimitsFuerMinimalStroemungsAbschaltungA1();
 }

@@ -127,7 +127,7 @@ namespace ZalveVex.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("F001")]
+        [global::System.Configuration.DefaultSettingValueAttribute("F002")]
         public string ParameterKorrekturfaktor {
             get {
                 return ((string)(this["ParameterKorrekturfaktor"]));

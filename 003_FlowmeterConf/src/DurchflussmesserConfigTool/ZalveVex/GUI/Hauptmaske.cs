@@ -119,6 +119,9 @@ namespace ZalveVex.GUI
 			int num = HoleIndexFuerMessgroesseEinheit(_mgA2Alt, (rbtnA1US.Checked ? ALREREL.Einheit.US : ALREREL.Einheit.SI));
 			Trace.WriteLine("AendereMesswertEinheitInTabAusgang2...");
 			FuelleCboA2MessgroesseEinheit();
+			// die Werte stehen jetzt im neuen Einheitensystem: beim Wechsel der Einheit nicht nochmals SI/US umrechnen
+			ALREREL.Einheit einheitAlt = _aktDlgEinheit;
+			_aktDlgEinheit = (rbtnA1US.Checked ? ALREREL.Einheit.US : ALREREL.Einheit.SI);
 			if (-1 < num)
 			{
 				if (num < cboA2MBvonEinh.Items.Count)
@@ -149,6 +152,7 @@ namespace ZalveVex.GUI
 				}
 				AktiviereFelderNachAenderungA2MessbereichEinheit();
 			}
+			_aktDlgEinheit = einheitAlt;
 			lblA2ImpulswertEinh.Text = _locRM.GetString(eeVolumenEinheit.mem3.ToString() + (rbtnA2US.Checked ? "US" : "SI"));
 			BerechneLimitsFuerImpulsLaengeA2();
 			BerechneWerteUndLimitsFuerImpulsWertA2();
