@@ -1,4 +1,6 @@
+using System.Data;
 using System.IO;
+using System.Linq;
 using Medium;
 using XMLcryp;
 using Xunit;
@@ -27,6 +29,11 @@ namespace ZalveVex.Tests
 			XmlTool tool = new XmlTool();
 			Assert.True(tool.LeseXmlDatei(ziel));
 			Assert.Equal("ALREREL", tool.KopfTabelle().Rows[0]["Produkt"]);
+
+			// dieselbe Instanz schreibt nach dem Lesen nur die neue Quelle
+			Assert.True(tool.SchreibeXmlDatei(Quelle("<XmlDaten><kopfsatz><Produkt>ALREREL</Produkt><Version>2</Version></kopfsatz></XmlDaten>"), ziel));
+			Assert.True(tool.LeseXmlDatei(ziel));
+			Assert.Equal(new object[] { "2" }, tool.KopfTabelle().Rows.Cast<DataRow>().Select(r => r["Version"]));
 		}
 
 		[Fact]
@@ -42,6 +49,11 @@ namespace ZalveVex.Tests
 			Assert.True(tool.LeseMedium(ziel));
 			Assert.Equal("2", tool.MediumTabelle().Rows[0]["ID"]);
 			Assert.Equal("1.5", tool.FaktorTabelle().Rows[0]["F001"]);
+
+			// dieselbe Instanz schreibt nach dem Lesen nur das neue Medium
+			Assert.True(tool.SchreibeMedium(Quelle("<Medium><kopfsatz><Produkt>ALREREL</Produkt></kopfsatz><medium><ID>3</ID></medium></Medium>"), ziel));
+			Assert.True(tool.LeseMedium(ziel));
+			Assert.Equal(new object[] { "3" }, tool.MediumTabelle().Rows.Cast<DataRow>().Select(r => r["ID"]));
 		}
 
 		[Fact]

@@ -172,6 +172,14 @@ namespace ZalveVex.Tests
 				Assert.True(m.Element<CheckBox>("chkEMediumFreigabe").Checked);
 				m.Antworte(DialogResult.Yes, () => m.Klick("btnTransmitterSchreiben_Click"));
 				Assert.Contains(Meldungen(m), z => z.EndsWith("Wahl des aktiven Mediums: Wert alt: Luft Wert neu: Argon"));
+
+				// Werkseinstellung der Nennweite bei US-Einheiten im Dialog: der Werkswert (mm) geht unverändert zum Transmitter
+				Setze(m, "txtERohrnennweite", 80m);
+				m.Antworte(DialogResult.OK, () => m.Klick("btnERohrnennweite_Click"));
+				m.Element<RadioButton>("rbtnA1US").PerformClick();
+				m.Element<CheckBox>("chkERohrnennweite").Checked = true;
+				m.Antworte(DialogResult.OK, () => m.Klick("btnEWerksJustageAktivieren_Click"));
+				Assert.DoesNotContain(Meldungen(m), z => z.Contains("Rohrweite wurde nicht gesendet"));
 			}
 			Pruefe(tm =>
 			{

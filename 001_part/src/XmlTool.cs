@@ -82,6 +82,7 @@ namespace XMLcryp{
 			bool retVal = false;
 			
 			try {
+				_DataSet.Clear();
 				using (XmlReader xr = XmlReader.Create(quelle, SichereLeseEinstellungen())) {
 					_DataSet.ReadXml(xr);
 				}
@@ -98,9 +99,10 @@ namespace XMLcryp{
 		private bool LiesDatei(string quelle) {
 			bool retVal = false;
 			StreamReader dh = null;
+			ICryptoTransform decrypt = null;
 			
 			try {
-				ICryptoTransform decrypt = new RijndaelManaged().CreateDecryptor(_key, _IV);
+				decrypt = new RijndaelManaged().CreateDecryptor(_key, _IV);
 				dh = new StreamReader(quelle);
 				CryptoStream cryptostreamDecr = new CryptoStream(dh.BaseStream, decrypt, CryptoStreamMode.Read );
 				using (XmlReader xr = XmlReader.Create(cryptostreamDecr, SichereLeseEinstellungen())) {
@@ -117,6 +119,9 @@ namespace XMLcryp{
 			} catch {
 				retVal = false;
 			} finally {
+				if (decrypt != null){
+					decrypt.Dispose();
+				}
 				if (dh != null){
 					dh.Close();
 					dh = null;

@@ -132,6 +132,7 @@ namespace Medium
       bool erg = false;
       try
       {
+        _DataSet.Clear();
         using (XmlReader reader = XmlReader.Create(quelle, SichereLeseEinstellungen()))
         {
           _DataSet.ReadXml(reader);
@@ -165,10 +166,11 @@ namespace Medium
       //Liest das angegebene File ein.
       bool erg = false;
       StreamReader tmpStream = null;
+      ICryptoTransform dec = null;
       try
       {
         RijndaelManaged cneu = new RijndaelManaged();
-        ICryptoTransform dec = cneu.CreateDecryptor(_key, _IV);
+        dec = cneu.CreateDecryptor(_key, _IV);
 
         //Ab gehts ...
         tmpStream = new StreamReader(pfad);
@@ -186,6 +188,10 @@ namespace Medium
       }
       finally
       {
+        if (dec != null)
+        {
+          dec.Dispose();
+        }
         if (tmpStream != null)
         {
           tmpStream.Close();

@@ -53,7 +53,8 @@ namespace ZalveVex.GUI
             {
                 try
                 {
-                    picLogo.Image = Image.FromFile(Logo);
+                    using (Image bild = Image.FromFile(Logo))
+                        picLogo.Image = new Bitmap(bild);
                 }
                 catch
                 {

@@ -765,7 +765,7 @@ namespace ZalveVex.GUI
                     case 13:
                         if (_tm.UnterstuetzungMessrate())
                         {
-                            _tm.B0xD5_MessrateEingeben(Geraet.EE77x, (byte)this.txtMMessrate.Value);
+                            RetCode = _tm.B0xD5_MessrateEingeben(Geraet.EE77x, (byte)this.txtMMessrate.Value);
                         }
 
                         break;
@@ -829,7 +829,7 @@ namespace ZalveVex.GUI
             // Ergänzungen falls automatische Abfrage
             OberflaecheDeAktivierenBeiAutoMessung(eeAutoMessung.amKeine, true);
 
-            return true;
+            return RetCode;
         }
         private bool HoleTemperaturMessbereich()
         {

@@ -846,11 +846,16 @@ namespace ZalveVex.GUI
 
         private void EinstellungenRohrnennweiteSpeichern(float fWeite)
         {
+            EinstellungenRohrnennweiteSpeichern(fWeite, false);
+        }
+
+        private void EinstellungenRohrnennweiteSpeichern(float fWeite, bool bWerkseinstellung)
+        {
             if (_DNfreigabe)
             {
                 if (_tm.ComOeffnen())
                 {
-                    _tm.EE97_RohrnennweiteKundeDlg = BerechneERohrnennweiteSI(fWeite);
+                    _tm.EE97_RohrnennweiteKundeDlg = bWerkseinstellung ? fWeite : BerechneERohrnennweiteSI(fWeite);
 
                     if (_tm.B0xDE_EEPROMDatenEingeben(ALREREL.Geraet.EE97, ALREREL.Eeprom.RohrnennweiteKunde))
                     {
@@ -896,7 +901,7 @@ namespace ZalveVex.GUI
                 chkERohrnennweite.Checked = false;
                 try
                 {
-                    EinstellungenRohrnennweiteSpeichern(_tm.EE97_RohrnennweiteWerk);
+                    EinstellungenRohrnennweiteSpeichern(_tm.EE97_RohrnennweiteWerk, true);
                     chkERohrnennweite.Enabled = false;
                     sel += 0x0008;
                 }

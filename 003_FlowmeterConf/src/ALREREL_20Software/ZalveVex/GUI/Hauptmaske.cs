@@ -567,7 +567,7 @@ namespace ZalveVex.GUI
 
 		private void CfgDezimalDrucktransmitter(out int dezMW, out int dezMB)
 		{
-		  _cfgDat.Dezimalstellen(XML.CfgDat.CfgDezimal.Drucktransmitter, out dezMW, out dezMB, _param.DecimalTemperatur, _param.DecimalTemperatur);
+		  _cfgDat.Dezimalstellen(XML.CfgDat.CfgDezimal.Drucktransmitter, out dezMW, out dezMB, _param.DecimalDrucktransmitter, _param.DecimalDrucktransmitter);
 		}
 
 		private void CfgDezimalVerbrauch(out int dezMW, out int dezMB)

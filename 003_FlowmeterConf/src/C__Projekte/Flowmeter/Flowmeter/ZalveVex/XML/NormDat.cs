@@ -143,6 +143,12 @@ namespace ZalveVex.XML
       TypKZ = kzTyp;
       MediumKZ = kzMed;
 
+      // Norm-Druck und -Temperatur stehen nicht in der Datei: es gelten die Vorgaben
+      _StandardDruckMin = StandardDruckMinDefault;
+      _StandardDruckMax = StandardDruckMaxDefault;
+      _StandardTemperaturMin = StandardTemperaturMinDefault;
+      _StandardTemperaturMax = StandardTemperaturMaxDefault;
+
       if (_Set == null)
       {
         // einmalig Default-Set einrichten

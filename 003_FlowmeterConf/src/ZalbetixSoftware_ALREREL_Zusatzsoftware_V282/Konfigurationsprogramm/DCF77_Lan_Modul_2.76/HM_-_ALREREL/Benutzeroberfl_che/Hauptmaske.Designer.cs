@@ -575,6 +575,7 @@ namespace ZalveVex.GUI
 
                     break;
             }
+            jusTemperatur.Dispose();
 
             // Nun darf wieder die Werkseinstellung freigegeben werden.
             AktiviereFelderJAufWerkseinstellungRuecksetzen();
