@@ -2,7 +2,7 @@
 # Startet das Konfigurationsprogramm unter Mono, mit dem simulierten Transmitter aus stubs/ an einer pty-Leitung.
 # Die Leitung liegt unter dem Namen des Ports, den das Programm öffnet (Einstellung COM_Port, vorgegeben COM1),
 # im Programmordner. Ohne DISPLAY läuft das Fenster in Xvfb. Werte für den Simulator: ./start.sh v=5 t=21.5 p=1.2 rho=1.204
-# Ein F/P-Paket geht als /FPP:<Datei> an das Programm: ./start.sh /FPP:003_FlowmeterConf/Daten/Beispiel.fpp
+# Ein F/P-Paket geht als /FPP:<Datei> an das Programm: ./start.sh /FPP:ZalveVex/Daten/Beispiel.fpp
 set -e
 FPP=
 for a do
@@ -14,7 +14,7 @@ for a do
 done
 cd "$(dirname "$0")"
 ROOT=$(pwd)
-BIN=$ROOT/003_FlowmeterConf/bin/Debug/net48
+BIN=$ROOT/ZalveVex/bin/Debug/net48
 dotnet build ZalveVex.sln -nologo -v q
 ZALVEVEX_TTY_PROG=$BIN/COM1 stubs/start-line.sh "$@" > /dev/null
 cd "$BIN"

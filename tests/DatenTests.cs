@@ -6,7 +6,7 @@ using ZalveVex.XML;
 
 namespace ZalveVex.Tests
 {
-	// Die Datendateien des Programms (003_FlowmeterConf/Daten): CfgDat, NormDat, ModellDat und OemDat geben die Werte
+	// Die Datendateien des Programms (ZalveVex/Daten): CfgDat, NormDat, ModellDat und OemDat geben die Werte
 	// der mitgelieferten Dateien und ihre Ersatzwerte, wenn die Datei fehlt oder zu einem anderen Produkt gehört
 	public class DatenTests
 	{
@@ -14,11 +14,11 @@ namespace ZalveVex.Tests
 		internal static string Daten(string datei)
 		{
 			DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-			while (!Directory.Exists(Path.Combine(dir.FullName, "003_FlowmeterConf")))
+			while (!Directory.Exists(Path.Combine(dir.FullName, "ZalveVex")))
 			{
 				dir = dir.Parent;
 			}
-			return Path.Combine(dir.FullName, "003_FlowmeterConf", "Daten", datei);
+			return Path.Combine(dir.FullName, "ZalveVex", "Daten", datei);
 		}
 
 		// Eine verschlüsselte Datei aus XML-Text, wie DatenErzeugen.csx sie macht

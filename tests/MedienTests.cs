@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ZalveVex.Tests
 {
-	// Die Medium-Bibliothek (Medium.Medien): die mitgelieferten Medien in 003_FlowmeterConf/Daten/Medien und ihre Ersatzwerte
+	// Die Medium-Bibliothek (Medium.Medien): die mitgelieferten Medien in ZalveVex/Daten/Medien und ihre Ersatzwerte
 	public class MedienTests
 	{
 		private static Medien Bibliothek(string sprache)

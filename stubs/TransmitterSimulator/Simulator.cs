@@ -112,7 +112,7 @@ namespace TransmitterSimulator
 				{ 0x16, Ausgang(0x16, 0xFF, 0, 0, 0f, 0f, 0f, 0f) },          // Eingang2: inaktiv
 			};
 			abschalt = new Dictionary<byte, float[]>();
-			byte[] luft = new byte[60];                     // wie 003_FlowmeterConf/Daten/Medien/Luft.xml
+			byte[] luft = new byte[60];                     // wie ZalveVex/Daten/Medien/Luft.xml
 			luft[0] = 1;                                    // MediumId 1
 			luft[2] = 1;                                    // ParamVers 1
 			Encoding.ASCII.GetBytes("Luft").CopyTo(luft, 4);

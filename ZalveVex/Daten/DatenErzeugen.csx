@@ -1,8 +1,8 @@
 // Erzeugt die verschlüsselten Datendateien neu aus ihren XML-Quellen, mit XmlTool.SchreibeXmlDatei / MedTool.SchreibeMedium:
 //   CFG.xml -> CFG.dat, NormDat.xml -> NormDat.dat, Modell.xml -> Modell.dat, OEM.xml -> OEM.dat, Medien/*.xml -> Medien/*.mdm,
 //   und das Beispiel-Paket Beispiel.xml -> Beispiel.fpp
-// Aufruf im Ordner 003_FlowmeterConf/Daten, nach dem Bauen der Bibliothek:
-//   csharp -r:../../002_ALREREL/bin/Debug/net48/ALREREL.dll DatenErzeugen.csx
+// Aufruf im Ordner ZalveVex/Daten, nach dem Bauen der Bibliothek:
+//   csharp -r:../../ALREREL/bin/Debug/net48/ALREREL.dll DatenErzeugen.csx
 foreach (string name in new string[] { "CFG", "NormDat", "Modell", "OEM" })
 {
 	Console.WriteLine("{0}.dat: {1}", name, new XMLcryp.XmlTool().SchreibeXmlDatei(name + ".xml", name + ".dat"));
