@@ -141,11 +141,11 @@ namespace XMLcryp{
 			try{
 				ICryptoTransform encrypt = new RijndaelManaged().CreateEncryptor(_key, _IV);
 				dw = new StreamWriter(ziel, false, new UTF8Encoding(false));
-				CryptoStream cryptostreamEnd = new CryptoStream(dw.BaseStream, encrypt, CryptoStreamMode.Write, true);
-				_DataSet.WriteXml(cryptostreamEnd);
+				CryptoStream cryptostreamEncr = new CryptoStream(dw.BaseStream, encrypt, CryptoStreamMode.Write, true);
+				_DataSet.WriteXml(cryptostreamEncr);
 
-				cryptostreamEnd.Close();
-				cryptostreamEnd = null;
+				cryptostreamEncr.Close();
+				cryptostreamEncr = null;
 				encrypt.Dispose();
 				
 				retVal = true;
