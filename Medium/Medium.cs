@@ -169,8 +169,7 @@ namespace Medium
       ICryptoTransform dec = null;
       try
       {
-        RijndaelManaged cneu = new RijndaelManaged();
-        dec = cneu.CreateDecryptor(_key, _IV);
+        dec = new RijndaelManaged().CreateDecryptor(_key, _IV);
 
         //Ab gehts ...
         tmpStream = new StreamReader(pfad);
@@ -213,8 +212,7 @@ namespace Medium
       StreamWriter tmpStream = null;
       try
       {
-        RijndaelManaged cneu = new RijndaelManaged();
-        ICryptoTransform enc = cneu.CreateEncryptor(_key, _IV);
+        ICryptoTransform enc = new RijndaelManaged().CreateEncryptor(_key, _IV);
 
         //Ab gehts ...
         tmpStream = new StreamWriter(pfad, false, new UTF8Encoding(false));
