@@ -13,7 +13,7 @@ namespace ALREREL
 		#region ----- Methoden -----
 
 
-		#region Dokumentation ALREREL Protkoll
+		#region Dokumentation ALREREL Protokoll
 
 		//ALREREL mit RS232 mit 9600,8,n,1 oder der bis zu 256 Geräten verbunden werden kann
 		//und vom ModbusRTU Kommunikationsprotokoll unterstützt wird.
@@ -880,10 +880,10 @@ namespace ALREREL
 		}
 
 
-        #region Fuunktioncode 0x6A: EinheitAusgeben
+        #region Funktioncode 0x6A: EinheitAusgeben
 
 		/// <summary>
-		/// Fuunktioncode 0x6A: EinheitAusgeben
+		/// Funktioncode 0x6A: EinheitAusgeben
 		/// </summary>
 		/// <returns>true, wenn die Kommunikation mit dem ALREREL OK<br/>
 		///          false, es ist ein Fehler aufgetreten</returns>

@@ -23,7 +23,7 @@ namespace ALREREL
         /// Messbereich: 0...0 l/h
         /// Impulsbreite/wert: ? ms/ l/h
         /// </summary>
-        /// <param name="ausgang">Quittung 10=Ausgang1 bzw. 32=Ausagng2</param>
+        /// <param name="ausgang">Quittung 10=Ausgang1 bzw. 32=Ausgang2</param>
         /// <returns>true = das Antworttelegramm wurde erfolgreich ausgewertet</returns>
         public bool B0xDC_AusgangRelaisKonfigEingebenImpuls(AusgangsNummer ausgang)
         {
@@ -33,7 +33,7 @@ namespace ALREREL
                 if (m_Com.IsOpen == true)
                 {
                     #region Variablendefinitionen
-                    bool bKommunikationOK = false;		// für Schleifenabruch
+                    bool bKommunikationOK = false;		// für Schleifenabbruch
                     int iAnz = 1;							// Schleifenzähler für error
                     #endregion
 
@@ -46,7 +46,7 @@ namespace ALREREL
                     m_Befehl[5] = (0x20);				// Impuls
 
                     m_Befehl[6] = (byte)ALREREL_R2RelaisModeDlg;		// Relaismode
-                    m_Befehl[7] = (byte)ALREREL_A2MessgroesseDlg;	// Messgöße
+                    m_Befehl[7] = (byte)ALREREL_A2MessgroesseDlg;	// Messgröße
 
                     // Messbereich C4, 0xC4
                     // Bit 6 Messbereich Endwert/Ausgang
@@ -123,7 +123,7 @@ namespace ALREREL
         /// Einrichten Ausgang Relaismode Inaktiv (A1, A2)
         /// Ausgang: --> ausgang
         /// </summary>
-        /// <param name="ausgang">Quittung 10=Ausgang1 bzw. 32=Ausagng2</param>
+        /// <param name="ausgang">Quittung 10=Ausgang1 bzw. 32=Ausgang2</param>
         /// <returns>true = das Antworttelegramm wurde erfolgreich ausgewertet</returns>
         public bool B0xDC_AusgangRelaisKonfigEingebenInAktiv(AusgangsNummer ausgang)
         {
@@ -133,7 +133,7 @@ namespace ALREREL
                 if (m_Com.IsOpen == true)
                 {
                     #region Variablendefinitionen
-                    bool bKommunikationOK = false;		// für Schleifenabruch
+                    bool bKommunikationOK = false;		// für Schleifenabbruch
                     int iAnz = 1;							// Schleifenzähler für error
                     #endregion
 
@@ -225,7 +225,7 @@ namespace ALREREL
                 if (m_Com.IsOpen == true)
                 {
                     #region Variablendefinitionen
-                    bool bKommunikationOK = false;		// für Schleifenabruch
+                    bool bKommunikationOK = false;		// für Schleifenabbruch
                     int iAnz = 1;							// Schleifenzähler für error
                     #endregion
 
@@ -311,7 +311,7 @@ namespace ALREREL
         /// <summary>
         /// Konfiguration der Ausgang/-Relaisdaten für bestimmten Ausgang in TM auslesen und im Display ausgeben
         /// </summary>
-        /// <param name="ausgang">Quittung 10=Ausgang1 bzw. 32=Ausagng2</param>
+        /// <param name="ausgang">Quittung 10=Ausgang1 bzw. 32=Ausgang2</param>
         /// <returns>true=Antwort erfolgreich empfangen</returns>
         public bool B0xDD_AusgangRelaisKonfigAusgeben(AusgangsNummer ausgang)
         {
@@ -321,7 +321,7 @@ namespace ALREREL
                 if (m_Com.IsOpen == true)
                 {
                     #region Variablendefinitionen
-                    bool bKommunikationOK = false;		// für Schleifenabruch
+                    bool bKommunikationOK = false;		// für Schleifenabbruch
                     int iAnz = 1;							// Schleifenzähler für error
                     #endregion
 
@@ -561,7 +561,7 @@ namespace ALREREL
                 if (m_Com.IsOpen == true)
                 {
                     #region Variablendefinitionen
-                    bool bKommunikationOK = false;		// für Schleifenabruch
+                    bool bKommunikationOK = false;		// für Schleifenabbruch
                     int iAnz = 1;						// Schleifenzähler für error
                     #endregion
 
@@ -648,7 +648,7 @@ namespace ALREREL
                 if (m_Com.IsOpen == true)
                 {
                     #region Variablendefinitionen
-                    bool bKommunikationOK = false;		// für Schleifenabruch
+                    bool bKommunikationOK = false;		// für Schleifenabbruch
                     int iAnz = 1;							// Schleifenzähler für error
                     #endregion
 
@@ -739,7 +739,7 @@ namespace ALREREL
                 if (m_Com.IsOpen == true)
                 {
                     #region Variablendefinitionen
-                    bool bKommunikationOK = false;		// für Schleifenabruch
+                    bool bKommunikationOK = false;		// für Schleifenabbruch
                     int iAnz = 1;							// Schleifenzähler für error
                     #endregion
 

@@ -607,7 +607,7 @@ namespace ALREREL
         #region Private Methoden
         /// <summary>
         /// Sendet den Inhalt des Sendepuffers
-        /// auf die im Transmitter eingestellte serielle SChnittstelle
+        /// auf die im Transmitter eingestellte serielle Schnittstelle
         /// </summary>
         /// <returns>Ergebnis des Sendens</returns>
 
