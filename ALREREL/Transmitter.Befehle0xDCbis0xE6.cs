@@ -8,10 +8,6 @@ using System.Threading;
 
 namespace ALREREL
 {
-
-    #region B0xDC
-    #endregion
-
     public partial class Transmitter
     {
         #region B0xDC
