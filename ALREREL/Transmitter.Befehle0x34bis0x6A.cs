@@ -89,7 +89,7 @@ namespace ALREREL
 						Thread.Sleep(300);
 						if (complete)
 							break;
-					} while (anzVersuche <= 5);
+					} while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -172,7 +172,7 @@ namespace ALREREL
 						Thread.Sleep(300);
 						if (complete)
 							break;
-					} while (anzVersuche <= 5);
+					} while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -246,7 +246,7 @@ namespace ALREREL
 						Thread.Sleep(300);
 						if (complete)
 							break;
-					} while (anzVersuche <= 5);
+					} while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -315,7 +315,7 @@ namespace ALREREL
 						Thread.Sleep(300);
 						if (complete)
 							break;
-					} while (anzVersuche <= 5);
+					} while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -384,7 +384,7 @@ namespace ALREREL
 						Thread.Sleep(300);
 						if (complete)
 							break;
-					} while (anzVersuche <= 5);
+					} while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -457,7 +457,7 @@ namespace ALREREL
                         Thread.Sleep(300);
                         if (complete)
                             break;
-                    } while (anzVersuche <= 5);
+                    } while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -537,7 +537,7 @@ namespace ALREREL
 						Thread.Sleep(300);
 						if (complete)
 							break;
-					} while (anzVersuche <= 5);
+					} while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -617,7 +617,7 @@ namespace ALREREL
 						Thread.Sleep(300);
 						if (complete)
 							break;
-					} while (anzVersuche <= 5);
+					} while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -865,7 +865,7 @@ namespace ALREREL
 						Thread.Sleep(300);
 						if (complete)
 							break;
-					} while (anzVersuche <= 5);
+					} while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -932,7 +932,7 @@ namespace ALREREL
 						Thread.Sleep(300);
 						if (complete)
 							break;
-					} while (anzVersuche <= 5);
+					} while (anzVersuche <= maxVersuche);
 				}
 				else
 				{

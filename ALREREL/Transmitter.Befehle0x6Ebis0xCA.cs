@@ -212,7 +212,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -276,7 +276,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -335,7 +335,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -423,7 +423,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -542,7 +542,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -603,7 +603,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -662,7 +662,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -726,7 +726,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{

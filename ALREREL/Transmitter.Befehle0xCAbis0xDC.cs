@@ -71,7 +71,7 @@ namespace ALREREL
 						if (bSendenErfolgreich == true)
 							break;
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -146,7 +146,7 @@ namespace ALREREL
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -220,7 +220,7 @@ namespace ALREREL
 						if (bSendenErfolgreich == true)
 							break;
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -289,7 +289,7 @@ namespace ALREREL
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -361,7 +361,7 @@ namespace ALREREL
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -429,7 +429,7 @@ namespace ALREREL
 						if (bSendenErfolgreich == true)
 							break;
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -615,7 +615,7 @@ namespace ALREREL
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -753,7 +753,7 @@ namespace ALREREL
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -873,7 +873,7 @@ namespace ALREREL
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{
@@ -1001,7 +1001,7 @@ namespace ALREREL
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= 5);
+					while (i <= maxVersuche);
 				}
 				else
 				{

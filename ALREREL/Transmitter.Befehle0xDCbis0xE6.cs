@@ -101,7 +101,7 @@ namespace ALREREL
                             break;
                         }
                     }
-                    while (iAnz <= 5);
+                    while (iAnz <= maxVersuche);
                 }
                 else
                 {
@@ -195,7 +195,7 @@ namespace ALREREL
                             break;
                         }
                     }
-                    while (iAnz <= 5);
+                    while (iAnz <= maxVersuche);
                 }
                 else
                 {
@@ -288,7 +288,7 @@ namespace ALREREL
                             break;
                         }
                     }
-                    while (iAnz <= 5);
+                    while (iAnz <= maxVersuche);
                 }
                 else
                 {
@@ -531,7 +531,7 @@ namespace ALREREL
                             break;
                         }
                     }
-                    while (iAnz <= 5);
+                    while (iAnz <= maxVersuche);
                 }
                 else
                 {
@@ -616,7 +616,7 @@ namespace ALREREL
                             break;
                         }
                     }
-                    while (iAnz <= 5);
+                    while (iAnz <= maxVersuche);
                 }
                 else
                 {
@@ -707,7 +707,7 @@ namespace ALREREL
                             break;
                         }
                     }
-                    while (iAnz <= 5);
+                    while (iAnz <= maxVersuche);
                 }
                 else
                 {
@@ -880,7 +880,7 @@ namespace ALREREL
                             break;
                         }
                     }
-                    while (iAnz <= 5);
+                    while (iAnz <= maxVersuche);
                 }
                 else
                 {

@@ -283,7 +283,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (num <= 5);
+					while (num <= maxVersuche);
 				}
 				else
 				{
@@ -344,7 +344,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (num <= 5);
+					while (num <= maxVersuche);
 				}
 				else
 				{
@@ -403,7 +403,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (num <= 5);
+					while (num <= maxVersuche);
 				}
 				else
 				{

@@ -1003,7 +1003,7 @@ namespace ALREREL
                         }
                         System.Threading.Thread.Sleep(300);
                         if (blnErfolgreich) { break; }
-                    } while (anzVersuche <= 5);
+                    } while (anzVersuche <= maxVersuche);
                 }
                 else
                 {
@@ -1057,7 +1057,7 @@ namespace ALREREL
                         }
                         System.Threading.Thread.Sleep(300);
                         if (blnErfolgreich) { break; }
-                    } while (anzVersuche <= 5);
+                    } while (anzVersuche <= maxVersuche);
                 }
                 else
                 {
