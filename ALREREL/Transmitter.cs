@@ -712,7 +712,7 @@ namespace ALREREL
                     }
                     if (m_Antwort[len] == (byte)CRC)
                     {
-                        if (m_Antwort[4] == 0x06)
+                        if (m_Antwort[4] == _ACK_)
                         {
                             blnRetVal = true;
                         }
@@ -747,21 +747,21 @@ namespace ALREREL
 
             switch (fc)
             {
-                case 0xFD: fehler = _locRM.GetString("ftxtBefehlGesperrt"); break;
-                case 0xFE: fehler = _locRM.GetString("ftxtBefehlNichtUnterstuetzt"); break;
-                case 0xF9: fehler = _locRM.GetString("ftxtBeschaeftigt"); break;
-                case 0xF3: fehler = _locRM.GetString("ftxtCO2FuehlerDefekt"); break;
-                case 0xF2: fehler = _locRM.GetString("ftxtCO2FuehlerMWzuKlein"); break;
-                case 0xFF: fehler = _locRM.GetString("ftxtCRCfalsch"); break;
-                case 0xED: fehler = _locRM.GetString("ftxtEepromDefekt"); break;
-                case 0xEF: fehler = _locRM.GetString("ftxtRHFuehlerMWzuGross"); break;
-                case 0xEE: fehler = _locRM.GetString("ftxtRHFuehlerMWzuKlein"); break;
-                case 0xEC: fehler = _locRM.GetString("ftxtKeineKalibDaten"); break;
-                case 0xF1: fehler = _locRM.GetString("ftxtVFuehlerMWzuGross"); break;
-                case 0xF0: fehler = _locRM.GetString("ftxtVFuehlerMWzuKlein"); break;
-                case 0xFB: fehler = _locRM.GetString("ftxtTFuehlerMWzuGross"); break;
-                case 0xFA: fehler = _locRM.GetString("ftxtTFuehlerMWzuKlein"); break;
-                case 0xFC: fehler = _locRM.GetString("ftxtParameterFalsch"); break;
+                case (byte)Fehlercode.BefehlGesperrt: fehler = _locRM.GetString("ftxtBefehlGesperrt"); break;
+                case (byte)Fehlercode.BefehlNichtUnterstuetzt: fehler = _locRM.GetString("ftxtBefehlNichtUnterstuetzt"); break;
+                case (byte)Fehlercode.BUSY: fehler = _locRM.GetString("ftxtBeschaeftigt"); break;
+                case (byte)Fehlercode.CO2Fuehler_gr_Max: fehler = _locRM.GetString("ftxtCO2FuehlerDefekt"); break;
+                case (byte)Fehlercode.CO2Fuehler_kl_Min: fehler = _locRM.GetString("ftxtCO2FuehlerMWzuKlein"); break;
+                case (byte)Fehlercode.CrcFehler: fehler = _locRM.GetString("ftxtCRCfalsch"); break;
+                case (byte)Fehlercode.EepromDefekt: fehler = _locRM.GetString("ftxtEepromDefekt"); break;
+                case (byte)Fehlercode.Feuchtefuehler_gr_600pF: fehler = _locRM.GetString("ftxtRHFuehlerMWzuGross"); break;
+                case (byte)Fehlercode.Feuchtefuehler_kl_100pF: fehler = _locRM.GetString("ftxtRHFuehlerMWzuKlein"); break;
+                case (byte)Fehlercode.KeineJustagedaten: fehler = _locRM.GetString("ftxtKeineKalibDaten"); break;
+                case (byte)Fehlercode.Stroemungsfuehler_gr_Max: fehler = _locRM.GetString("ftxtVFuehlerMWzuGross"); break;
+                case (byte)Fehlercode.Stroemungsfuehler_kl_Min: fehler = _locRM.GetString("ftxtVFuehlerMWzuKlein"); break;
+                case (byte)Fehlercode.Temperaturfuehler_gr_1800Ohm: fehler = _locRM.GetString("ftxtTFuehlerMWzuGross"); break;
+                case (byte)Fehlercode.Temperaturfuehler_kl_500Ohm: fehler = _locRM.GetString("ftxtTFuehlerMWzuKlein"); break;
+                case (byte)Fehlercode.UngueltigerOderFalscherParameter: fehler = _locRM.GetString("ftxtParameterFalsch"); break;
                 default: fehler = _locRM.GetString("ftxtUndefinierterFehler"); break;
             }
 
