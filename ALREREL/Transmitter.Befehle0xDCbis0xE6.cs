@@ -36,10 +36,10 @@ namespace ALREREL
                     m_Befehl.Initialize();				// Sendebuffer löschen	
                     SchreibeTMAdrInSendebuffer(Geraet.EE77x);
 
-                    m_Befehl[2] = (0xDC);				// 220
+                    m_Befehl[2] = (byte)Opcode.AusgangsKonfiguration;				// 220
                     m_Befehl[3] = (0x14);				// 20
                     m_Befehl[4] = (byte)ausgang;		// Ausgang
-                    m_Befehl[5] = (0x20);				// Impuls
+                    m_Befehl[5] = (byte)AusgangsMode.Impuls;				// Impuls
 
                     m_Befehl[6] = (byte)ALREREL_R2RelaisModeDlg;		// Relaismode
                     m_Befehl[7] = (byte)ALREREL_A2MessgroesseDlg;	// Messgröße
@@ -146,11 +146,11 @@ namespace ALREREL
                     m_Befehl.Initialize();				// Sendebuffer löschen	
                     SchreibeTMAdrInSendebuffer(Geraet.EE77x);
 
-                    m_Befehl[2] = (0xDC);				// 220
+                    m_Befehl[2] = (byte)Opcode.AusgangsKonfiguration;				// 220
                     m_Befehl[3] = (0x02);				// 2
                     m_Befehl[4] = (byte)ausgang;		// Ausgang
 
-                    m_Befehl[5] = (0xFF);	// Inaktiv
+                    m_Befehl[5] = (byte)AusgangsMode.Inaktiv;	// Inaktiv
 
                     Trace.WriteLine(String.Format("{0,40}:", "AusgangRelaisKonfigEingebenInAktiv()"));
                     Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Ausgang", ausgang.ToString()));
@@ -228,9 +228,9 @@ namespace ALREREL
                     m_Befehl.Initialize();				// Sendebuffer löschen	
                     SchreibeTMAdrInSendebuffer(Geraet.EE77x);
 
-                    m_Befehl[2] = (0xDC);			// 220
+                    m_Befehl[2] = (byte)Opcode.AusgangsKonfiguration;			// 220
                     m_Befehl[3] = (0x14);			// 20
-                    m_Befehl[4] = (0x15);			// Eingang
+                    m_Befehl[4] = (byte)AusgangsNummer.Eingang1;			// Eingang
 
                     m_Befehl[5] = (0x00);	// Sensor, Messgröße keine Bedeutung
                     m_Befehl[6] = (0x00);	// Messgröße keine Bedeutung
@@ -360,7 +360,7 @@ namespace ALREREL
                                             break;
                                         #endregion
                                         #region Auswertung Impuls
-                                        case (0x20): // Impuls
+                                        case (byte)AusgangsMode.Impuls: // Impuls
                                             ALREREL_A2AusgangsModeTM = (AusgangsMode)m_Antwort[6];
                                             ALREREL_R2RelaisModeTM = (RelaisMode)m_Antwort[7];
                                             ALREREL_A2MessgroesseTM = (Messgroesse)m_Antwort[8];
@@ -380,7 +380,7 @@ namespace ALREREL
                                             break;
                                         #endregion
                                         #region Auswertung 2 Grenzwerte
-                                        case (0x11): // 2 Grenzwerte
+                                        case (byte)AusgangsMode.SchalterFenster: // 2 Grenzwerte
                                             float fVon = 0.0f;
                                             float fBis = 0.0f;
                                             float fBereich = 0.0f;
@@ -446,7 +446,7 @@ namespace ALREREL
                                             break;
                                         #endregion
                                         #region Auswertung 1 Schaltpunkt
-                                        case (0x10): // 1 Grenzwert
+                                        case (byte)AusgangsMode.SchalterHysterese: // 1 Grenzwert
                                             fVon = 0.0f;
                                             fBis = 0.0f;
                                             fBereich = 0.0f;

@@ -153,7 +153,7 @@ namespace ALREREL
 
         public bool FreigabeRohrnennweiteAenderungInFw
         {
-            get { return ((ALREREL_BitfeldFreigaben & 1) == 1); }
+            get { return ((ALREREL_BitfeldFreigaben & (ushort)B0xD5Bitfeld.RohrnennweiteAenderbar) == (ushort)B0xD5Bitfeld.RohrnennweiteAenderbar); }
         }
         
         #region Messwerte

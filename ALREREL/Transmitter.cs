@@ -530,7 +530,7 @@ namespace ALREREL
 
         public bool KundenjustageErlaubt()
         {
-            bool blnRet = (this.ALREREL_AktivesMediumTM == 0);
+            bool blnRet = (this.ALREREL_AktivesMediumTM == (byte)AktivesMedium.KalibGas);
 
             return blnRet;
         }
