@@ -737,111 +737,111 @@ namespace ALREREL
 											#endregion
 
 											case Messgroesse.Druck:
-												ALREREL_MessDruck = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessDruck = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "MessDruck", ALREREL_MessDruck));
 												break;
 											case Messgroesse.Druck_Min:
-												ALREREL_MessDruckMin = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessDruckMin = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "MessDruckMin", ALREREL_MessDruckMin));
 												break;
 											case Messgroesse.Druck_Max:
-												ALREREL_MessDruckMax = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessDruckMax = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "MessDruckMax", ALREREL_MessDruckMax));
 												break;
 											case Messgroesse.Massenstrom_kg_h:
-												ALREREL_MessMassenstrom_kg_h = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessMassenstrom_kg_h = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Massenstrom_kg_h", ALREREL_MessMassenstrom_kg_h));
 												break;
 											case Messgroesse.Massenstrom_kg_min:
-												ALREREL_MessMassenstrom_kg_min = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessMassenstrom_kg_min = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Massenstrom_kg_min", ALREREL_MessMassenstrom_kg_min));
 												break;
 											case Messgroesse.Massenstrom_kg_s:
-												ALREREL_MessMassenstrom_kg_s = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessMassenstrom_kg_s = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Massenstrom_kg_s", ALREREL_MessMassenstrom_kg_s));
 												break;
 											case Messgroesse.Massenstrom_Min:
-												ALREREL_MessMassenstromMin = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessMassenstromMin = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Massenstrom_Min", ALREREL_MessMassenstromMin));
 												break;
 											case Messgroesse.Massenstrom_Max:
-												ALREREL_MessMassenstromMax = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessMassenstromMax = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Massenstrom_Max", ALREREL_MessMassenstromMax));
 												break;
 											case Messgroesse.Normstroemungsgeschwindigkeit:
-												ALREREL_MessNormstroemungsgeschwindigkeit = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessNormstroemungsgeschwindigkeit = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Normströmungsgeschwindigkeit", ALREREL_MessNormstroemungsgeschwindigkeit));
 												break;
 											case Messgroesse.Normstroemgeschwindigkeit_Min:
-												ALREREL_MessNormstroemgeschwindigkeitMin = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessNormstroemgeschwindigkeitMin = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Normströmungsgeschwindigkeit_Min", ALREREL_MessNormstroemgeschwindigkeitMin));
 												break;
 											case Messgroesse.Normstroemgeschwindigkeit_Max:
-												ALREREL_MessNormstroemgeschwindigkeitMax = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessNormstroemgeschwindigkeitMax = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Normströmungsgeschwindigkeit_Max", ALREREL_MessNormstroemgeschwindigkeitMax));
 												break;
 											case Messgroesse.Temperatur:
-												ALREREL_MessTemperatur = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessTemperatur = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Temperatur", ALREREL_MessTemperatur));
 												break;
 											case Messgroesse.Temperatur_Min:
-												ALREREL_MessTemperaturMin = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessTemperaturMin = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Temperatur_Min", ALREREL_MessTemperaturMin));
 												break;
 											case Messgroesse.Temperatur_Max:
-												ALREREL_MessTemperaturMax = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessTemperaturMax = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Temperatur_Max", ALREREL_MessTemperaturMax));
 												break;
 											case Messgroesse.Volumenstrom_l_min:
-												ALREREL_MessVolumenstrom_l_min = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessVolumenstrom_l_min = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Volumenstrom_l_min", ALREREL_MessVolumenstrom_l_min));
 												break;
 											case Messgroesse.Volumenstrom_l_s:
-												ALREREL_MessVolumenstrom_l_s = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessVolumenstrom_l_s = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Volumenstrom_l_s", ALREREL_MessVolumenstrom_l_s));
 												break;
 											case Messgroesse.Volumenstrom_m3_h:
-												ALREREL_MessVolumenstrom_m3_h = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessVolumenstrom_m3_h = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Volumenstrom_m3_h", ALREREL_MessVolumenstrom_m3_h));
 												break;
 											case Messgroesse.Volumenstrom_m3_min:
-												ALREREL_MessVolumenstrom_m3_min = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessVolumenstrom_m3_min = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Volumenstrom_m3_min", ALREREL_MessVolumenstrom_m3_min));
 												break;
 											case Messgroesse.Volumenstrom_m3_s:
-												ALREREL_MessVolumenstrom_m3_s = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessVolumenstrom_m3_s = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Volumenstrom_m3_s", ALREREL_MessVolumenstrom_m3_s));
 												break;
 											case Messgroesse.Volumenstrom_Min:
-												ALREREL_MessVolumenstromMin = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessVolumenstromMin = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Volumenstrom_Min", ALREREL_MessVolumenstromMin));
 												break;
 											case Messgroesse.Volumenstrom_Max:
-												ALREREL_MessVolumenstromMax = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_MessVolumenstromMax = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Volumenstrom_Max", ALREREL_MessVolumenstromMax));
 												break;
 											case Messgroesse.VolumenKunde_m3:
-												ALREREL_VolumenKunde = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_VolumenKunde = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "VolumenKunde_m3", ALREREL_VolumenKunde));
 												break;
 											case Messgroesse.TemperaturMessbereichStart:
-												ALREREL_TemperaturMBvon = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_TemperaturMBvon = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "TemperaturMessbereichStart", ALREREL_TemperaturMBvon));
 												break;
 											case Messgroesse.TemperaturMessbereichEnde:
-												ALREREL_TemperaturMBbis = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_TemperaturMBbis = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "TemperaturMessbereichEnde", ALREREL_TemperaturMBbis));
 												break;
 											case Messgroesse.Kundenreferenztemperatur:
-												ALREREL_NormTemperaturTM = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_NormTemperaturTM = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("  > {0,34} = '{1}'", "Kundenreferenztemperatur", ALREREL_NormTemperaturTM));
 												break;
 											case Messgroesse.Kundenreferenzdruck:
-												ALREREL_NormDruckTM = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_NormDruckTM = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("  > {0,34} = '{1}'", "Kundenreferenzdruck", ALREREL_NormDruckTM));
 												break;
 											case Messgroesse.Druckoffset:
-												ALREREL_DruckoffsetTM = LeseFloatAusEmpfangsbuffer((int)startPos);
+												ALREREL_DruckoffsetTM = LeseFloatAusEmpfangsbuffer(startPos);
 												Trace.WriteLine(String.Format("  > {0,34} = '{1}'", "Druckoffset", ALREREL_DruckoffsetTM));
 												break;
 										}

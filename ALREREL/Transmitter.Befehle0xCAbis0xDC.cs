@@ -814,10 +814,10 @@ namespace ALREREL
 					// Relais-Mode. VIP: in beiden Fällen (Analogausgang und Relaisausgang) ist dieser
 					// Modus "Relais-Mode" und nicht etwa "Schalter-Mode" wie man erwarten würde.
 					// nicht anwendbar für Analog-Ausgang, wird lediglich weitergereicht aber vom TM ignoriert
-					m_Befehl[6] = (byte)relaisMode;
+					m_Befehl[6] = relaisMode;
 
 					// Byte 7: Messgröße (MASSE = 0x01; ENERGIE = 0x02) 
-					m_Befehl[7] = (byte)mg;
+					m_Befehl[7] = mg;
 
 					// Byte 8...11:  Messbereich-Von 
 					SchreibeFloatInSendebuffer(mBvon, 8);
@@ -935,10 +935,10 @@ namespace ALREREL
 					// Relais-Mode. VIP: in beiden Fällen (Analogausgang und Relaisausgang) ist dieser
 					// Modus "Relais-Mode" und nicht etwa "Schalter-Mode" wie man erwarten würde.
 					// nicht anwendbar für Analog-Ausgang, wird lediglich weitergereicht aber vom TM ignoriert
-					m_Befehl[6] = (byte)relaisMode; 
+					m_Befehl[6] = relaisMode; 
 
 					// Byte 7: Messgröße (MASSE = 0x01; ENERGIE = 0x02) 
-					m_Befehl[7] = (byte)mg;
+					m_Befehl[7] = mg;
 
 					// Byte 8...11:  Messbereich-Von
 					SchreibeFloatInSendebuffer(mBvon, 8);

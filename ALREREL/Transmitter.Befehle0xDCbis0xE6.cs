@@ -403,8 +403,8 @@ namespace ALREREL
                                                 ALREREL_A1MessbereichVonTM = fVon;
                                                 ALREREL_A1MessbereichBisTM = fBis;
                                                 fBereich = fBereich == 0 ? 1 : fBereich;
-                                                ALREREL_A1Hysterese1TM = (float)fHyst1 / ((float)fBereich / 100);
-                                                ALREREL_A1Hysterese2TM = (float)fHyst2 / ((float)fBereich / 100);
+                                                ALREREL_A1Hysterese1TM = fHyst1 / (fBereich / 100);
+                                                ALREREL_A1Hysterese2TM = fHyst2 / (fBereich / 100);
 
                                                 Trace.WriteLine(String.Format("{0,40}:", "AusgangRelaisKonfigAusgeben()"));
                                                 Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Ausgang", ausgang.ToString()));
@@ -431,8 +431,8 @@ namespace ALREREL
                                                 ALREREL_A2MessbereichVonTM = fVon;
                                                 ALREREL_A2MessbereichBisTM = fBis;
                                                 fBereich = fBereich == 0 ? 1 : fBereich;
-                                                ALREREL_A2Hysterese1TM = (float)fHyst1 / ((float)fBereich / 100);
-                                                ALREREL_A2Hysterese2TM = (float)fHyst2 / ((float)fBereich / 100);
+                                                ALREREL_A2Hysterese1TM = fHyst1 / (fBereich / 100);
+                                                ALREREL_A2Hysterese2TM = fHyst2 / (fBereich / 100);
 
                                                 Trace.WriteLine(String.Format("{0,40}:", "AusgangRelaisKonfigAusgeben()"));
                                                 Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Ausgang", ausgang.ToString()));
@@ -466,7 +466,7 @@ namespace ALREREL
                                                 ALREREL_A1MessbereichVonTM = fVon;
                                                 ALREREL_A1MessbereichBisTM = fBis;
                                                 fBereich = fBereich == 0 ? 1 : fBereich;
-                                                ALREREL_A1Hysterese1TM = (float)fHyst1 / ((float)fBereich / 100);
+                                                ALREREL_A1Hysterese1TM = fHyst1 / (fBereich / 100);
 
                                                 Trace.WriteLine(String.Format("{0,40}:", "AusgangRelaisKonfigAusgeben()"));
                                                 Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Ausgang", ausgang.ToString()));
@@ -490,7 +490,7 @@ namespace ALREREL
                                                 ALREREL_A2MessbereichVonTM = fVon;
                                                 ALREREL_A2MessbereichBisTM = fBis;
                                                 fBereich = fBereich == 0 ? 1 : fBereich;
-                                                ALREREL_A2Hysterese1TM = (float)fHyst1 / ((float)fBereich / 100);
+                                                ALREREL_A2Hysterese1TM = fHyst1 / (fBereich / 100);
 
                                                 Trace.WriteLine(String.Format("{0,40}:", "AusgangRelaisKonfigAusgeben()"));
                                                 Trace.WriteLine(String.Format("   > {0,34} = '{1}'", "Ausgang", ausgang.ToString()));

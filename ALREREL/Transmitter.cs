@@ -919,7 +919,7 @@ namespace ALREREL
             {
                 try
                 {
-                    wertFloat = (float)System.BitConverter.ToSingle(m_Antwort, startPos);
+                    wertFloat = System.BitConverter.ToSingle(m_Antwort, startPos);
                     if (float.IsNaN(wertFloat)) { wertFloat = 0; }
                 }
                 catch (Exception)
@@ -940,7 +940,7 @@ namespace ALREREL
         {
             try
             {
-                return new DateTime(m_Antwort[posJJ] + 2000, (int)m_Antwort[posMM], (int)m_Antwort[posTT]);
+                return new DateTime(m_Antwort[posJJ] + 2000, m_Antwort[posMM], m_Antwort[posTT]);
             }
             catch
             {
