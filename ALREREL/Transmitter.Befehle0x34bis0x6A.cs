@@ -295,7 +295,6 @@ namespace ALREREL
 								if (Empfangen())		// Daten einlesen
 								{
 									complete = true;
-									int len = m_Antwort[5];
 									ret = true;
 								}
 								else       // Datenfehler 

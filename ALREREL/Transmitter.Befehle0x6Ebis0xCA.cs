@@ -100,8 +100,7 @@ namespace ALREREL
 										Trace.WriteLine(string.Format(" (EE97) = '{0}'", EE97_JustDatumWerk));
 										break;
 									case Eeprom.LuftdruckWerk:
-										double luftdruckWerk = (double)this.LeseFloatAusEmpfangsbuffer(5);
-										this.EE97_LuftdruckWerk = (float)(luftdruckWerk / 1000.0);
+										this.EE97_LuftdruckWerk = (float)(this.LeseFloatAusEmpfangsbuffer(5) / 1000.0);
 										Trace.WriteLine(string.Format(" (EE97) = '{0}'", EE97_LuftdruckWerk));
 										break;
 									case Eeprom.TemperaturWerk:
@@ -125,8 +124,7 @@ namespace ALREREL
 										Trace.WriteLine(string.Format(" (EE97) = '{0}'", EE97_DatumKundeJustageStroemungTM));
 										break;
 									case Eeprom.LuftdruckKunde:
-										double luftdruckKunde = (double)this.LeseFloatAusEmpfangsbuffer(5);
-										this.EE97_LuftdruckKundeTM = (float)(luftdruckKunde / 1000.0);
+										this.EE97_LuftdruckKundeTM = (float)(this.LeseFloatAusEmpfangsbuffer(5) / 1000.0);
 										Trace.WriteLine(string.Format(" (EE97) = '{0}'", EE97_LuftdruckKundeTM));
 										break;
 									case Eeprom.TemperaturKunde:
@@ -234,10 +232,9 @@ namespace ALREREL
 				if (this.m_Com.IsOpen)
 				{
 					bool fertig = false;
-					DateTime temperatureTM = default(DateTime);
+					DateTime temperatureTM = DateTime.Now;
 					int i = 1;
 
-					temperatureTM = DateTime.Now;
 					this.m_Befehl.Initialize();
 					this.SchreibeTMAdrInSendebuffer(adr);
 					this.m_Befehl[2] = 115;
@@ -685,9 +682,8 @@ namespace ALREREL
 				if (this.m_Com.IsOpen)
 				{
 					bool fertig = false;
-					DateTime stroemungKundeTM = default(DateTime);
+					DateTime stroemungKundeTM = DateTime.Now;
 					int i = 1;
-					stroemungKundeTM = DateTime.Now;
 					this.m_Befehl.Initialize();
 					this.SchreibeTMAdrInSendebuffer(adr);
 					this.m_Befehl[2] = 198;

@@ -48,8 +48,7 @@ namespace ALREREL
 					do
 					{
 						//Senden und auswerten 
-						SendenErg SendeErg = this.Senden();
-						switch (SendeErg)
+						switch (this.Senden())
 						{
 							case SendenErg.csOK:
 								if (this.Empfangen() == true)
@@ -117,8 +116,7 @@ namespace ALREREL
 					do
 					{
 						//Senden und auswerten 
-						SendenErg SendeErg = this.Senden();
-						switch (SendeErg)
+						switch (this.Senden())
 						{
 							case SendenErg.csOK:
 								if (this.Empfangen() == true)
@@ -197,8 +195,7 @@ namespace ALREREL
 					do
 					{
 						//Senden und auswerten 
-						SendenErg SendeErg = this.Senden();
-						switch (SendeErg)
+						switch (this.Senden())
 						{
 							case SendenErg.csOK:
 								if (this.Empfangen() == true)
@@ -264,8 +261,7 @@ namespace ALREREL
 					do
 					{
 						//Senden und auswerten 
-						SendenErg SendeErg = this.Senden();
-						switch (SendeErg)
+						switch (this.Senden())
 						{
 							case SendenErg.csOK:
 								if (this.Empfangen() == true)
@@ -335,8 +331,7 @@ namespace ALREREL
 					do
 					{
 						//Senden und auswerten 
-						SendenErg SendeErg = this.Senden();
-						switch (SendeErg)
+						switch (this.Senden())
 						{
 							case SendenErg.csOK:
 								if (this.Empfangen() == true)
@@ -406,8 +401,7 @@ namespace ALREREL
 					do
 					{
 						//Senden und auswerten 
-						SendenErg SendeErg = this.Senden();
-						switch (SendeErg)
+						switch (this.Senden())
 						{
 							case SendenErg.csOK:
 								if (this.Empfangen() == true)
@@ -590,8 +584,7 @@ namespace ALREREL
 					do
 					{
 						//Senden und auswerten 
-						SendenErg SendeErg = this.Senden();
-						switch (SendeErg)
+						switch (this.Senden())
 						{
 							case SendenErg.csOK:
 								if (this.Empfangen() == true)
@@ -728,8 +721,7 @@ namespace ALREREL
 					do
 					{
 						//Senden und auswerten 
-						SendenErg SendeErg = this.Senden();
-						switch (SendeErg)
+						switch (this.Senden())
 						{
 							case SendenErg.csOK:
 								if (this.Empfangen() == true)
@@ -848,8 +840,7 @@ namespace ALREREL
 					// --> sonst Telegramm erneut senden
 					do
 					{
-						SendenErg SendeErg = this.Senden(); //Senden und auswerten 
-						switch (SendeErg)
+						switch (this.Senden()) //Senden und auswerten 
 						{
 							case SendenErg.csOK:
 								if (this.Empfangen() == true)
@@ -976,8 +967,7 @@ namespace ALREREL
 					do
 					{
 						//Senden und auswerten 
-						SendenErg SendeErg = this.Senden();
-						switch (SendeErg)
+						switch (this.Senden())
 						{
 							case SendenErg.csOK:
 								if (this.Empfangen() == true)

@@ -133,7 +133,6 @@ namespace ALREREL
                     int iAnz = 1;							// Schleifenzähler für error
                     #endregion
 
-                    DateTime dtStart = DateTime.Now;
                     if (AusgangsNummer.Ausgang1 == ausgang)
                     {
                         ALREREL_A1AusgangsModeDlg = AusgangsMode.Inaktiv;

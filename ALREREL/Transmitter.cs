@@ -530,9 +530,7 @@ namespace ALREREL
 
         public bool KundenjustageErlaubt()
         {
-            bool blnRet = (this.ALREREL_AktivesMediumTM == (byte)AktivesMedium.KalibGas);
-
-            return blnRet;
+            return (this.ALREREL_AktivesMediumTM == (byte)AktivesMedium.KalibGas);
         }
 
         public void KopiereWertSpezGewicht(string feld)
@@ -889,14 +887,12 @@ namespace ALREREL
         private ushort LeseWordAusEmpfangsbuffer(int startPos)
         {
             ushort wertWord = 0;
-            WordUnion wertUnion = new WordUnion();
 
             if (m_Antwort.GetLength(0) >= startPos + 2)
             {
                 try
                 {
-                    wertUnion.wWert = System.BitConverter.ToUInt16(m_Antwort, startPos);
-                    wertWord = wertUnion.wWert;
+                    wertWord = System.BitConverter.ToUInt16(m_Antwort, startPos);
                 }
                 catch (Exception)
                 {
