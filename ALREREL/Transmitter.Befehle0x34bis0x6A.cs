@@ -339,7 +339,7 @@ namespace ALREREL
 		public bool B0x4C_TemperaturwertAusgeben()
 		{
 			bool	ret = false;
-			float	tmp = 0;
+			float	temperatur = 0;
 			try
 			{
 				if (m_Com.IsOpen == true)
@@ -361,9 +361,9 @@ namespace ALREREL
 								if (Empfangen())		// Daten einlesen
 								{
 									complete	= true;
-									tmp			= LeseFloatAusEmpfangsbuffer(5);
-									ALREREL_Temperatur			= tmp;
-									Trace.WriteLine(String.Format("{0,40}: Temperatur = '{1}'", "TemperaturwertAusgeben()", tmp));
+									temperatur			= LeseFloatAusEmpfangsbuffer(5);
+									ALREREL_Temperatur			= temperatur;
+									Trace.WriteLine(String.Format("{0,40}: Temperatur = '{1}'", "TemperaturwertAusgeben()", temperatur));
 									ret			= true;
 								}
 								else       // Datenfehler 

@@ -41,7 +41,7 @@ namespace ALREREL
 				if (this.m_Com.IsOpen)
 				{
 					bool fertig = false;
-					int i = 1;
+					int anzVersuche = 1;
 					this.m_Befehl.Initialize();
 					switch (index)
 					{
@@ -193,14 +193,14 @@ namespace ALREREL
 							}
 							else
 							{
-								i++;
+								anzVersuche++;
 							}
 							break;
 						case SendenErg.csComSenden:
-							i++;
+							anzVersuche++;
 							break;
 						case SendenErg.csComNichtOffen:
-							i = 6;
+							anzVersuche = 6;
 							break;
 						}
 
@@ -210,7 +210,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -232,17 +232,17 @@ namespace ALREREL
 				if (this.m_Com.IsOpen)
 				{
 					bool fertig = false;
-					DateTime temperatureTM = DateTime.Now;
-					int i = 1;
+					DateTime datum = DateTime.Now;
+					int anzVersuche = 1;
 
 					this.m_Befehl.Initialize();
 					this.SchreibeTMAdrInSendebuffer(adr);
 					this.m_Befehl[2] = 115;
 					this.m_Befehl[3] = 7;
 					this.SchreibeFloatInSendebuffer(this.EE97_TemperaturKundeDlg, 4);
-					this.m_Befehl[8] = (byte)temperatureTM.Day;
-					this.m_Befehl[9] = (byte)temperatureTM.Month;
-					this.m_Befehl[10] = (byte)(temperatureTM.Year - 2000);
+					this.m_Befehl[8] = (byte)datum.Day;
+					this.m_Befehl[9] = (byte)datum.Month;
+					this.m_Befehl[10] = (byte)(datum.Year - 2000);
 					Trace.WriteLine(string.Format("{0,40}: EE97_TemperaturKunde = '{1}' °C", "TemperaturEingebenKunde()", this.EE97_TemperaturKundeDlg));
 					do
 					{
@@ -256,14 +256,14 @@ namespace ALREREL
 							}
 							else
 							{
-								i++;
+								anzVersuche++;
 							}
 							break;
 						case SendenErg.csComSenden:
-							i++;
+							anzVersuche++;
 							break;
 						case SendenErg.csComNichtOffen:
-							i = 6;
+							anzVersuche = 6;
 							break;
 						}
 
@@ -273,7 +273,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -296,7 +296,7 @@ namespace ALREREL
 				if (this.m_Com.IsOpen)
 				{
 					bool fertig = false;
-					int i = 1;
+					int anzVersuche = 1;
 					this.m_Befehl.Initialize();
 					this.SchreibeTMAdrInSendebuffer(Geraet.EE97);
 					this.m_Befehl[2] = 124;
@@ -315,14 +315,14 @@ namespace ALREREL
 							}
 							else
 							{
-								i++;
+								anzVersuche++;
 							}
 							break;
 						case SendenErg.csComSenden:
-							i++;
+							anzVersuche++;
 							break;
 						case SendenErg.csComNichtOffen:
-							i = 6;
+							anzVersuche = 6;
 							break;
 						}
 
@@ -332,7 +332,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -360,7 +360,7 @@ namespace ALREREL
 				if (this.m_Com.IsOpen)
 				{
 					bool fertig = false;
-					int i = 1;
+					int anzVersuche = 1;
 					this.m_Befehl.Initialize();
 					this.SchreibeTMAdrInSendebuffer(Geraet.EE77x);
 					this.m_Befehl[2] = 158;
@@ -403,14 +403,14 @@ namespace ALREREL
 							}
 							else
 							{
-								i++;
+								anzVersuche++;
 							}
 							break;
 						case SendenErg.csComSenden:
-							i++;
+							anzVersuche++;
 							break;
 						case SendenErg.csComNichtOffen:
-							i = 6;
+							anzVersuche = 6;
 							break;
 						}
 
@@ -420,7 +420,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -448,7 +448,7 @@ namespace ALREREL
 				if (this.m_Com.IsOpen)
 				{
 					bool fertig = false;
-					int i = 1;
+					int anzVersuche = 1;
 					this.m_Befehl.Initialize();
 					this.SchreibeTMAdrInSendebuffer(Geraet.EE77x);
 					this.m_Befehl[2] = 159;
@@ -522,14 +522,14 @@ namespace ALREREL
 							}
 							else
 							{
-								i++;
+								anzVersuche++;
 							}
 							break;
 						case SendenErg.csComSenden:
-							i++;
+							anzVersuche++;
 							break;
 						case SendenErg.csComNichtOffen:
-							i = 6;
+							anzVersuche = 6;
 							break;
 						}
 
@@ -539,7 +539,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -562,7 +562,7 @@ namespace ALREREL
 				if (this.m_Com.IsOpen)
 				{
 					bool fertig = false;
-					int i = 1;
+					int anzVersuche = 1;
 					this.m_Befehl.Initialize();
 					this.SchreibeTMAdrInSendebuffer(Geraet.EE77x);
 					this.m_Befehl[2] = 185;
@@ -583,14 +583,14 @@ namespace ALREREL
 							}
 							else
 							{
-								i++;
+								anzVersuche++;
 							}
 							break;
 						case SendenErg.csComSenden:
-							i++;
+							anzVersuche++;
 							break;
 						case SendenErg.csComNichtOffen:
-							i = 6;
+							anzVersuche = 6;
 							break;
 						}
 
@@ -600,7 +600,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -623,7 +623,7 @@ namespace ALREREL
 				if (this.m_Com.IsOpen)
 				{
 					bool fertig = false;
-					int i = 1;
+					int anzVersuche = 1;
 					this.m_Befehl.Initialize();
 					this.SchreibeTMAdrInSendebuffer(Geraet.EE77x);
 					this.m_Befehl[2] = 186;
@@ -642,14 +642,14 @@ namespace ALREREL
 							}
 							else
 							{
-								i++;
+								anzVersuche++;
 							}
 							break;
 						case SendenErg.csComSenden:
-							i++;
+							anzVersuche++;
 							break;
 						case SendenErg.csComNichtOffen:
-							i = 6;
+							anzVersuche = 6;
 							break;
 						}
 
@@ -659,7 +659,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -682,16 +682,16 @@ namespace ALREREL
 				if (this.m_Com.IsOpen)
 				{
 					bool fertig = false;
-					DateTime stroemungKundeTM = DateTime.Now;
-					int i = 1;
+					DateTime datum = DateTime.Now;
+					int anzVersuche = 1;
 					this.m_Befehl.Initialize();
 					this.SchreibeTMAdrInSendebuffer(adr);
 					this.m_Befehl[2] = 198;
 					this.m_Befehl[3] = 7;
 					this.SchreibeFloatInSendebuffer(this.EE97_StroemungKundeDlg, 4);
-					this.m_Befehl[8] = (byte)stroemungKundeTM.Day;
-					this.m_Befehl[9] = (byte)stroemungKundeTM.Month;
-					this.m_Befehl[10] = (byte)(stroemungKundeTM.Year - 2000);
+					this.m_Befehl[8] = (byte)datum.Day;
+					this.m_Befehl[9] = (byte)datum.Month;
+					this.m_Befehl[10] = (byte)(datum.Year - 2000);
 					Trace.WriteLine(string.Format("{0,40}: EE97-StroemungKunde = '{1}' [m/s]", "StroemungEingebenKunde()", this.EE97_StroemungKundeDlg));
 					do
 					{
@@ -705,14 +705,14 @@ namespace ALREREL
 							}
 							else
 							{
-								i++;
+								anzVersuche++;
 							}
 							break;
 						case SendenErg.csComSenden:
-							i++;
+							anzVersuche++;
 							break;
 						case SendenErg.csComNichtOffen:
-							i = 6;
+							anzVersuche = 6;
 							break;
 						}
 
@@ -722,7 +722,7 @@ namespace ALREREL
 							break;
 						}
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{

@@ -25,7 +25,7 @@ namespace ALREREL
 				if (m_Com.IsOpen == true)
 				{
 					bool bSendenErfolgreich = false;
-					int i = 1;
+					int anzVersuche = 1;
 
 					// Sendstruct aufbauen
 					m_Befehl.Initialize();          // Buffer initialisieren
@@ -57,20 +57,20 @@ namespace ALREREL
 									bErg = true;
 								}
 								else
-									i++; // Fehler ==> erneutes Senden
+									anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 							case SendenErg.csComSenden:  // Schreib-/Lesefehler
-								i++; // Fehler ==> erneutes Senden
+								anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 							case SendenErg.csComNichtOffen:
-								i = 6; // Abbruch
+								anzVersuche = 6; // Abbruch
 								break;
 						}
 						Thread.Sleep(300);
 						if (bSendenErfolgreich == true)
 							break;
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -97,7 +97,7 @@ namespace ALREREL
 				if (m_Com.IsOpen == true)
 				{
 					bool bEmpfangenErfolgreich = false;
-					int i = 1;
+					int anzVersuche = 1;
 
 					// Sendstruct aufbauen
 					m_Befehl.Initialize();          // Buffer initialisieren
@@ -131,20 +131,20 @@ namespace ALREREL
 									bErg = true;
 								}
 								else
-									i++; // Fehler ==> erneutes Senden
+									anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 							case SendenErg.csComSenden:  // Schreib-/Lesefehler
-								i++; // Fehler ==> erneutes Senden
+								anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 							case SendenErg.csComNichtOffen:
-								i = 6; // Abbruch
+								anzVersuche = 6; // Abbruch
 								break;
 						}
 						Thread.Sleep(300);
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -173,7 +173,7 @@ namespace ALREREL
 				if (m_Com.IsOpen == true)
 				{
 					bool bSendenErfolgreich = false;
-					int i = 1;
+					int anzVersuche = 1;
 					ALREREL_MessrateDlg = rate;
 
 					// Sendstruct aufbauen
@@ -204,20 +204,20 @@ namespace ALREREL
 									bErg = true;
 								}
 								else
-									i++; // Fehler ==> erneutes Senden
+									anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 							case SendenErg.csComSenden:  // Schreib-/Lesefehler
-								i++; // Fehler ==> erneutes Senden
+								anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 							case SendenErg.csComNichtOffen:
-								i = 6; // Abbruch
+								anzVersuche = 6; // Abbruch
 								break;
 						}
 						Thread.Sleep(300);
 						if (bSendenErfolgreich == true)
 							break;
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -243,7 +243,7 @@ namespace ALREREL
 				if (m_Com.IsOpen == true)
 				{
 					bool bEmpfangenErfolgreich = false;
-					int i = 1;
+					int anzVersuche = 1;
 
 					// Sendstruct aufbauen
 					m_Befehl.Initialize();          // Buffer initialisieren
@@ -272,20 +272,20 @@ namespace ALREREL
 									System.Diagnostics.Trace.WriteLine(String.Format("{0,40}: Messrate = '{1}'", "MessrateAusgeben()", ALREREL_MessrateTM));
 								}
 								else
-									i++; // Fehler ==> erneutes Senden
+									anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 							case SendenErg.csComSenden:  // Schreib-/Lesefehler
-								i++; // Fehler ==> erneutes Senden
+								anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 							case SendenErg.csComNichtOffen:
-								i = 6; // Abbruch
+								anzVersuche = 6; // Abbruch
 								break;
 						}
 						Thread.Sleep(300);
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -314,7 +314,7 @@ namespace ALREREL
 				if (m_Com.IsOpen == true)
 				{
 					bool bEmpfangenErfolgreich = false;
-					int i = 1;
+					int anzVersuche = 1;
 
 					// Sendstruct aufbauen
 					m_Befehl.Initialize();          // Buffer initialisieren
@@ -343,20 +343,20 @@ namespace ALREREL
 									
 								}
 								else
-									i++; // Fehler ==> erneutes Senden
+									anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 							case SendenErg.csComSenden:  // Schreib-/Lesefehler
-								i++; // Fehler ==> erneutes Senden
+								anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 							case SendenErg.csComNichtOffen:
-								i = 6; // Abbruch
+								anzVersuche = 6; // Abbruch
 								break;
 						}
 						Thread.Sleep(300);
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -378,7 +378,7 @@ namespace ALREREL
 				if (m_Com.IsOpen == true)
 				{
 					bool bSendenErfolgreich = false;
-					int i = 1;
+					int anzVersuche = 1;
 
 					// Sendstruct aufbauen
 					m_Befehl.Initialize();          // Buffer initialisieren 
@@ -410,20 +410,20 @@ namespace ALREREL
 									bErg = true;
 								}
 								else
-									i++; // Fehler ==> erneutes Senden
+									anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 							case SendenErg.csComSenden:  // Schreib-/Lesefehler
-								i++; // Fehler ==> erneutes Senden
+								anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 							case SendenErg.csComNichtOffen:
-								i = 6; // Abbruch
+								anzVersuche = 6; // Abbruch
 								break;
 						}
 						Thread.Sleep(300);
 						if (bSendenErfolgreich == true)
 							break;
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -473,7 +473,7 @@ namespace ALREREL
 				if (m_Com.IsOpen == true)
 				{
 					bool bEmpfangenErfolgreich = false;
-					int i = 1;
+					int anzVersuche = 1;
 
 					// Sendstruct aufbauen
 					m_Befehl.Initialize();          // Buffer initialisieren
@@ -593,22 +593,22 @@ namespace ALREREL
 									bErg = true;
 								}
 								else
-									i++; // Fehler ==> erneutes Senden
+									anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 
 							case SendenErg.csComSenden:  // Schreib-/Lesefehler
-								i++; // Fehler ==> erneutes Senden
+								anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 
 							case SendenErg.csComNichtOffen:
-								i = 6; // Abbruch
+								anzVersuche = 6; // Abbruch
 								break;
 						}
 						Thread.Sleep(300);
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -637,7 +637,7 @@ namespace ALREREL
 				if (m_Com.IsOpen == true)
 				{
 					bool bEmpfangenErfolgreich = false;
-					int i = 1;
+					int anzVersuche = 1;
 
 					// Sendstruct aufbauen
 					m_Befehl.Initialize();          // Buffer initialisieren
@@ -730,22 +730,22 @@ namespace ALREREL
 									bErg = true;
 								}
 								else
-									i++; // Fehler ==> erneutes Senden
+									anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 
 							case SendenErg.csComSenden:  // Schreib-/Lesefehler
-								i++; // Fehler ==> erneutes Senden
+								anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 
 							case SendenErg.csComNichtOffen:
-								i = 6; // Abbruch
+								anzVersuche = 6; // Abbruch
 								break;
 						}
 						Thread.Sleep(300);
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -788,7 +788,7 @@ namespace ALREREL
 					// Hysterese aus % der Messspanne ausrechnen
 					float hyste1Abs = (mBbis - mBvon) * hyste1 / 100;
 
-					int i = 1;
+					int anzVersuche = 1;
 					// Sendstruct aufbauen
 					m_Befehl.Initialize();          // Buffer initialisieren
                     SchreibeTMAdrInSendebuffer(Geraet.EE77x);
@@ -849,22 +849,22 @@ namespace ALREREL
 									bErg = true;
 								}
 								else
-									i++; // Fehler ==> erneutes Senden
+									anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 
 							case SendenErg.csComSenden:  // Schreib-/Lesefehler
-								i++; // Fehler ==> erneutes Senden
+								anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 
 							case SendenErg.csComNichtOffen:
-								i = 6; // Abbruch
+								anzVersuche = 6; // Abbruch
 								break;
 						}
 						Thread.Sleep(300);
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -909,7 +909,7 @@ namespace ALREREL
 					float hyste1Abs = (mBbis - mBvon) * hyste1 / 100;
 					float hyste2Abs = (mBbis - mBvon) * hyste2 / 100;
 
-					int i = 1;
+					int anzVersuche = 1;
 					// Sendstruct aufbauen
 					m_Befehl.Initialize();          // Buffer initialisieren
                     SchreibeTMAdrInSendebuffer(Geraet.EE77x);
@@ -976,22 +976,22 @@ namespace ALREREL
 									bErg = true;
 								}
 								else
-									i++; // Fehler ==> erneutes Senden
+									anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 
 							case SendenErg.csComSenden:  // Schreib-/Lesefehler
-								i++; // Fehler ==> erneutes Senden
+								anzVersuche++; // Fehler ==> erneutes Senden
 								break;
 
 							case SendenErg.csComNichtOffen:
-								i = 6; // Abbruch
+								anzVersuche = 6; // Abbruch
 								break;
 						}
 						Thread.Sleep(300);
 						if (bEmpfangenErfolgreich == true)
 							break;
 					}
-					while (i <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{

@@ -178,13 +178,13 @@ namespace ALREREL
 
 		public bool B0xE3_KommunikationsparameterAusgeben()
 		{
-			bool result = false;
+			bool ergebnis = false;
 			try
 			{
 				if (m_Com.IsOpen)
 				{
-					bool flag = false;
-					int num = 1;
+					bool fertig = false;
+					int anzVersuche = 1;
 					m_Befehl.Initialize();
 					SchreibeTMAdrInSendebuffer(Geraet.EE77x);
 					m_Befehl[2] = 227;
@@ -197,7 +197,7 @@ namespace ALREREL
 						{
 							if (Empfangen())
 							{
-								flag = true;
+								fertig = true;
 								BitArray bitArray = new BitArray(new byte[1] { m_Antwort[5] });
 								Trace.WriteLine($"{"KommunikationsparameterAusgeben()",40}: {"ALREREL-Kommunikationsparameter",34} = '0x{m_Antwort[5]:X}'");
 								if (!bitArray.Get(7))
@@ -262,28 +262,28 @@ namespace ALREREL
 									ALREREL_StopbitsTM = Stopbits.ONE;
 								}
 								Trace.WriteLine($"{"KommunikationsparameterAusgeben()",40}: {"ALREREL-Kommunikationsparameter",34} = '{ALREREL_BaudrateTM},{8},{ALREREL_ParitaetTM},{ALREREL_StopbitsTM}'");
-								result = true;
+								ergebnis = true;
 							}
 							else
 							{
-								num++;
+								anzVersuche++;
 							}
 							break;
 						}
 						case SendenErg.csComSenden:
-							num++;
+							anzVersuche++;
 							break;
 						case SendenErg.csComNichtOffen:
-							num = 6;
+							anzVersuche = 6;
 							break;
 						}
 						Thread.Sleep(300);
-						if (flag)
+						if (fertig)
 						{
 							break;
 						}
 					}
-					while (num <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -294,18 +294,18 @@ namespace ALREREL
 			{
 				m_LetzterFehler.SetFehlerInfo("KommunikationsparameterAusgeben()", _locRM.GetString("ftxtFehlerComNichtOffen"));
 			}
-			return result;
+			return ergebnis;
 		}
 
 		public bool B0x50_NetzwerkadresseEingeben()
 		{
-			bool result = false;
+			bool ergebnis = false;
 			try
 			{
 				if (m_Com.IsOpen)
 				{
-					bool flag = false;
-					int num = 1;
+					bool fertig = false;
+					int anzVersuche = 1;
 					m_Befehl.Initialize();
 					SchreibeTMAdrInSendebuffer(Geraet.EE77x);
 					m_Befehl[2] = 80;
@@ -322,29 +322,29 @@ namespace ALREREL
 						{
 							if (Empfangen())
 							{
-								flag = true;
-								result = true;
+								fertig = true;
+								ergebnis = true;
 							}
 							else
 							{
-								num++;
+								anzVersuche++;
 							}
 							break;
 						}
 						case SendenErg.csComSenden:
-							num++;
+							anzVersuche++;
 							break;
 						case SendenErg.csComNichtOffen:
-							num = 6;
+							anzVersuche = 6;
 							break;
 						}
 						Thread.Sleep(300);
-						if (flag)
+						if (fertig)
 						{
 							break;
 						}
 					}
-					while (num <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -355,18 +355,18 @@ namespace ALREREL
 			{
 				m_LetzterFehler.SetFehlerInfo("NetzwerkadresseEingeben()", _locRM.GetString("ftxtFehlerComNichtOffen"));
 			}
-			return result;
+			return ergebnis;
 		}
 
 		public bool B0x51_NetzwerkadresseAusgeben()
 		{
-			bool result = false;
+			bool ergebnis = false;
 			try
 			{
 				if (m_Com.IsOpen)
 				{
-					bool flag = false;
-					int num = 1;
+					bool fertig = false;
+					int anzVersuche = 1;
 					m_Befehl.Initialize();
 					SchreibeTMAdrInSendebuffer(Geraet.EE77x);
 					m_Befehl[2] = 81;
@@ -379,31 +379,31 @@ namespace ALREREL
 						{
 							if (Empfangen())
 							{
-								flag = true;
+								fertig = true;
 								ALREREL_NetzwerkAdresseTM = BitConverter.ToInt16(m_Antwort, 5);
 								Trace.WriteLine($"{"NetzwerkadresseAusgeben()",40}: {"ALREREL-Netzwerkadresse",34} = '{ALREREL_NetzwerkAdresseTM}'");
-								result = true;
+								ergebnis = true;
 							}
 							else
 							{
-								num++;
+								anzVersuche++;
 							}
 							break;
 						}
 						case SendenErg.csComSenden:
-							num++;
+							anzVersuche++;
 							break;
 						case SendenErg.csComNichtOffen:
-							num = 6;
+							anzVersuche = 6;
 							break;
 						}
 						Thread.Sleep(300);
-						if (flag)
+						if (fertig)
 						{
 							break;
 						}
 					}
-					while (num <= maxVersuche);
+					while (anzVersuche <= maxVersuche);
 				}
 				else
 				{
@@ -414,7 +414,7 @@ namespace ALREREL
 			{
 				m_LetzterFehler.SetFehlerInfo("NetzwerkadresseAusgeben()", _locRM.GetString("ftxtFehlerComNichtOffen"));
 			}
-			return result;
+			return ergebnis;
 		}
 	}
 }
