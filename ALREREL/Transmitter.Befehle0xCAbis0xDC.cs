@@ -885,7 +885,7 @@ namespace ALREREL
 		/// Die Endwerte von Analog (1/5/V) und Messbereich (0...xx) können dabei optional sein.
 		/// </summary>
 		/// <param name="ausgang">Der zu bearbeitende Ausgang</param>
-		public bool B0xDC_AusgangRelaisKonfigEingabenSchalterFMode(AusgangsNummer ausgang)
+		public bool B0xDC_AusgangRelaisKonfigEingebenSchalterFMode(AusgangsNummer ausgang)
 		{
 			bool bErg = false;
 			try

@@ -114,7 +114,7 @@ namespace ZalveVex.Tests
 			tm.ALREREL_A1Hysterese1Dlg = 2f;
 			tm.ALREREL_A1Schaltpunkt2Dlg = 40f;
 			tm.ALREREL_A1Hysterese2Dlg = 3f;
-			Ok(tm, tm.B0xDC_AusgangRelaisKonfigEingabenSchalterFMode(AusgangsNummer.Ausgang1));
+			Ok(tm, tm.B0xDC_AusgangRelaisKonfigEingebenSchalterFMode(AusgangsNummer.Ausgang1));
 			Ok(tm, tm.B0xDD_AusgangRelaisKonfigAusgeben(AusgangsNummer.Ausgang1));
 			Assert.Equal(AusgangsMode.SchalterFenster, tm.ALREREL_A1AusgangsModeTM);
 			Assert.Equal(RelaisMode.RelaisNO, tm.ALREREL_R1RelaisModeTM);

@@ -590,7 +590,7 @@ namespace ZalveVex.GUI
                                         break;
 
                                     case 1:
-                                        RetCode = _tm.B0xDC_AusgangRelaisKonfigEingabenSchalterFMode(AusgangsNummer.Ausgang1);
+                                        RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenSchalterFMode(AusgangsNummer.Ausgang1);
                                         break;
                                 }
 
@@ -613,7 +613,7 @@ namespace ZalveVex.GUI
                                         break;
 
                                     case 1:
-                                        RetCode = _tm.B0xDC_AusgangRelaisKonfigEingabenSchalterFMode(AusgangsNummer.Ausgang2);
+                                        RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenSchalterFMode(AusgangsNummer.Ausgang2);
                                         break;
                                 }
                                 break;
