@@ -112,10 +112,10 @@ namespace ALREREL
 
         public string ComPort { get => _ComPort; set => _ComPort = value; }
 
-        /// <summary>Die Anfangswertunterdrückung in Prozent vom Normstrmungswert unter welchem der Normstrmungswert 0 angezeigt wird.</summary>
+        /// <summary>Die Anfangswertunterdrückung in Prozent vom Normströmungswert unter welchem der Normströmungswert 0 angezeigt wird.</summary>
         public float NormstroemungMBvon { get => _NormstroemungMBvon; set => _NormstroemungMBvon = value; }
 
-        /// <summary>Die Endwertunterdrückung in Prozent vom Normstrmungswert unter welchem der Normstrmungswert 0 angezeigt wird.</summary>
+        /// <summary>Die Endwertunterdrückung in Prozent vom Normströmungswert unter welchem der Normströmungswert 0 angezeigt wird.</summary>
         public float NormstroemungMBbis { get => _NormstroemungMBbis; set => _NormstroemungMBbis = value; }
 
         /// <summary>
