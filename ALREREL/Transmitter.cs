@@ -480,7 +480,7 @@ namespace ALREREL
             }
             catch
             {
-                return false; ;
+                return false;
             }
         }
 
@@ -493,7 +493,7 @@ namespace ALREREL
             }
             catch
             {
-                return false; ;
+                return false;
             }
         }
 
@@ -506,7 +506,7 @@ namespace ALREREL
             }
             catch
             {
-                return false; ;
+                return false;
             }
         }
 
@@ -519,7 +519,7 @@ namespace ALREREL
             }
             catch
             {
-                return false; ;
+                return false;
             }
         }
 
