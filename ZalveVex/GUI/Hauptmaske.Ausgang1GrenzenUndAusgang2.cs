@@ -220,12 +220,12 @@ namespace ZalveVex.GUI
             {
                 Trace.WriteLine("BerechneWerteUndLimitsFuerMessgroessenA1: Messwerteinheit oder Medium-Faktor geändert");
 
-                decMbvonNeu = (decimal)BerechneWertFuerMesswerteEinheit((float)(float)decMbvon, _mgA1Alt, nMgNeu, _aktDlgEinheit);
-                decMbbisNeu = (decimal)BerechneWertFuerMesswerteEinheit((float)(float)decMbbis, _mgA1Alt, nMgNeu, _aktDlgEinheit);
-                decSchaltpunkt1Neu = (decimal)BerechneWertFuerMesswerteEinheit((float)(float)decSchaltpunkt1, _mgA1Alt, nMgNeu, _aktDlgEinheit);
-                decSchaltpunkt2Neu = (decimal)BerechneWertFuerMesswerteEinheit((float)(float)decSchaltpunkt2, _mgA1Alt, nMgNeu, _aktDlgEinheit);
-                decAbschaltWertNeu = (decimal)BerechneWertFuerMesswerteEinheit((float)(float)decAbschaltWert, _mgA1Alt, nMgNeu, _aktDlgEinheit);
-                decAbschaltHystNeu = (decimal)BerechneWertFuerMesswerteEinheit((float)(float)decAbschaltHyst, _mgA1Alt, nMgNeu, _aktDlgEinheit);
+                decMbvonNeu = (decimal)BerechneWertFuerMesswerteEinheit((float)decMbvon, _mgA1Alt, nMgNeu, _aktDlgEinheit);
+                decMbbisNeu = (decimal)BerechneWertFuerMesswerteEinheit((float)decMbbis, _mgA1Alt, nMgNeu, _aktDlgEinheit);
+                decSchaltpunkt1Neu = (decimal)BerechneWertFuerMesswerteEinheit((float)decSchaltpunkt1, _mgA1Alt, nMgNeu, _aktDlgEinheit);
+                decSchaltpunkt2Neu = (decimal)BerechneWertFuerMesswerteEinheit((float)decSchaltpunkt2, _mgA1Alt, nMgNeu, _aktDlgEinheit);
+                decAbschaltWertNeu = (decimal)BerechneWertFuerMesswerteEinheit((float)decAbschaltWert, _mgA1Alt, nMgNeu, _aktDlgEinheit);
+                decAbschaltHystNeu = (decimal)BerechneWertFuerMesswerteEinheit((float)decAbschaltHyst, _mgA1Alt, nMgNeu, _aktDlgEinheit);
 
                 _mgA1Alt = nMgNeu;
             }
@@ -233,21 +233,21 @@ namespace ZalveVex.GUI
             // Zusätzlich die Umrechnung E<->SI berücksichtigen
             if (rbtnA1US.Checked && _aktDlgEinheit == ALREREL.Einheit.SI)
             {
-                decMbvonNeu = (decimal)SIzuUS((float)(float)decMbvonNeu,  nMgNeu);
-                decMbbisNeu = (decimal)SIzuUS((float)(float)decMbbisNeu,  nMgNeu);
-                decSchaltpunkt1Neu = (decimal)SIzuUS((float)(float)decSchaltpunkt1Neu, nMgNeu);
-                decSchaltpunkt2Neu = (decimal)SIzuUS((float)(float)decSchaltpunkt2Neu, nMgNeu);
-                decAbschaltWertNeu = (decimal)SIzuUS((float)(float)decAbschaltWertNeu, nMgNeu);
-                decAbschaltHystNeu = (decimal)SIzuUS((float)(float)decAbschaltHystNeu, nMgNeu);
+                decMbvonNeu = (decimal)SIzuUS((float)decMbvonNeu,  nMgNeu);
+                decMbbisNeu = (decimal)SIzuUS((float)decMbbisNeu,  nMgNeu);
+                decSchaltpunkt1Neu = (decimal)SIzuUS((float)decSchaltpunkt1Neu, nMgNeu);
+                decSchaltpunkt2Neu = (decimal)SIzuUS((float)decSchaltpunkt2Neu, nMgNeu);
+                decAbschaltWertNeu = (decimal)SIzuUS((float)decAbschaltWertNeu, nMgNeu);
+                decAbschaltHystNeu = (decimal)SIzuUS((float)decAbschaltHystNeu, nMgNeu);
             }
             if (rbtnA1SI.Checked && _aktDlgEinheit == ALREREL.Einheit.US)
             {
-                decMbvonNeu = (decimal)USzuSI((float)(float)decMbvonNeu, nMgNeu);
-                decMbbisNeu = (decimal)USzuSI((float)(float)decMbbisNeu, nMgNeu);
-                decSchaltpunkt1Neu = (decimal)USzuSI((float)(float)decSchaltpunkt1Neu, nMgNeu);
-                decSchaltpunkt2Neu = (decimal)USzuSI((float)(float)decSchaltpunkt2Neu, nMgNeu);
-                decAbschaltWertNeu = (decimal)USzuSI((float)(float)decAbschaltWertNeu, nMgNeu);
-                decAbschaltHystNeu = (decimal)USzuSI((float)(float)decAbschaltHystNeu, nMgNeu);
+                decMbvonNeu = (decimal)USzuSI((float)decMbvonNeu, nMgNeu);
+                decMbbisNeu = (decimal)USzuSI((float)decMbbisNeu, nMgNeu);
+                decSchaltpunkt1Neu = (decimal)USzuSI((float)decSchaltpunkt1Neu, nMgNeu);
+                decSchaltpunkt2Neu = (decimal)USzuSI((float)decSchaltpunkt2Neu, nMgNeu);
+                decAbschaltWertNeu = (decimal)USzuSI((float)decAbschaltWertNeu, nMgNeu);
+                decAbschaltHystNeu = (decimal)USzuSI((float)decAbschaltHystNeu, nMgNeu);
             }
 
             try

@@ -23,14 +23,14 @@ namespace ZalveVex.GUI
 			case 0:
 				for (eeMessgroesseA2Schalter eeMessgroesseA2Schalter = eeMessgroesseA2Schalter.mgTemperatur; (int)eeMessgroesseA2Schalter < 4; eeMessgroesseA2Schalter++)
 				{
-					cboA2Messgroesse.Items.Add((object)_locRM.GetString(eeMessgroesseA2Schalter.ToString()));
+					cboA2Messgroesse.Items.Add(_locRM.GetString(eeMessgroesseA2Schalter.ToString()));
 				}
 				break;
 			case 1:
 			{
 				for (eeMessgroesseA2Impuls eeMessgroesseA2Impuls = eeMessgroesseA2Impuls.mgVerbrauch; (int)eeMessgroesseA2Impuls < 1; eeMessgroesseA2Impuls++)
 				{
-					cboA2Messgroesse.Items.Add((object)_locRM.GetString(eeMessgroesseA2Impuls.ToString()));
+					cboA2Messgroesse.Items.Add(_locRM.GetString(eeMessgroesseA2Impuls.ToString()));
 				}
 				break;
 			}
@@ -56,14 +56,14 @@ namespace ZalveVex.GUI
 					{
 						for (eeMassendurchflussEinheitUS eeMassendurchflussEinheitUS = eeMassendurchflussEinheitUS.mekg_h; (int)eeMassendurchflussEinheitUS < 2; eeMassendurchflussEinheitUS++)
 						{
-							cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeMassendurchflussEinheitUS.ToString() + postfix));
+							cboA2MBvonEinh.Items.Add(_locRM.GetString(eeMassendurchflussEinheitUS.ToString() + postfix));
 						}
 					}
 					else
 					{
 						for (eeMassendurchflussEinheitSI eeMassendurchflussEinheitSI = eeMassendurchflussEinheitSI.mekg_h; (int)eeMassendurchflussEinheitSI < 3; eeMassendurchflussEinheitSI++)
 						{
-							cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeMassendurchflussEinheitSI.ToString() + postfix));
+							cboA2MBvonEinh.Items.Add(_locRM.GetString(eeMassendurchflussEinheitSI.ToString() + postfix));
 						}
 					}
 					break;
@@ -71,7 +71,7 @@ namespace ZalveVex.GUI
 				{
 					for (eeNormstroemungEinheit eeNormstroemungEinheit = eeNormstroemungEinheit.mem_sec; (int)eeNormstroemungEinheit < 1; eeNormstroemungEinheit++)
 					{
-						cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeNormstroemungEinheit.ToString() + postfix));
+						cboA2MBvonEinh.Items.Add(_locRM.GetString(eeNormstroemungEinheit.ToString() + postfix));
 					}
 					break;
 				}
@@ -80,14 +80,14 @@ namespace ZalveVex.GUI
 					{
 						for (eeNormvolumendurchflussEinheitUS eeNormvolumendurchflussEinheitUS = eeNormvolumendurchflussEinheitUS.mem3_min; (int)eeNormvolumendurchflussEinheitUS < 2; eeNormvolumendurchflussEinheitUS++)
 						{
-							cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeNormvolumendurchflussEinheitUS.ToString() + postfix));
+							cboA2MBvonEinh.Items.Add(_locRM.GetString(eeNormvolumendurchflussEinheitUS.ToString() + postfix));
 						}
 					}
 					else
 					{
 						for (eeNormvolumendurchflussEinheitSI eeNormvolumendurchflussEinheitSI = eeNormvolumendurchflussEinheitSI.mem3_h; (int)eeNormvolumendurchflussEinheitSI < 3; eeNormvolumendurchflussEinheitSI++)
 						{
-							cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeNormvolumendurchflussEinheitSI.ToString() + postfix));
+							cboA2MBvonEinh.Items.Add(_locRM.GetString(eeNormvolumendurchflussEinheitSI.ToString() + postfix));
 						}
 					}
 					break;
@@ -95,7 +95,7 @@ namespace ZalveVex.GUI
 				{
 					for (eeTemperaturEinheit eeTemperaturEinheit = eeTemperaturEinheit.meGrad; (int)eeTemperaturEinheit < 1; eeTemperaturEinheit++)
 					{
-						cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeTemperaturEinheit.ToString() + postfix));
+						cboA2MBvonEinh.Items.Add(_locRM.GetString(eeTemperaturEinheit.ToString() + postfix));
 					}
 					break;
 				}
@@ -106,7 +106,7 @@ namespace ZalveVex.GUI
 				{
 					for (eeVolumenEinheit eeVolumenEinheit = eeVolumenEinheit.mem3; (int)eeVolumenEinheit < 1; eeVolumenEinheit++)
 					{
-						cboA2MBvonEinh.Items.Add((object)_locRM.GetString(eeVolumenEinheit.ToString() + postfix));
+						cboA2MBvonEinh.Items.Add(_locRM.GetString(eeVolumenEinheit.ToString() + postfix));
 					}
 				}
 				break;

@@ -726,7 +726,7 @@ namespace ZalveVex.GUI
                 {
                     if (!MesseinheitImTransmitterGeaendert)
                     {
-                        if (ALREREL.Einheit.US == (ALREREL.Einheit)_tm.ALREREL_MessEinheitDlg)
+                        if (ALREREL.Einheit.US == _tm.ALREREL_MessEinheitDlg)
                         {//Wandle "normal" berechneten Dialogwert gemäß SI in US-Einheit
                             _tm.ALREREL_NormDruckDlg = SIzuUS(fDruck, ALREREL.Messgroesse.Kundenreferenzdruck);
                         }
@@ -771,7 +771,7 @@ namespace ZalveVex.GUI
                 {
                     if (!MesseinheitImTransmitterGeaendert)
                     {
-                        if (ALREREL.Einheit.US == (ALREREL.Einheit)_tm.ALREREL_MessEinheitDlg)
+                        if (ALREREL.Einheit.US == _tm.ALREREL_MessEinheitDlg)
                         {//Wandle "normal" berechneten Dialogwert gemäß SI in US-Einheit
                             _tm.ALREREL_NormTemperaturDlg = BerechneNormTemperaturUS(fTemperatur);
                         }
@@ -918,7 +918,7 @@ namespace ZalveVex.GUI
                     float drucknorm = _tm.ALREREL_NormDruck;
                     float tempnorm = _tm.ALREREL_NormTemperatur;
 
-                    if ((ALREREL.Einheit)_tm.ALREREL_MessEinheitTM == ALREREL.Einheit.US)
+                    if (_tm.ALREREL_MessEinheitTM == ALREREL.Einheit.US)
                     {
                         drucknorm = SIzuUS(drucknorm, ALREREL.Messgroesse.Kundenreferenzdruck);
                         tempnorm = SIzuUS(tempnorm, ALREREL.Messgroesse.Kundenreferenztemperatur);
