@@ -538,7 +538,6 @@ private void SchreibeDatenInA1Ausgangssignal()
     float Bis = _tm.ALREREL_A1AnalogBisDlg;
     string Art = "";
     string Bereich = "";
-    int SignalIndex;
 
     switch(_tm.ALREREL_A1AusgangsModeDlg)
     {
@@ -551,8 +550,7 @@ private void SchreibeDatenInA1Ausgangssignal()
     }
     Bereich = String.Format("{0} - {1} {2}", Von, Bis, Art);
 
-    SignalIndex = cboA1AusgangsSignal.FindString(Bereich);
-    cboA1AusgangsSignal.SelectedIndex = SignalIndex;
+    cboA1AusgangsSignal.SelectedIndex = cboA1AusgangsSignal.FindString(Bereich);
     if(-1 == cboA1AusgangsSignal.SelectedIndex)
     {
         cboA1AusgangsSignal.SelectedIndex = ((int)eeAusgangssignal.asBenutzerdefiniert);

@@ -17,8 +17,7 @@ namespace ZalveVex.GUI
 		private void FuelleCboA2Messgroesse()
 		{
 			cboA2Messgroesse.Items.Clear();
-			int selectedIndex = cboA2AusgangsArt.SelectedIndex;
-			switch (selectedIndex)
+			switch (cboA2AusgangsArt.SelectedIndex)
 			{
 			case 0:
 				for (eeMessgroesseA2Schalter eeMessgroesseA2Schalter = eeMessgroesseA2Schalter.mgTemperatur; (int)eeMessgroesseA2Schalter < 4; eeMessgroesseA2Schalter++)
@@ -45,8 +44,7 @@ namespace ZalveVex.GUI
 		{
 			string postfix = ((!rbtnA2US.Checked) ? "SI" : "US");
 			cboA2MBvonEinh.Items.Clear();
-			int selectedIndex = cboA2AusgangsArt.SelectedIndex;
-			switch (selectedIndex)
+			switch (cboA2AusgangsArt.SelectedIndex)
 			{
 			case 0:
 				switch (cboA2Messgroesse.SelectedIndex)
@@ -166,8 +164,7 @@ namespace ZalveVex.GUI
 		private ALREREL.Messgroesse ErmittleA2MessgroesseIdVonMessgroesseUndMesseinheit()
 		{
 			ALREREL.Messgroesse result = ALREREL.Messgroesse.Temperatur;
-			int selectedIndex = cboA2AusgangsArt.SelectedIndex;
-			switch (selectedIndex)
+			switch (cboA2AusgangsArt.SelectedIndex)
 			{
 			case 0:
 			{
@@ -255,8 +252,7 @@ namespace ZalveVex.GUI
 			int nachkomma_wert = 0;
 			int nachkomma_limit = 0;
 			decimal num = Decimal.One;
-			int selectedIndex = cboA2AusgangsArt.SelectedIndex;
-			switch (selectedIndex)
+			switch (cboA2AusgangsArt.SelectedIndex)
 			{
 			case 0:
 				switch (cboA2Messgroesse.SelectedIndex)
@@ -622,7 +618,6 @@ namespace ZalveVex.GUI
 
 		private void BerechneLimitsFuerMessgroesse(ALREREL.Messgroesse mg, bool fixedMaxValues, out float min, out float max)
 		{
-			ALREREL.Messgroesse mg2 = mg;
 			float minNormstroemung = _tm.NormstroemungMBvon;
 			float? maxNormstroemung;
 			if (!fixedMaxValues)
@@ -633,7 +628,7 @@ namespace ZalveVex.GUI
 			{
 				maxNormstroemung = null;
 			}
-			BerechneLimitsFuerMessgroesse(mg2, minNormstroemung, maxNormstroemung, out min, out max);
+			BerechneLimitsFuerMessgroesse(mg, minNormstroemung, maxNormstroemung, out min, out max);
 		}
 
 		private void BerechneLimitsFuerMessgroesse(ALREREL.Messgroesse mg, float minNormstroemung, float? maxNormstroemung, out float min, out float max)
