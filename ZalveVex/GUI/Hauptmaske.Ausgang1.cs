@@ -685,10 +685,10 @@ private void LeseDatenAusA1Messgroesse()
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 0: // kg/h
+                    case 0: // lb/h
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_h;
                      break;
-                    case 1: // lb/h
+                    case 1: // lb/min
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_min;
                      break;
                 }
@@ -700,10 +700,10 @@ private void LeseDatenAusA1Messgroesse()
                     case 0: // kg/h
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_h;
                      break;
-                    case 2: // g/h
+                    case 2: // kg/s
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_s;
                      break;
-                    case 1: // lb/h
+                    case 1: // kg/min
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_min;
                      break;
                 }
@@ -717,10 +717,10 @@ private void LeseDatenAusA1Messgroesse()
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 0: // nft³/min
+                    case 0: // ACF/min
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_min;
                     break;
-                    case 1: // Sft³/min
+                    case 1: // GAL/min
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_l_min;
                     break;
                 }
@@ -729,10 +729,10 @@ private void LeseDatenAusA1Messgroesse()
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 2: // Nm³/h
+                    case 2: // l/min
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_l_min;
                     break;
-                    case 0: // Nl/h
+                    case 0: // m³/h
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_h;
                     break;
                     case 1:
@@ -922,12 +922,12 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 0: // kg/h
+                    case 0: // lb/h
                     {
                         EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_h;
                         break;
                     }
-                    case 1: // lb/h
+                    case 1: // lb/min
                     default:
                     {
                         EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_min;
@@ -944,12 +944,12 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
                         EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_h;
                         break;
                     }
-                    case 2: // g/h
+                    case 2: // kg/s
                     {
                         EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_s;
                         break;
                     }
-                    case 1: // lb/h
+                    case 1: // kg/min
                     default:
                     {
                         EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_min;
@@ -968,12 +968,12 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 1: // Sft³/min
+                    case 1: // GAL/min
                     {
                         EE771Mb = ALREREL.Messgroesse.Volumenstrom_l_min;
                         break;
                     }
-                    case 0: // nft³/min
+                    case 0: // ACF/min
                     default:
                     {
                         EE771Mb = ALREREL.Messgroesse.Volumenstrom_m3_min;
@@ -985,12 +985,12 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 2: // Nm³/h
+                    case 2: // l/min
                     {
                         EE771Mb = ALREREL.Messgroesse.Volumenstrom_l_min;
                         break;
                     }
-                    case 0: // Nl/h
+                    case 0: // m³/h
                     {
                         EE771Mb = ALREREL.Messgroesse.Volumenstrom_m3_h;
                         break;

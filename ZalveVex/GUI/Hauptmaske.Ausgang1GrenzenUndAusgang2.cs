@@ -27,7 +27,7 @@ namespace ZalveVex.GUI
                         CfgDezimalMassenstrom(out nDez, out nDezAnzeige);
                         break;
                     }
-                case 1: // Volumenstrom
+                case 1: // Normstroemung
                     {
                         CfgDezimalNormstroemung(out nDez, out nDezAnzeige);
                         break;
@@ -122,7 +122,7 @@ namespace ZalveVex.GUI
                         CfgDezimalMassenstrom(out nDez, out nDezAnzeige);
                         break;
                     }
-                case 1: // Volumenstrom
+                case 1: // Normstroemung
                     {
                         CfgDezimalNormstroemung(out nDez, out nDezAnzeige);
                         break;
@@ -935,12 +935,12 @@ namespace ZalveVex.GUI
                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Temperatur;
                     break;
                 }
-                case 1 : // Norm-Volumenstrom
+                case 1 : // Normstroemung
                 {
                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Normstroemungsgeschwindigkeit;
                     break;
                 }
-                case 2 : // Druck
+                case 2 : // Normvolumenstrom
                 {
                     if (rbtnA2US.Checked)
                     {
@@ -983,7 +983,7 @@ namespace ZalveVex.GUI
                     }
                     break;
                 }
-                case 3 : // Volumenstrom
+                case 3 : // Massenstrom
                 {
                     if (rbtnA2US.Checked)
                     {
