@@ -176,7 +176,7 @@ private void AktiviereFelderNachAenderungA1AusgangsArt()
 {
     bool FensterMode = false;
 
-    if(1 == cboA1AusgangsArt.SelectedIndex)
+    if((int)eeAusgangsArtA1.aaSchalter == cboA1AusgangsArt.SelectedIndex)
         FensterMode = true;
     else
         FensterMode = false;
@@ -204,7 +204,7 @@ private void AktiviereFelderNachAenderungA1SchalterMode()
     bool Setzen;
     double EingabeWert;
 
-    if(1 == cboA1SchalterMode.SelectedIndex)
+    if((int)eeFensterMode.fmFenster == cboA1SchalterMode.SelectedIndex)
     {
         CfgDefaultFensterMode_A1(out Setzen, out EingabeWert);
         HystereseMode = true;
@@ -274,28 +274,28 @@ private void AktiviereFelderNachAenderungA1Ausgangssignal()
 
     switch(cboA1AusgangsSignal.SelectedIndex)
     {
-        case 3:
+        case (int)eeAusgangssignal.asI0_20mA:
         {
             Von = 0.0;
             Bis = 20.0;
             SignalArt = (int)eeAusgangssignalEinheit.asStrom;
             break;
         }
-        case 2:
+        case (int)eeAusgangssignal.asI4_20mA:
         {
             Von = 4.0;
             Bis = 20.0;
             SignalArt = (int)eeAusgangssignalEinheit.asStrom;
             break;
         }
-        case 1:
+        case (int)eeAusgangssignal.asU0_10V:
         {
             Von = 0.0;
             Bis = 10.0;
             SignalArt = (int)eeAusgangssignalEinheit.asSpannung;
             break;
         }
-        case 0:
+        case (int)eeAusgangssignal.asU0_5V:
         {
             Von = 0.0;
             Bis = 5.0;
@@ -357,11 +357,11 @@ private void AktiviereFelderNachAenderungA1SignalArtEinheit()
 private void AktiviereFelderA1StroemungsAbschaltung()
 {
     bool FensterMode = false;
-    bool MessgroesseTemperatur = (0 == cboA1Messgroesse.SelectedIndex);
+    bool MessgroesseTemperatur = ((int)eeMessgroesseA1.mgTemperatur == cboA1Messgroesse.SelectedIndex);
 
     bool bUnterstMBNullpunktabschaltung = _tm.UnterstuetzungMBus0Punktabschaltung();
 
-    if(1 == cboA1AusgangsArt.SelectedIndex)
+    if((int)eeAusgangsArtA1.aaSchalter == cboA1AusgangsArt.SelectedIndex)
         FensterMode = true;
     else
         FensterMode = false;
@@ -388,11 +388,11 @@ private void SchreibeDatenInA1AusgangsArt()
     {
         case ALREREL.AusgangsMode.AnalogStrom:
         case ALREREL.AusgangsMode.AnalogSpannung:
-            cboA1AusgangsArt.SelectedIndex = 0; // Analog
+            cboA1AusgangsArt.SelectedIndex = (int)eeAusgangsArtA1.aaAnalog; // Analog
             break;
         case ALREREL.AusgangsMode.SchalterHysterese:
         case ALREREL.AusgangsMode.SchalterFenster:
-            cboA1AusgangsArt.SelectedIndex = 1; // Fenster
+            cboA1AusgangsArt.SelectedIndex = (int)eeAusgangsArtA1.aaSchalter; // Fenster
             break;
     }
 }
@@ -436,10 +436,10 @@ private void SchreibeDatenInA1SchalterMode()
     {
         case ALREREL.AusgangsMode.SchalterHysterese:
         default:
-            cboA1SchalterMode.SelectedIndex = 0;
+            cboA1SchalterMode.SelectedIndex = (int)eeFensterMode.fmHysterese;
         break;
         case ALREREL.AusgangsMode.SchalterFenster:
-            cboA1SchalterMode.SelectedIndex = 1;
+            cboA1SchalterMode.SelectedIndex = (int)eeFensterMode.fmFenster;
         break;
     }
 
@@ -447,10 +447,10 @@ private void SchreibeDatenInA1SchalterMode()
     {
         case ALREREL.RelaisMode.RelaisNO:
         default:
-            cboA1SchalterTyp.SelectedIndex = 0;
+            cboA1SchalterTyp.SelectedIndex = (int)eeAusgangsTyp.atNO;
         break;
         case ALREREL.RelaisMode.RelaisNC:
-            cboA1SchalterTyp.SelectedIndex = 1;
+            cboA1SchalterTyp.SelectedIndex = (int)eeAusgangsTyp.atNC;
         break;
     }
 }
@@ -495,7 +495,7 @@ private void SchreibeDatenInA1Messbereich()
 
 private void SchreibeDatenInA1Minimalstroemungsabschaltung()
 {
-    if((0 == cboA1AusgangsArt.SelectedIndex) && (0 != cboA1Messgroesse.SelectedIndex))
+    if(((int)eeAusgangsArtA1.aaAnalog == cboA1AusgangsArt.SelectedIndex) && ((int)eeMessgroesseA1.mgTemperatur != cboA1Messgroesse.SelectedIndex))
     {
         try
         {
@@ -640,7 +640,7 @@ private void LeseDatenVonSeiteAusgang1()
 
 private void LeseDatenAusA1MinimalStrömungsAbschaltung()
 {
-    if((0 == cboA1AusgangsArt.SelectedIndex) && (0 != cboA1Messgroesse.SelectedIndex))
+    if(((int)eeAusgangsArtA1.aaAnalog == cboA1AusgangsArt.SelectedIndex) && ((int)eeMessgroesseA1.mgTemperatur != cboA1Messgroesse.SelectedIndex))
     {
         _tm.ALREREL_AbschaltwertDlg = (float)txtA1Abschaltwert.Value;
         _tm.ALREREL_HystereseDlg = (float)txtA1Hysterese.Value;
@@ -651,7 +651,7 @@ private void LeseDatenAusA1AusgangsArt()
 {
     switch(cboA1AusgangsArt.SelectedIndex)
     {
-        case 0: // Analog
+        case (int)eeAusgangsArtA1.aaAnalog: // Analog
             switch(cboA1ABvonEinh.SelectedIndex)
             {
                 case (int)eeAusgangssignalEinheit.asSpannung:
@@ -662,13 +662,13 @@ private void LeseDatenAusA1AusgangsArt()
                     break;
             }
         break;
-        case 1: // Fenster
+        case (int)eeAusgangsArtA1.aaSchalter: // Fenster
             switch(cboA1SchalterMode.SelectedIndex)
             {
-                case 0: // Hysterese
+                case (int)eeFensterMode.fmHysterese: // Hysterese
                     _tm.ALREREL_A1AusgangsModeDlg = ALREREL.AusgangsMode.SchalterHysterese;
                 break;
-                case 1: // Fenster
+                case (int)eeFensterMode.fmFenster: // Fenster
                     _tm.ALREREL_A1AusgangsModeDlg = ALREREL.AusgangsMode.SchalterFenster;
                 break;
             }
@@ -680,15 +680,15 @@ private void LeseDatenAusA1Messgroesse()
 {
     switch(cboA1Messgroesse.SelectedIndex)
     {
-        case 3: // Massendurchfluss
+        case (int)eeMessgroesseA1.mgMassenstrom: // Massendurchfluss
             if(rbtnA1US.Checked)
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 0: // lb/h
+                    case (int)eeMassendurchflussEinheitUS.mekg_h: // lb/h
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_h;
                      break;
-                    case 1: // lb/min
+                    case (int)eeMassendurchflussEinheitUS.mekg_min: // lb/min
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_min;
                      break;
                 }
@@ -697,30 +697,30 @@ private void LeseDatenAusA1Messgroesse()
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 0: // kg/h
+                    case (int)eeMassendurchflussEinheitSI.mekg_h: // kg/h
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_h;
                      break;
-                    case 2: // kg/s
+                    case (int)eeMassendurchflussEinheitSI.mekg_sec: // kg/s
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_s;
                      break;
-                    case 1: // kg/min
+                    case (int)eeMassendurchflussEinheitSI.mekg_min: // kg/min
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_min;
                      break;
                 }
             }
         break;
-        case 1: // Normstroemung
+        case (int)eeMessgroesseA1.mgNormstroemung: // Normstroemung
             _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Normstroemungsgeschwindigkeit;
         break;
-        case 2: // Normvolumendurchfluss
+        case (int)eeMessgroesseA1.mgNormvolumenstrom: // Normvolumendurchfluss
             if(rbtnA1US.Checked)
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 0: // ACF/min
+                    case (int)eeNormvolumendurchflussEinheitUS.mem3_min: // ACF/min
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_min;
                     break;
-                    case 1: // GAL/min
+                    case (int)eeNormvolumendurchflussEinheitUS.mel_min: // GAL/min
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_l_min;
                     break;
                 }
@@ -729,19 +729,19 @@ private void LeseDatenAusA1Messgroesse()
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 2: // l/min
+                    case (int)eeNormvolumendurchflussEinheitSI.mel_min: // l/min
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_l_min;
                     break;
-                    case 0: // m³/h
+                    case (int)eeNormvolumendurchflussEinheitSI.mem3_h: // m³/h
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_h;
                     break;
-                    case 1:
+                    case (int)eeNormvolumendurchflussEinheitSI.mem3_min:
                         _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_min;
                     break;
                 }
             }
         break;
-        case 0: // Temperatur
+        case (int)eeMessgroesseA1.mgTemperatur: // Temperatur
             _tm.ALREREL_A1MessgroesseDlg = ALREREL.Messgroesse.Temperatur;
         break;
     }
@@ -751,10 +751,10 @@ private void LeseDatenAusA1SchalterTyp()
 {
     switch(cboA1SchalterTyp.SelectedIndex)
     {
-        case 0:
+        case (int)eeAusgangsTyp.atNO:
             _tm.ALREREL_R1RelaisModeDlg = ALREREL.RelaisMode.RelaisNO;
         break;
-        case 1:
+        case (int)eeAusgangsTyp.atNC:
             _tm.ALREREL_R1RelaisModeDlg = ALREREL.RelaisMode.RelaisNC;
         break;
     }
@@ -805,7 +805,7 @@ private void FuelleCboA1MessgroesseEinheit()
     // Ueber Auswahl Messart iterieren
     switch(cboA1Messgroesse.SelectedIndex)
     {
-        case 3: // Massendurchfluss
+        case (int)eeMessgroesseA1.mgMassenstrom: // Massendurchfluss
             if(rbtnA1US.Checked)
             {
                 for(eeMassendurchflussEinheitUS Mfe = eeMassendurchflussEinheitUS.mekg_h; Mfe < eeMassendurchflussEinheitUS.Anzahl; Mfe++)
@@ -821,13 +821,13 @@ private void FuelleCboA1MessgroesseEinheit()
                 }
             }
         break;
-        case 1: // Normstroemung
+        case (int)eeMessgroesseA1.mgNormstroemung: // Normstroemung
             for(eeNormstroemungEinheit Ne = eeNormstroemungEinheit.mem_sec; Ne < eeNormstroemungEinheit.Anzahl; Ne++)
             {
                 cboA1MBvonEinh.Items.Add(_locRM.GetString(Ne.ToString() + Eenhden)); // mem_sec
             }
         break;
-        case 2: // Normvolumendurchfluss
+        case (int)eeMessgroesseA1.mgNormvolumenstrom: // Normvolumendurchfluss
             if(rbtnA1US.Checked)
             {
                 for(eeNormvolumendurchflussEinheitUS Nve = eeNormvolumendurchflussEinheitUS.mem3_min; Nve < eeNormvolumendurchflussEinheitUS.Anzahl; Nve++)
@@ -843,7 +843,7 @@ private void FuelleCboA1MessgroesseEinheit()
                 }
             }
         break;
-        case 0: // Temperatur
+        case (int)eeMessgroesseA1.mgTemperatur: // Temperatur
             chkMinimalStroemungsAbschaltungAktiv.Checked = false;
             gboA1MinimalStroemungsAbschaltung.Enabled = false;
 
@@ -917,17 +917,17 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
 
     switch(cboA1Messgroesse.SelectedIndex)
     {
-        case 3: // Massendurchfluss
+        case (int)eeMessgroesseA1.mgMassenstrom: // Massendurchfluss
             if(rbtnA1US.Checked)
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 0: // lb/h
+                    case (int)eeMassendurchflussEinheitUS.mekg_h: // lb/h
                     {
                         EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_h;
                         break;
                     }
-                    case 1: // lb/min
+                    case (int)eeMassendurchflussEinheitUS.mekg_min: // lb/min
                     default:
                     {
                         EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_min;
@@ -939,17 +939,17 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 0: // kg/h
+                    case (int)eeMassendurchflussEinheitSI.mekg_h: // kg/h
                     {
                         EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_h;
                         break;
                     }
-                    case 2: // kg/s
+                    case (int)eeMassendurchflussEinheitSI.mekg_sec: // kg/s
                     {
                         EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_s;
                         break;
                     }
-                    case 1: // kg/min
+                    case (int)eeMassendurchflussEinheitSI.mekg_min: // kg/min
                     default:
                     {
                         EE771Mb = ALREREL.Messgroesse.Massenstrom_kg_min;
@@ -958,22 +958,22 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
                 }
             }
         break;
-        case 1: // Normstroemung
+        case (int)eeMessgroesseA1.mgNormstroemung: // Normstroemung
         {
             EE771Mb = ALREREL.Messgroesse.Normstroemungsgeschwindigkeit;
             break;
         }
-        case 2: // Normvolumendurchfluss
+        case (int)eeMessgroesseA1.mgNormvolumenstrom: // Normvolumendurchfluss
             if(rbtnA1US.Checked)
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 1: // GAL/min
+                    case (int)eeNormvolumendurchflussEinheitUS.mel_min: // GAL/min
                     {
                         EE771Mb = ALREREL.Messgroesse.Volumenstrom_l_min;
                         break;
                     }
-                    case 0: // ACF/min
+                    case (int)eeNormvolumendurchflussEinheitUS.mem3_min: // ACF/min
                     default:
                     {
                         EE771Mb = ALREREL.Messgroesse.Volumenstrom_m3_min;
@@ -985,17 +985,17 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
             {
                 switch(cboA1MBvonEinh.SelectedIndex)
                 {
-                    case 2: // l/min
+                    case (int)eeNormvolumendurchflussEinheitSI.mel_min: // l/min
                     {
                         EE771Mb = ALREREL.Messgroesse.Volumenstrom_l_min;
                         break;
                     }
-                    case 0: // m³/h
+                    case (int)eeNormvolumendurchflussEinheitSI.mem3_h: // m³/h
                     {
                         EE771Mb = ALREREL.Messgroesse.Volumenstrom_m3_h;
                         break;
                     }
-                    case 1:
+                    case (int)eeNormvolumendurchflussEinheitSI.mem3_min:
                     default:
                     {
                         EE771Mb = ALREREL.Messgroesse.Volumenstrom_m3_min;
@@ -1004,7 +1004,7 @@ private ALREREL.Messgroesse ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(
                 }
             }
         break;
-        case 0: // Temperatur
+        case (int)eeMessgroesseA1.mgTemperatur: // Temperatur
         {
             EE771Mb = ALREREL.Messgroesse.Temperatur;
             break;

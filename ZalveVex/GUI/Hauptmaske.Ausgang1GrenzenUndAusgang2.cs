@@ -22,22 +22,22 @@ namespace ZalveVex.GUI
 
             switch (cboA1Messgroesse.SelectedIndex)
             {
-                case 3: // Massenstrom
+                case (int)eeMessgroesseA1.mgMassenstrom: // Massenstrom
                     {
                         CfgDezimalMassenstrom(out nDez, out nDezAnzeige);
                         break;
                     }
-                case 1: // Normstroemung
+                case (int)eeMessgroesseA1.mgNormstroemung: // Normstroemung
                     {
                         CfgDezimalNormstroemung(out nDez, out nDezAnzeige);
                         break;
                     }
-                case 2: // Normvolumenstrom
+                case (int)eeMessgroesseA1.mgNormvolumenstrom: // Normvolumenstrom
                     {
                         CfgDezimalNormvolumenstrom(out nDez, out nDezAnzeige);
                         break;
                     }
-                case 0: // Temperatur
+                case (int)eeMessgroesseA1.mgTemperatur: // Temperatur
                     {
                         CfgDezimalTemperatur(out nDez, out nDezAnzeige);
                         break;
@@ -117,22 +117,22 @@ namespace ZalveVex.GUI
 
             switch (cboA1Messgroesse.SelectedIndex)
             {
-                case 3: // Massenstrom
+                case (int)eeMessgroesseA1.mgMassenstrom: // Massenstrom
                     {
                         CfgDezimalMassenstrom(out nDez, out nDezAnzeige);
                         break;
                     }
-                case 1: // Normstroemung
+                case (int)eeMessgroesseA1.mgNormstroemung: // Normstroemung
                     {
                         CfgDezimalNormstroemung(out nDez, out nDezAnzeige);
                         break;
                     }
-                case 2: // Normvolumenstrom
+                case (int)eeMessgroesseA1.mgNormvolumenstrom: // Normvolumenstrom
                     {
                         CfgDezimalNormvolumenstrom(out nDez, out nDezAnzeige);
                         break;
                     }
-                case 0: // Temperatur
+                case (int)eeMessgroesseA1.mgTemperatur: // Temperatur
                     {
                         CfgDezimalTemperatur(out nDez, out nDezAnzeige);
                         break;
@@ -340,25 +340,25 @@ namespace ZalveVex.GUI
 
                 switch (cboA1AusgangsSignal.SelectedIndex)
                 {
-                    case 3: // 0 - 20mA
+                    case (int)eeAusgangssignal.asI0_20mA: // 0 - 20mA
                     {
                         fLimitLow  = 0;
                         fLimitHigh = 20;
                         break;
                     }
-                    case 2: // 4 - 20mA
+                    case (int)eeAusgangssignal.asI4_20mA: // 4 - 20mA
                     {
                         fLimitLow  = 4;
                         fLimitHigh = 20;
                         break;
                     }
-                    case 1: // 0 - 10V
+                    case (int)eeAusgangssignal.asU0_10V: // 0 - 10V
                     {
                         fLimitLow  = 0;
                         fLimitHigh = 10;
                         break;
                     }
-                    case 0: // 0 - 5V
+                    case (int)eeAusgangssignal.asU0_5V: // 0 - 5V
                     {
                         fLimitLow  = 0;
                         fLimitHigh = 5;
@@ -366,7 +366,7 @@ namespace ZalveVex.GUI
                     }
                     default:
                     {
-                        if (cboA1ABvonEinh.SelectedIndex == 1) // Stromsignal
+                        if (cboA1ABvonEinh.SelectedIndex == (int)eeAusgangssignalEinheit.asStrom) // Stromsignal
                         {
                             CfgLimitStromMinMax(out fLimitLow, out fLimitHigh);
                         }
@@ -620,7 +620,7 @@ namespace ZalveVex.GUI
         {
             bool blWert = false;
 
-            if (cboA2AusgangsArt.SelectedIndex == 0)
+            if (cboA2AusgangsArt.SelectedIndex == (int)eeAusgangsArtA2.aaSchalter)
             {
                 blWert = true;
             }
@@ -646,7 +646,7 @@ namespace ZalveVex.GUI
             double dDefault;
 
             //Init
-            if (cboA2SchalterMode.SelectedIndex == 1)
+            if (cboA2SchalterMode.SelectedIndex == (int)eeFensterMode.fmFenster)
             {
                 /// Fenster-Mode
                 blWert = true;
@@ -716,11 +716,11 @@ namespace ZalveVex.GUI
             switch (_tm.ALREREL_A2AusgangsModeDlg)
             {
                 case ALREREL.AusgangsMode.Impuls :
-                    cboA2AusgangsArt.SelectedIndex = 1;
+                    cboA2AusgangsArt.SelectedIndex = (int)eeAusgangsArtA2.aaImpuls;
                     break;
                 case ALREREL.AusgangsMode.SchalterHysterese :
                 case ALREREL.AusgangsMode.SchalterFenster :
-                    cboA2AusgangsArt.SelectedIndex = 0;
+                    cboA2AusgangsArt.SelectedIndex = (int)eeAusgangsArtA2.aaSchalter;
                     break;
             }
         }
@@ -738,21 +738,21 @@ namespace ZalveVex.GUI
                     case ALREREL.Messgroesse.Massenstrom_kg_s :
                     case ALREREL.Messgroesse.Massenstrom_kg_min :
                     case ALREREL.Messgroesse.Massenstrom_kg_h :
-                        cboA2Messgroesse.SelectedIndex = 3;
+                        cboA2Messgroesse.SelectedIndex = (int)eeMessgroesseA2Schalter.mgMassenstrom;
                         break;
                     case ALREREL.Messgroesse.Normstroemungsgeschwindigkeit :
-                        cboA2Messgroesse.SelectedIndex = 1;
+                        cboA2Messgroesse.SelectedIndex = (int)eeMessgroesseA2Schalter.mgNormstroemung;
                         break;
                     case ALREREL.Messgroesse.Temperatur :
-                        cboA2Messgroesse.SelectedIndex = 0;
+                        cboA2Messgroesse.SelectedIndex = (int)eeMessgroesseA2Schalter.mgTemperatur;
                         break;
                     case ALREREL.Messgroesse.Volumenstrom_m3_min :
                     case ALREREL.Messgroesse.Volumenstrom_m3_h :
                     case ALREREL.Messgroesse.Volumenstrom_l_min :
-                        cboA2Messgroesse.SelectedIndex = 2;
+                        cboA2Messgroesse.SelectedIndex = (int)eeMessgroesseA2Schalter.mgNormvolumenstrom;
                         break;
                     case ALREREL.Messgroesse.VolumenKunde_m3 :
-                        cboA2Messgroesse.SelectedIndex = 0;
+                        cboA2Messgroesse.SelectedIndex = (int)eeMessgroesseA2Impuls.mgVerbrauch;
                         break;
                 }
                 cboA2MBvonEinh.SelectedIndex = HoleIndexFuerMessgroesseEinheit(_tm.ALREREL_A2MessgroesseDlg, _tm.ALREREL_MessEinheitDlg);
@@ -767,22 +767,22 @@ namespace ZalveVex.GUI
             switch (_tm.ALREREL_A2AusgangsModeDlg)
             {
                 case ALREREL.AusgangsMode.SchalterFenster :
-                    cboA2SchalterMode.SelectedIndex = 1;
+                    cboA2SchalterMode.SelectedIndex = (int)eeFensterMode.fmFenster;
                     break;
                 case ALREREL.AusgangsMode.SchalterHysterese :
                 default :
-                    cboA2SchalterMode.SelectedIndex = 0;
+                    cboA2SchalterMode.SelectedIndex = (int)eeFensterMode.fmHysterese;
                     break;
             }
 
             switch (_tm.ALREREL_R2RelaisModeDlg)
             {
                 case ALREREL.RelaisMode.RelaisNC :
-                    cboA2SchalterTyp.SelectedIndex = 1;
+                    cboA2SchalterTyp.SelectedIndex = (int)eeAusgangsTyp.atNC;
                     break;
                 case ALREREL.RelaisMode.RelaisNO :
                 default :
-                    cboA2SchalterTyp.SelectedIndex = 0;
+                    cboA2SchalterTyp.SelectedIndex = (int)eeAusgangsTyp.atNO;
                     break;
             }
         }
@@ -899,16 +899,16 @@ namespace ZalveVex.GUI
         {
             switch (cboA2AusgangsArt.SelectedIndex)
             {
-                case 0 :
+                case (int)eeAusgangsArtA2.aaSchalter :
                 {
                     switch (cboA2SchalterMode.SelectedIndex)
                     {
-                        case 0 :
+                        case (int)eeFensterMode.fmHysterese :
                         {
                             _tm.ALREREL_A2AusgangsModeDlg = ALREREL.AusgangsMode.SchalterHysterese;
                             break;
                         }
-                        case 1 :
+                        case (int)eeFensterMode.fmFenster :
                         {
                             _tm.ALREREL_A2AusgangsModeDlg = ALREREL.AusgangsMode.SchalterFenster;
                             break;
@@ -917,7 +917,7 @@ namespace ZalveVex.GUI
                     LeseDatenAusA2MessgroesseSchalter();
                     break;
                 }
-                case 1 :
+                case (int)eeAusgangsArtA2.aaImpuls :
                 {
                     _tm.ALREREL_A2AusgangsModeDlg = ALREREL.AusgangsMode.Impuls;
                     LeseDatenAusA2MessgroesseImpuls();
@@ -930,29 +930,29 @@ namespace ZalveVex.GUI
         {
             switch (cboA2Messgroesse.SelectedIndex)
             {
-                case 0 : // Temperatur
+                case (int)eeMessgroesseA2Schalter.mgTemperatur : // Temperatur
                 {
                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Temperatur;
                     break;
                 }
-                case 1 : // Normstroemung
+                case (int)eeMessgroesseA2Schalter.mgNormstroemung : // Normstroemung
                 {
                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Normstroemungsgeschwindigkeit;
                     break;
                 }
-                case 2 : // Normvolumenstrom
+                case (int)eeMessgroesseA2Schalter.mgNormvolumenstrom : // Normvolumenstrom
                 {
                     if (rbtnA2US.Checked)
                     {
                         // US
                         switch (cboA2MBvonEinh.SelectedIndex)
                         {
-                            case 0:
+                            case (int)eeNormvolumendurchflussEinheitUS.mem3_min:
                                 {
                                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_min;
                                     break;
                                 }
-                            case 1:
+                            case (int)eeNormvolumendurchflussEinheitUS.mel_min:
                                 {
                                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_l_min;
                                     break;
@@ -964,17 +964,17 @@ namespace ZalveVex.GUI
                         // SI
                         switch (cboA2MBvonEinh.SelectedIndex)
                         {
-                            case 0:
+                            case (int)eeNormvolumendurchflussEinheitSI.mem3_h:
                                 {
                                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_h;
                                     break;
                                 }
-                            case 1:
+                            case (int)eeNormvolumendurchflussEinheitSI.mem3_min:
                                 {
                                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_m3_min;
                                     break;
                                 }
-                            case 2:
+                            case (int)eeNormvolumendurchflussEinheitSI.mel_min:
                                 {
                                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Volumenstrom_l_min;
                                     break;
@@ -983,19 +983,19 @@ namespace ZalveVex.GUI
                     }
                     break;
                 }
-                case 3 : // Massenstrom
+                case (int)eeMessgroesseA2Schalter.mgMassenstrom : // Massenstrom
                 {
                     if (rbtnA2US.Checked)
                     {
                         // US
                         switch (cboA2MBvonEinh.SelectedIndex)
                         {
-                            case 0:
+                            case (int)eeMassendurchflussEinheitUS.mekg_h:
                                 {
                                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_h;
                                     break;
                                 }
-                            case 1:
+                            case (int)eeMassendurchflussEinheitUS.mekg_min:
                                 {
                                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_min;
                                     break;
@@ -1007,17 +1007,17 @@ namespace ZalveVex.GUI
                         // SI
                         switch (cboA2MBvonEinh.SelectedIndex)
                         {
-                            case 0:
+                            case (int)eeMassendurchflussEinheitSI.mekg_h:
                                 {
                                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_h;
                                     break;
                                 }
-                            case 1:
+                            case (int)eeMassendurchflussEinheitSI.mekg_min:
                                 {
                                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_min;
                                     break;
                                 }
-                            case 2:
+                            case (int)eeMassendurchflussEinheitSI.mekg_sec:
                                 {
                                     _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.Massenstrom_kg_s;
                                     break;
@@ -1031,7 +1031,7 @@ namespace ZalveVex.GUI
 
         private void LeseDatenAusA2MessgroesseImpuls()
         {
-            if (cboA2Messgroesse.SelectedIndex == 0)
+            if (cboA2Messgroesse.SelectedIndex == (int)eeMessgroesseA2Impuls.mgVerbrauch)
             {
                 _tm.ALREREL_A2MessgroesseDlg = ALREREL.Messgroesse.VolumenKunde_m3;
             }
@@ -1041,12 +1041,12 @@ namespace ZalveVex.GUI
         {
             switch (cboA2SchalterTyp.SelectedIndex)
             {
-                case 0:
+                case (int)eeAusgangsTyp.atNO:
                     {
                         _tm.ALREREL_R2RelaisModeDlg = ALREREL.RelaisMode.RelaisNO;
                         break;
                     }
-                case 1:
+                case (int)eeAusgangsTyp.atNC:
                     {
                         _tm.ALREREL_R2RelaisModeDlg = ALREREL.RelaisMode.RelaisNC;
                         break;

@@ -19,15 +19,15 @@ namespace ZalveVex.GUI
 			cboA2Messgroesse.Items.Clear();
 			switch (cboA2AusgangsArt.SelectedIndex)
 			{
-			case 0:
-				for (eeMessgroesseA2Schalter eeMessgroesseA2Schalter = eeMessgroesseA2Schalter.mgTemperatur; (int)eeMessgroesseA2Schalter < 4; eeMessgroesseA2Schalter++)
+			case (int)eeAusgangsArtA2.aaSchalter:
+				for (eeMessgroesseA2Schalter eeMessgroesseA2Schalter = eeMessgroesseA2Schalter.mgTemperatur; eeMessgroesseA2Schalter < eeMessgroesseA2Schalter.Anzahl; eeMessgroesseA2Schalter++)
 				{
 					cboA2Messgroesse.Items.Add(_locRM.GetString(eeMessgroesseA2Schalter.ToString()));
 				}
 				break;
-			case 1:
+			case (int)eeAusgangsArtA2.aaImpuls:
 			{
-				for (eeMessgroesseA2Impuls eeMessgroesseA2Impuls = eeMessgroesseA2Impuls.mgVerbrauch; (int)eeMessgroesseA2Impuls < 1; eeMessgroesseA2Impuls++)
+				for (eeMessgroesseA2Impuls eeMessgroesseA2Impuls = eeMessgroesseA2Impuls.mgVerbrauch; eeMessgroesseA2Impuls < eeMessgroesseA2Impuls.Anzahl; eeMessgroesseA2Impuls++)
 				{
 					cboA2Messgroesse.Items.Add(_locRM.GetString(eeMessgroesseA2Impuls.ToString()));
 				}
@@ -46,52 +46,52 @@ namespace ZalveVex.GUI
 			cboA2MBvonEinh.Items.Clear();
 			switch (cboA2AusgangsArt.SelectedIndex)
 			{
-			case 0:
+			case (int)eeAusgangsArtA2.aaSchalter:
 				switch (cboA2Messgroesse.SelectedIndex)
 				{
-				case 3:
+				case (int)eeMessgroesseA2Schalter.mgMassenstrom:
 					if (rbtnA2US.Checked)
 					{
-						for (eeMassendurchflussEinheitUS eeMassendurchflussEinheitUS = eeMassendurchflussEinheitUS.mekg_h; (int)eeMassendurchflussEinheitUS < 2; eeMassendurchflussEinheitUS++)
+						for (eeMassendurchflussEinheitUS eeMassendurchflussEinheitUS = eeMassendurchflussEinheitUS.mekg_h; eeMassendurchflussEinheitUS < eeMassendurchflussEinheitUS.Anzahl; eeMassendurchflussEinheitUS++)
 						{
 							cboA2MBvonEinh.Items.Add(_locRM.GetString(eeMassendurchflussEinheitUS.ToString() + postfix));
 						}
 					}
 					else
 					{
-						for (eeMassendurchflussEinheitSI eeMassendurchflussEinheitSI = eeMassendurchflussEinheitSI.mekg_h; (int)eeMassendurchflussEinheitSI < 3; eeMassendurchflussEinheitSI++)
+						for (eeMassendurchflussEinheitSI eeMassendurchflussEinheitSI = eeMassendurchflussEinheitSI.mekg_h; eeMassendurchflussEinheitSI < eeMassendurchflussEinheitSI.Anzahl; eeMassendurchflussEinheitSI++)
 						{
 							cboA2MBvonEinh.Items.Add(_locRM.GetString(eeMassendurchflussEinheitSI.ToString() + postfix));
 						}
 					}
 					break;
-				case 1:
+				case (int)eeMessgroesseA2Schalter.mgNormstroemung:
 				{
-					for (eeNormstroemungEinheit eeNormstroemungEinheit = eeNormstroemungEinheit.mem_sec; (int)eeNormstroemungEinheit < 1; eeNormstroemungEinheit++)
+					for (eeNormstroemungEinheit eeNormstroemungEinheit = eeNormstroemungEinheit.mem_sec; eeNormstroemungEinheit < eeNormstroemungEinheit.Anzahl; eeNormstroemungEinheit++)
 					{
 						cboA2MBvonEinh.Items.Add(_locRM.GetString(eeNormstroemungEinheit.ToString() + postfix));
 					}
 					break;
 				}
-				case 2:
+				case (int)eeMessgroesseA2Schalter.mgNormvolumenstrom:
 					if (rbtnA2US.Checked)
 					{
-						for (eeNormvolumendurchflussEinheitUS eeNormvolumendurchflussEinheitUS = eeNormvolumendurchflussEinheitUS.mem3_min; (int)eeNormvolumendurchflussEinheitUS < 2; eeNormvolumendurchflussEinheitUS++)
+						for (eeNormvolumendurchflussEinheitUS eeNormvolumendurchflussEinheitUS = eeNormvolumendurchflussEinheitUS.mem3_min; eeNormvolumendurchflussEinheitUS < eeNormvolumendurchflussEinheitUS.Anzahl; eeNormvolumendurchflussEinheitUS++)
 						{
 							cboA2MBvonEinh.Items.Add(_locRM.GetString(eeNormvolumendurchflussEinheitUS.ToString() + postfix));
 						}
 					}
 					else
 					{
-						for (eeNormvolumendurchflussEinheitSI eeNormvolumendurchflussEinheitSI = eeNormvolumendurchflussEinheitSI.mem3_h; (int)eeNormvolumendurchflussEinheitSI < 3; eeNormvolumendurchflussEinheitSI++)
+						for (eeNormvolumendurchflussEinheitSI eeNormvolumendurchflussEinheitSI = eeNormvolumendurchflussEinheitSI.mem3_h; eeNormvolumendurchflussEinheitSI < eeNormvolumendurchflussEinheitSI.Anzahl; eeNormvolumendurchflussEinheitSI++)
 						{
 							cboA2MBvonEinh.Items.Add(_locRM.GetString(eeNormvolumendurchflussEinheitSI.ToString() + postfix));
 						}
 					}
 					break;
-				case 0:
+				case (int)eeMessgroesseA2Schalter.mgTemperatur:
 				{
-					for (eeTemperaturEinheit eeTemperaturEinheit = eeTemperaturEinheit.meGrad; (int)eeTemperaturEinheit < 1; eeTemperaturEinheit++)
+					for (eeTemperaturEinheit eeTemperaturEinheit = eeTemperaturEinheit.meGrad; eeTemperaturEinheit < eeTemperaturEinheit.Anzahl; eeTemperaturEinheit++)
 					{
 						cboA2MBvonEinh.Items.Add(_locRM.GetString(eeTemperaturEinheit.ToString() + postfix));
 					}
@@ -99,10 +99,10 @@ namespace ZalveVex.GUI
 				}
 				}
 				break;
-			case 1:
-				if (cboA2Messgroesse.SelectedIndex == 0)
+			case (int)eeAusgangsArtA2.aaImpuls:
+				if (cboA2Messgroesse.SelectedIndex == (int)eeMessgroesseA2Impuls.mgVerbrauch)
 				{
-					for (eeVolumenEinheit eeVolumenEinheit = eeVolumenEinheit.mem3; (int)eeVolumenEinheit < 1; eeVolumenEinheit++)
+					for (eeVolumenEinheit eeVolumenEinheit = eeVolumenEinheit.mem3; eeVolumenEinheit < eeVolumenEinheit.Anzahl; eeVolumenEinheit++)
 					{
 						cboA2MBvonEinh.Items.Add(_locRM.GetString(eeVolumenEinheit.ToString() + postfix));
 					}
@@ -166,16 +166,16 @@ namespace ZalveVex.GUI
 			ALREREL.Messgroesse result = ALREREL.Messgroesse.Temperatur;
 			switch (cboA2AusgangsArt.SelectedIndex)
 			{
-			case 0:
+			case (int)eeAusgangsArtA2.aaSchalter:
 			{
 				switch (cboA2Messgroesse.SelectedIndex)
 				{
-				case 3:
+				case (int)eeMessgroesseA2Schalter.mgMassenstrom:
 					if (rbtnA2US.Checked)
 					{
 						switch (cboA2MBvonEinh.SelectedIndex)
 						{
-						case 0:
+						case (int)eeMassendurchflussEinheitUS.mekg_h:
 							result = ALREREL.Messgroesse.Massenstrom_kg_h;
 							break;
 						default:
@@ -187,10 +187,10 @@ namespace ZalveVex.GUI
 					{
 						switch (cboA2MBvonEinh.SelectedIndex)
 						{
-						case 0:
+						case (int)eeMassendurchflussEinheitSI.mekg_h:
 							result = ALREREL.Messgroesse.Massenstrom_kg_h;
 							break;
-						case 2:
+						case (int)eeMassendurchflussEinheitSI.mekg_sec:
 							result = ALREREL.Messgroesse.Massenstrom_kg_s;
 							break;
 						default:
@@ -199,15 +199,15 @@ namespace ZalveVex.GUI
 						}
 					}
 					break;
-				case 1:
+				case (int)eeMessgroesseA2Schalter.mgNormstroemung:
 					result = ALREREL.Messgroesse.Normstroemungsgeschwindigkeit;
 					break;
-				case 2:
+				case (int)eeMessgroesseA2Schalter.mgNormvolumenstrom:
 					if (rbtnA2US.Checked)
 					{
 						switch (cboA2MBvonEinh.SelectedIndex)
 						{
-						case 1:
+						case (int)eeNormvolumendurchflussEinheitUS.mel_min:
 							result = ALREREL.Messgroesse.Volumenstrom_l_min;
 							break;
 						default:
@@ -219,10 +219,10 @@ namespace ZalveVex.GUI
 					{
 						switch (cboA2MBvonEinh.SelectedIndex)
 						{
-						case 2:
+						case (int)eeNormvolumendurchflussEinheitSI.mel_min:
 							result = ALREREL.Messgroesse.Volumenstrom_l_min;
 							break;
-						case 0:
+						case (int)eeNormvolumendurchflussEinheitSI.mem3_h:
 							result = ALREREL.Messgroesse.Volumenstrom_m3_h;
 							break;
 						default:
@@ -231,13 +231,13 @@ namespace ZalveVex.GUI
 						}
 					}
 					break;
-				case 0:
+				case (int)eeMessgroesseA2Schalter.mgTemperatur:
 					result = ALREREL.Messgroesse.Temperatur;
 					break;
 				}
 				break;
 			}
-			case 1:
+			case (int)eeAusgangsArtA2.aaImpuls:
 			{
 				result = ALREREL.Messgroesse.VolumenKunde_m3;
 				break;
@@ -254,25 +254,25 @@ namespace ZalveVex.GUI
 			decimal num = Decimal.One;
 			switch (cboA2AusgangsArt.SelectedIndex)
 			{
-			case 0:
+			case (int)eeAusgangsArtA2.aaSchalter:
 				switch (cboA2Messgroesse.SelectedIndex)
 				{
-				case 3:
+				case (int)eeMessgroesseA2Schalter.mgMassenstrom:
 					CfgDezimalMassenstrom(out nachkomma_wert, out nachkomma_limit);
 					break;
-				case 1:
+				case (int)eeMessgroesseA2Schalter.mgNormstroemung:
 					CfgDezimalNormstroemung(out nachkomma_wert, out nachkomma_limit);
 					break;
-				case 2:
+				case (int)eeMessgroesseA2Schalter.mgNormvolumenstrom:
 					CfgDezimalNormvolumenstrom(out nachkomma_wert, out nachkomma_limit);
 					break;
-				case 0:
+				case (int)eeMessgroesseA2Schalter.mgTemperatur:
 					CfgDezimalTemperatur(out nachkomma_wert, out nachkomma_limit);
 					break;
 				}
 				break;
-			case 1:
-				if (cboA2Messgroesse.SelectedIndex == 0)
+			case (int)eeAusgangsArtA2.aaImpuls:
+				if (cboA2Messgroesse.SelectedIndex == (int)eeMessgroesseA2Impuls.mgVerbrauch)
 				{
 					CfgDezimalVerbrauch(out nachkomma_wert, out nachkomma_limit);
 				}

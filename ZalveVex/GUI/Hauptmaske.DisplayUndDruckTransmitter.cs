@@ -292,9 +292,9 @@ namespace ZalveVex.GUI
         private void SchreibeDatenInDDisplayMode()
         {
             if ((_tm.ALREREL_DisplayModeDlg & 0x0F) == (int)ALREREL.DisplayMode.Display1Zeilig)
-                cboDDisplayMode.SelectedIndex = 0; // dargestellt wird Flow1
+                cboDDisplayMode.SelectedIndex = (int)eeDisplayMode.dmEinZeilig; // dargestellt wird Flow1
             else
-                cboDDisplayMode.SelectedIndex = 1; // dargestellt wird Summe Flow1 + Flow2
+                cboDDisplayMode.SelectedIndex = (int)eeDisplayMode.dmZweiZeilig; // dargestellt wird Summe Flow1 + Flow2
         }
 
         private void SchreibeDatenInDHintergrundbeleuchtung()
@@ -324,8 +324,8 @@ namespace ZalveVex.GUI
             displayMode = LoescheBits(displayMode, ALREREL.DisplayMode.Display1Zeilig | ALREREL.DisplayMode.Display2Zeilig | ALREREL.DisplayMode.DisplayBeleuchtung);
             switch (cboDDisplayMode.SelectedIndex)
             {
-                case 0: displayMode = SetzeBits(displayMode, ALREREL.DisplayMode.Display1Zeilig); break;
-                case 1: displayMode = SetzeBits(displayMode, ALREREL.DisplayMode.Display1Zeilig | ALREREL.DisplayMode.Display2Zeilig); break;
+                case (int)eeDisplayMode.dmEinZeilig: displayMode = SetzeBits(displayMode, ALREREL.DisplayMode.Display1Zeilig); break;
+                case (int)eeDisplayMode.dmZweiZeilig: displayMode = SetzeBits(displayMode, ALREREL.DisplayMode.Display1Zeilig | ALREREL.DisplayMode.Display2Zeilig); break;
             }
             if (chkDHGbeleuchtung.Checked)
                 displayMode = SetzeBits(displayMode, ALREREL.DisplayMode.DisplayBeleuchtung);

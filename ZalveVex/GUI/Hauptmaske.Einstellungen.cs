@@ -880,7 +880,7 @@ namespace ZalveVex.GUI
             ushort seg;
             ushort sel;
 
-            seg = 0x0001;
+            seg = (ushort)ALREREL.B0x38Gruppe.KundenKonfiguration;
             sel = 0x0000;
             if (chkEProzessdruck.Checked)
             {
@@ -889,7 +889,7 @@ namespace ZalveVex.GUI
                 {
                     EinstellungenDruckSpeichern(_tm.EE97_LuftdruckWerk, true);
                     chkEProzessdruck.Enabled = false;
-                    sel += 0x0004;
+                    sel += (ushort)ALREREL.B0x38Index.Prozessdruck;
                 }
                 catch (Exception ex)
                 {
@@ -903,7 +903,7 @@ namespace ZalveVex.GUI
                 {
                     EinstellungenRohrnennweiteSpeichern(_tm.EE97_RohrnennweiteWerk, true);
                     chkERohrnennweite.Enabled = false;
-                    sel += 0x0008;
+                    sel += (ushort)ALREREL.B0x38Index.Rohrnennweite;
                 }
                 catch (Exception ex)
                 {
