@@ -20,16 +20,16 @@ namespace ZalveVex.GUI
 			switch (cboA2AusgangsArt.SelectedIndex)
 			{
 			case (int)eeAusgangsArtA2.aaSchalter:
-				for (eeMessgroesseA2Schalter eeMessgroesseA2Schalter = eeMessgroesseA2Schalter.mgTemperatur; eeMessgroesseA2Schalter < eeMessgroesseA2Schalter.Anzahl; eeMessgroesseA2Schalter++)
+				for (eeMessgroesseA2Schalter mg = eeMessgroesseA2Schalter.mgTemperatur; mg < eeMessgroesseA2Schalter.Anzahl; mg++)
 				{
-					cboA2Messgroesse.Items.Add(_locRM.GetString(eeMessgroesseA2Schalter.ToString()));
+					cboA2Messgroesse.Items.Add(_locRM.GetString(mg.ToString()));
 				}
 				break;
 			case (int)eeAusgangsArtA2.aaImpuls:
 			{
-				for (eeMessgroesseA2Impuls eeMessgroesseA2Impuls = eeMessgroesseA2Impuls.mgVerbrauch; eeMessgroesseA2Impuls < eeMessgroesseA2Impuls.Anzahl; eeMessgroesseA2Impuls++)
+				for (eeMessgroesseA2Impuls mg = eeMessgroesseA2Impuls.mgVerbrauch; mg < eeMessgroesseA2Impuls.Anzahl; mg++)
 				{
-					cboA2Messgroesse.Items.Add(_locRM.GetString(eeMessgroesseA2Impuls.ToString()));
+					cboA2Messgroesse.Items.Add(_locRM.GetString(mg.ToString()));
 				}
 				break;
 			}
@@ -52,48 +52,48 @@ namespace ZalveVex.GUI
 				case (int)eeMessgroesseA2Schalter.mgMassenstrom:
 					if (rbtnA2US.Checked)
 					{
-						for (eeMassendurchflussEinheitUS eeMassendurchflussEinheitUS = eeMassendurchflussEinheitUS.mekg_h; eeMassendurchflussEinheitUS < eeMassendurchflussEinheitUS.Anzahl; eeMassendurchflussEinheitUS++)
+						for (eeMassendurchflussEinheitUS einheit = eeMassendurchflussEinheitUS.mekg_h; einheit < eeMassendurchflussEinheitUS.Anzahl; einheit++)
 						{
-							cboA2MBvonEinh.Items.Add(_locRM.GetString(eeMassendurchflussEinheitUS.ToString() + postfix));
+							cboA2MBvonEinh.Items.Add(_locRM.GetString(einheit.ToString() + postfix));
 						}
 					}
 					else
 					{
-						for (eeMassendurchflussEinheitSI eeMassendurchflussEinheitSI = eeMassendurchflussEinheitSI.mekg_h; eeMassendurchflussEinheitSI < eeMassendurchflussEinheitSI.Anzahl; eeMassendurchflussEinheitSI++)
+						for (eeMassendurchflussEinheitSI einheit = eeMassendurchflussEinheitSI.mekg_h; einheit < eeMassendurchflussEinheitSI.Anzahl; einheit++)
 						{
-							cboA2MBvonEinh.Items.Add(_locRM.GetString(eeMassendurchflussEinheitSI.ToString() + postfix));
+							cboA2MBvonEinh.Items.Add(_locRM.GetString(einheit.ToString() + postfix));
 						}
 					}
 					break;
 				case (int)eeMessgroesseA2Schalter.mgNormstroemung:
 				{
-					for (eeNormstroemungEinheit eeNormstroemungEinheit = eeNormstroemungEinheit.mem_sec; eeNormstroemungEinheit < eeNormstroemungEinheit.Anzahl; eeNormstroemungEinheit++)
+					for (eeNormstroemungEinheit einheit = eeNormstroemungEinheit.mem_sec; einheit < eeNormstroemungEinheit.Anzahl; einheit++)
 					{
-						cboA2MBvonEinh.Items.Add(_locRM.GetString(eeNormstroemungEinheit.ToString() + postfix));
+						cboA2MBvonEinh.Items.Add(_locRM.GetString(einheit.ToString() + postfix));
 					}
 					break;
 				}
 				case (int)eeMessgroesseA2Schalter.mgNormvolumenstrom:
 					if (rbtnA2US.Checked)
 					{
-						for (eeNormvolumendurchflussEinheitUS eeNormvolumendurchflussEinheitUS = eeNormvolumendurchflussEinheitUS.mem3_min; eeNormvolumendurchflussEinheitUS < eeNormvolumendurchflussEinheitUS.Anzahl; eeNormvolumendurchflussEinheitUS++)
+						for (eeNormvolumendurchflussEinheitUS einheit = eeNormvolumendurchflussEinheitUS.mem3_min; einheit < eeNormvolumendurchflussEinheitUS.Anzahl; einheit++)
 						{
-							cboA2MBvonEinh.Items.Add(_locRM.GetString(eeNormvolumendurchflussEinheitUS.ToString() + postfix));
+							cboA2MBvonEinh.Items.Add(_locRM.GetString(einheit.ToString() + postfix));
 						}
 					}
 					else
 					{
-						for (eeNormvolumendurchflussEinheitSI eeNormvolumendurchflussEinheitSI = eeNormvolumendurchflussEinheitSI.mem3_h; eeNormvolumendurchflussEinheitSI < eeNormvolumendurchflussEinheitSI.Anzahl; eeNormvolumendurchflussEinheitSI++)
+						for (eeNormvolumendurchflussEinheitSI einheit = eeNormvolumendurchflussEinheitSI.mem3_h; einheit < eeNormvolumendurchflussEinheitSI.Anzahl; einheit++)
 						{
-							cboA2MBvonEinh.Items.Add(_locRM.GetString(eeNormvolumendurchflussEinheitSI.ToString() + postfix));
+							cboA2MBvonEinh.Items.Add(_locRM.GetString(einheit.ToString() + postfix));
 						}
 					}
 					break;
 				case (int)eeMessgroesseA2Schalter.mgTemperatur:
 				{
-					for (eeTemperaturEinheit eeTemperaturEinheit = eeTemperaturEinheit.meGrad; eeTemperaturEinheit < eeTemperaturEinheit.Anzahl; eeTemperaturEinheit++)
+					for (eeTemperaturEinheit einheit = eeTemperaturEinheit.meGrad; einheit < eeTemperaturEinheit.Anzahl; einheit++)
 					{
-						cboA2MBvonEinh.Items.Add(_locRM.GetString(eeTemperaturEinheit.ToString() + postfix));
+						cboA2MBvonEinh.Items.Add(_locRM.GetString(einheit.ToString() + postfix));
 					}
 					break;
 				}
@@ -102,9 +102,9 @@ namespace ZalveVex.GUI
 			case (int)eeAusgangsArtA2.aaImpuls:
 				if (cboA2Messgroesse.SelectedIndex == (int)eeMessgroesseA2Impuls.mgVerbrauch)
 				{
-					for (eeVolumenEinheit eeVolumenEinheit = eeVolumenEinheit.mem3; eeVolumenEinheit < eeVolumenEinheit.Anzahl; eeVolumenEinheit++)
+					for (eeVolumenEinheit einheit = eeVolumenEinheit.mem3; einheit < eeVolumenEinheit.Anzahl; einheit++)
 					{
-						cboA2MBvonEinh.Items.Add(_locRM.GetString(eeVolumenEinheit.ToString() + postfix));
+						cboA2MBvonEinh.Items.Add(_locRM.GetString(einheit.ToString() + postfix));
 					}
 				}
 				break;
@@ -114,19 +114,19 @@ namespace ZalveVex.GUI
 
 		private void AendereMesswertEinheitInTabAusgang2()
 		{
-			int num = HoleIndexFuerMessgroesseEinheit(_mgA2Alt, (rbtnA1US.Checked ? ALREREL.Einheit.US : ALREREL.Einheit.SI));
+			int mbAltIndex = HoleIndexFuerMessgroesseEinheit(_mgA2Alt, (rbtnA1US.Checked ? ALREREL.Einheit.US : ALREREL.Einheit.SI));
 			Trace.WriteLine("AendereMesswertEinheitInTabAusgang2...");
 			FuelleCboA2MessgroesseEinheit();
 			// die Werte stehen jetzt im neuen Einheitensystem: beim Wechsel der Einheit nicht nochmals SI/US umrechnen
 			ALREREL.Einheit einheitAlt = _aktDlgEinheit;
 			_aktDlgEinheit = (rbtnA1US.Checked ? ALREREL.Einheit.US : ALREREL.Einheit.SI);
-			if (-1 < num)
+			if (-1 < mbAltIndex)
 			{
-				if (num < cboA2MBvonEinh.Items.Count)
+				if (mbAltIndex < cboA2MBvonEinh.Items.Count)
 				{
 					try
 					{
-						cboA2MBvonEinh.SelectedIndex = num;
+						cboA2MBvonEinh.SelectedIndex = mbAltIndex;
 					}
 					catch
 					{
@@ -248,10 +248,10 @@ namespace ZalveVex.GUI
 
 		private void BerechneLimitsFuerMessgroessenA2()
 		{
-			string text = "";
+			string bereich = "";
 			int nachkomma_wert = 0;
 			int nachkomma_limit = 0;
-			decimal num = Decimal.One;
+			decimal schritt = Decimal.One;
 			switch (cboA2AusgangsArt.SelectedIndex)
 			{
 			case (int)eeAusgangsArtA2.aaSchalter:
@@ -280,24 +280,24 @@ namespace ZalveVex.GUI
 			}
 			for (int i = 0; i < nachkomma_wert && i < 3; i++)
 			{
-				num /= 10m;
+				schritt /= 10m;
 			}
 			if (-1 < cboA2Messgroesse.SelectedIndex && -1 < cboA2MBvonEinh.SelectedIndex)
 			{
-				string text2 = "";
+				string format = "";
 				ALREREL.Messgroesse messgroesse = ErmittleA2MessgroesseIdVonMessgroesseUndMesseinheit();
 				float min;
 				float max;
 				BerechneLimitsFuerMessgroesse(messgroesse, fixedMaxValues: false, out min, out max);
-				float min2;
-				float max2;
-				BerechneLimitsFuerMessgroesse(messgroesse, fixedMaxValues: true, out min2, out max2);
-				text2 = "0.";
+				float mbMin;
+				float mbMax;
+				BerechneLimitsFuerMessgroesse(messgroesse, fixedMaxValues: true, out mbMin, out mbMax);
+				format = "0.";
 				for (int j = 0; j < nachkomma_limit; j++)
 				{
-					text2 += "0";
+					format += "0";
 				}
-				text = string.Format("{0} {1:" + text2 + "} ... {2:" + text2 + "} {3}", new object[4]
+				bereich = string.Format("{0} {1:" + format + "} ... {2:" + format + "} {3}", new object[4]
 				{
 					_locRM.GetString("infoMessbereich"),
 					min,
@@ -306,10 +306,10 @@ namespace ZalveVex.GUI
 				});
 				try
 				{
-					txtA2MBvon.Minimum = (decimal)min2;
-					txtA2MBvon.Maximum = (decimal)max2;
-					txtA2MBbis.Minimum = (decimal)min2;
-					txtA2MBbis.Maximum = (decimal)max2;
+					txtA2MBvon.Minimum = (decimal)mbMin;
+					txtA2MBvon.Maximum = (decimal)mbMax;
+					txtA2MBbis.Minimum = (decimal)mbMin;
+					txtA2MBbis.Maximum = (decimal)mbMax;
 					txtA2Schaltpunkt1.Minimum = (decimal)min;
 					txtA2Schaltpunkt1.Maximum = (decimal)max;
 					txtA2Schaltpunkt2.Minimum = (decimal)min;
@@ -319,57 +319,57 @@ namespace ZalveVex.GUI
 				{
 				}
 			}
-			lblA2MbBereich.Text = text;
+			lblA2MbBereich.Text = bereich;
 			txtA2MBvon.DecimalPlaces = nachkomma_wert;
 			txtA2MBbis.DecimalPlaces = nachkomma_wert;
-			txtA2MBvon.Increment = num;
-			txtA2MBbis.Increment = num;
+			txtA2MBvon.Increment = schritt;
+			txtA2MBbis.Increment = schritt;
 			txtA2Schaltpunkt1.DecimalPlaces = nachkomma_wert;
 			txtA2Schaltpunkt2.DecimalPlaces = nachkomma_wert;
-			txtA2Schaltpunkt1.Increment = num;
-			txtA2Schaltpunkt2.Increment = num;
+			txtA2Schaltpunkt1.Increment = schritt;
+			txtA2Schaltpunkt2.Increment = schritt;
 		}
 
 		private void BerechneWerteUndLimitsFuerMessgroessenA2()
 		{
 			ALREREL.Messgroesse messgroesse = ErmittleA2MessgroesseIdVonMessgroesseUndMesseinheit();
-			decimal num = txtA2MBvon.Value;
-			decimal num2 = txtA2MBbis.Value;
-			decimal num3 = txtA2Schaltpunkt1.Value;
-			decimal num4 = txtA2Schaltpunkt2.Value;
-			decimal num5 = num;
-			decimal num6 = num2;
-			decimal num7 = num3;
-			decimal num8 = num4;
-			bool flag = _MediumSet._FaktorAkt != _MediumSet._FaktorNeu || _MediumSet._SetAkt != _MediumSet._SetNeu;
-			if (_mgA2Alt != messgroesse || flag)
+			decimal mbVon = txtA2MBvon.Value;
+			decimal mbBis = txtA2MBbis.Value;
+			decimal schaltpunkt1 = txtA2Schaltpunkt1.Value;
+			decimal schaltpunkt2 = txtA2Schaltpunkt2.Value;
+			decimal mbVonNeu = mbVon;
+			decimal mbBisNeu = mbBis;
+			decimal schaltpunkt1Neu = schaltpunkt1;
+			decimal schaltpunkt2Neu = schaltpunkt2;
+			bool faktorOderSetGeaendert = _MediumSet._FaktorAkt != _MediumSet._FaktorNeu || _MediumSet._SetAkt != _MediumSet._SetNeu;
+			if (_mgA2Alt != messgroesse || faktorOderSetGeaendert)
 			{
 				Trace.WriteLine("BerechneWerteUndLimitsFuerMessgroessenA2: Messwerteinheit oder Medium-Faktor geändert");
-				num5 = (decimal)BerechneWertFuerMesswerteEinheit((float)num, _mgA2Alt, messgroesse, _aktDlgEinheit);
-				num6 = (decimal)BerechneWertFuerMesswerteEinheit((float)num2, _mgA2Alt, messgroesse, _aktDlgEinheit);
-				num7 = (decimal)BerechneWertFuerMesswerteEinheit((float)num3, _mgA2Alt, messgroesse, _aktDlgEinheit);
-				num8 = (decimal)BerechneWertFuerMesswerteEinheit((float)num4, _mgA2Alt, messgroesse, _aktDlgEinheit);
+				mbVonNeu = (decimal)BerechneWertFuerMesswerteEinheit((float)mbVon, _mgA2Alt, messgroesse, _aktDlgEinheit);
+				mbBisNeu = (decimal)BerechneWertFuerMesswerteEinheit((float)mbBis, _mgA2Alt, messgroesse, _aktDlgEinheit);
+				schaltpunkt1Neu = (decimal)BerechneWertFuerMesswerteEinheit((float)schaltpunkt1, _mgA2Alt, messgroesse, _aktDlgEinheit);
+				schaltpunkt2Neu = (decimal)BerechneWertFuerMesswerteEinheit((float)schaltpunkt2, _mgA2Alt, messgroesse, _aktDlgEinheit);
 				_mgA2Alt = messgroesse;
 			}
 			if (rbtnA1US.Checked && _aktDlgEinheit == ALREREL.Einheit.SI)
 			{
-				num5 = (decimal)SIzuUS((float)num5, messgroesse);
-				num6 = (decimal)SIzuUS((float)num6, messgroesse);
-				num7 = (decimal)SIzuUS((float)num7, messgroesse);
-				num8 = (decimal)SIzuUS((float)num8, messgroesse);
+				mbVonNeu = (decimal)SIzuUS((float)mbVonNeu, messgroesse);
+				mbBisNeu = (decimal)SIzuUS((float)mbBisNeu, messgroesse);
+				schaltpunkt1Neu = (decimal)SIzuUS((float)schaltpunkt1Neu, messgroesse);
+				schaltpunkt2Neu = (decimal)SIzuUS((float)schaltpunkt2Neu, messgroesse);
 			}
 			if (rbtnA1SI.Checked && _aktDlgEinheit == ALREREL.Einheit.US)
 			{
-				num5 = (decimal)USzuSI((float)num5, messgroesse);
-				num6 = (decimal)USzuSI((float)num6, messgroesse);
-				num7 = (decimal)USzuSI((float)num7, messgroesse);
-				num8 = (decimal)USzuSI((float)num8, messgroesse);
+				mbVonNeu = (decimal)USzuSI((float)mbVonNeu, messgroesse);
+				mbBisNeu = (decimal)USzuSI((float)mbBisNeu, messgroesse);
+				schaltpunkt1Neu = (decimal)USzuSI((float)schaltpunkt1Neu, messgroesse);
+				schaltpunkt2Neu = (decimal)USzuSI((float)schaltpunkt2Neu, messgroesse);
 			}
 			try
 			{
-				txtA2MBvon.Minimum = ((num >= num5) ? num5 : num) - 1m;
-				txtA2MBvon.Maximum = ((num > num5) ? num : num5) + 1m;
-				txtA2MBvon.Value = num5;
+				txtA2MBvon.Minimum = ((mbVon >= mbVonNeu) ? mbVonNeu : mbVon) - 1m;
+				txtA2MBvon.Maximum = ((mbVon > mbVonNeu) ? mbVon : mbVonNeu) + 1m;
+				txtA2MBvon.Value = mbVonNeu;
 			}
 			catch (Exception ex)
 			{
@@ -377,95 +377,95 @@ namespace ZalveVex.GUI
 			}
 			try
 			{
-				txtA2MBbis.Minimum = ((num2 >= num6) ? num6 : num2) - 1m;
-				txtA2MBbis.Maximum = ((num2 > num6) ? num2 : num6) + 1m;
-				txtA2MBbis.Value = num6;
+				txtA2MBbis.Minimum = ((mbBis >= mbBisNeu) ? mbBisNeu : mbBis) - 1m;
+				txtA2MBbis.Maximum = ((mbBis > mbBisNeu) ? mbBis : mbBisNeu) + 1m;
+				txtA2MBbis.Value = mbBisNeu;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				SchreibeMeldungInListe(_locRM.GetString("logA2MBbis"), ex2.Message);
-			}
-			try
-			{
-				txtA2Schaltpunkt1.Minimum = ((num3 >= num7) ? num7 : num3) - 1m;
-				txtA2Schaltpunkt1.Maximum = ((num3 > num7) ? num3 : num7) + 1m;
-				txtA2Schaltpunkt1.Value = num7;
-			}
-			catch (Exception ex3)
-			{
-				SchreibeMeldungInListe(_locRM.GetString("logA2Schaltpunkt1"), ex3.Message);
+				SchreibeMeldungInListe(_locRM.GetString("logA2MBbis"), ex.Message);
 			}
 			try
 			{
-				txtA2Schaltpunkt2.Minimum = ((num4 >= num8) ? num8 : num4) - 1m;
-				txtA2Schaltpunkt2.Maximum = ((num4 > num8) ? num4 : num8) + 1m;
-				txtA2Schaltpunkt2.Value = num8;
+				txtA2Schaltpunkt1.Minimum = ((schaltpunkt1 >= schaltpunkt1Neu) ? schaltpunkt1Neu : schaltpunkt1) - 1m;
+				txtA2Schaltpunkt1.Maximum = ((schaltpunkt1 > schaltpunkt1Neu) ? schaltpunkt1 : schaltpunkt1Neu) + 1m;
+				txtA2Schaltpunkt1.Value = schaltpunkt1Neu;
 			}
-			catch (Exception ex4)
+			catch (Exception ex)
 			{
-				SchreibeMeldungInListe(_locRM.GetString("logA2Schaltpunkt2"), ex4.Message);
+				SchreibeMeldungInListe(_locRM.GetString("logA2Schaltpunkt1"), ex.Message);
+			}
+			try
+			{
+				txtA2Schaltpunkt2.Minimum = ((schaltpunkt2 >= schaltpunkt2Neu) ? schaltpunkt2Neu : schaltpunkt2) - 1m;
+				txtA2Schaltpunkt2.Maximum = ((schaltpunkt2 > schaltpunkt2Neu) ? schaltpunkt2 : schaltpunkt2Neu) + 1m;
+				txtA2Schaltpunkt2.Value = schaltpunkt2Neu;
+			}
+			catch (Exception ex)
+			{
+				SchreibeMeldungInListe(_locRM.GetString("logA2Schaltpunkt2"), ex.Message);
 			}
 			BerechneLimitsFuerMessgroessenA2();
 		}
 
 		private void BerechneLimitsFuerImpulsLaengeA2()
 		{
-			string text = "";
-			decimal num = 1m;
-			string text2 = "";
+			string bereich = "";
+			decimal schritt = 1m;
+			string format = "";
 			Trace.WriteLine("BerechneLimitsFuerImpulsLaengeA2...");
 			CfgLimitImpulsBreiteMinMax(out double min, out double max);
 			CfgDezimalImpulsbreite(out var nachkomma_wert, out var nachkomma_limit);
 			for (int i = 0; i < nachkomma_wert && i < 3; i++)
 			{
-				num /= 10m;
+				schritt /= 10m;
 			}
-			text2 = "0.";
+			format = "0.";
 			for (int j = 0; j < nachkomma_limit; j++)
 			{
-				text2 += "0";
+				format += "0";
 			}
-			text = string.Format("{0:" + text2 + "} ... {1:" + text2 + "} sec", min, max);
-			lblA2ILaengeBereich.Text = text;
+			bereich = string.Format("{0:" + format + "} ... {1:" + format + "} sec", min, max);
+			lblA2ILaengeBereich.Text = bereich;
 			txtA2Impulslaenge.DecimalPlaces = nachkomma_wert;
-			txtA2Impulslaenge.Increment = num;
+			txtA2Impulslaenge.Increment = schritt;
 			txtA2Impulslaenge.Minimum = (decimal)min;
 			txtA2Impulslaenge.Maximum = (decimal)max;
 		}
 
 		private void BerechneLimitsFuerImpulsWertA2()
 		{
-			string text = "";
-			decimal num = 1m;
-			string text3 = "";
-			string str = "";
+			string bereich = "";
+			decimal schritt = 1m;
+			string format = "";
+			string einheit = "";
 			Trace.WriteLine("BerechneLimitsFuerImpulsWertA2...");
 			CfgDezimalImpulswert(out var nachkomma_wert, out var nachkomma_limit);
-			CfgLimitImpulsWertMinMax(out var myMin, out var myMax);
-			float num2 = (float)myMin;
-			float num3 = (float)myMax;
+			CfgLimitImpulsWertMinMax(out var limitMin, out var limitMax);
+			float min = (float)limitMin;
+			float max = (float)limitMax;
 			if (rbtnA2US.Checked)
 			{
-				num2 = SIzuUS(num2, ALREREL.Messgroesse.VolumenKunde_m3);
-				num3 = SIzuUS(num3, ALREREL.Messgroesse.VolumenKunde_m3);
+				min = SIzuUS(min, ALREREL.Messgroesse.VolumenKunde_m3);
+				max = SIzuUS(max, ALREREL.Messgroesse.VolumenKunde_m3);
 			}
 			for (int i = 0; i < nachkomma_wert && i < 3; i++)
 			{
-				num /= 10m;
+				schritt /= 10m;
 			}
-			text3 = "###,###,###,##0.";
+			format = "###,###,###,##0.";
 			for (int j = 0; j < nachkomma_limit; j++)
 			{
-				text3 += "0";
+				format += "0";
 			}
-			str = _locRM.GetString(eeVolumenEinheit.mem3.ToString() + (rbtnA2US.Checked ? "US" : "SI"));
-			text = string.Format("{0:" + text3 + "} ... {1:" + text3 + "} {2}", num2, num3, str);
-			lblA2IWertBereich.Text = text;
+			einheit = _locRM.GetString(eeVolumenEinheit.mem3.ToString() + (rbtnA2US.Checked ? "US" : "SI"));
+			bereich = string.Format("{0:" + format + "} ... {1:" + format + "} {2}", min, max, einheit);
+			lblA2IWertBereich.Text = bereich;
 			txtA2Impulswert.DecimalPlaces = nachkomma_wert;
-			txtA2Impulswert.Increment = num;
-			txtA2Impulswert.Minimum = (decimal)num2;
-			txtA2Impulswert.Maximum = (decimal)num3;
-			lblA2ImpulswertEinh.Text = str;
+			txtA2Impulswert.Increment = schritt;
+			txtA2Impulswert.Minimum = (decimal)min;
+			txtA2Impulswert.Maximum = (decimal)max;
+			lblA2ImpulswertEinh.Text = einheit;
 		}
 
 		private void BerechneWerteUndLimitsFuerImpulsWertA2()
@@ -514,106 +514,106 @@ namespace ZalveVex.GUI
 
 		private float SIzuUS(float si, ALREREL.Messgroesse mg)
 		{
-			float num = si;
+			float result = si;
 			switch (mg)
 			{
 			case ALREREL.Messgroesse.Temperatur:
 			case ALREREL.Messgroesse.TemperaturMessbereichStart:
 			case ALREREL.Messgroesse.TemperaturMessbereichEnde:
 			case ALREREL.Messgroesse.Kundenreferenztemperatur:
-				num = si * 1.8f + 32f;
+				result = si * 1.8f + 32f;
 				break;
 			case ALREREL.Messgroesse.Normstroemungsgeschwindigkeit:
 			case ALREREL.Messgroesse.NormstroemungMessbereichStart:
 			case ALREREL.Messgroesse.NormstroemungMessbereichEnde:
-				num = (float)((double)si / Divisor(_param.Faktor_SFPM));
+				result = (float)((double)si / Divisor(_param.Faktor_SFPM));
 				break;
 			case ALREREL.Messgroesse.Volumenstrom:
 			case ALREREL.Messgroesse.Volumenstrom_m3_s:
 			case ALREREL.Messgroesse.Massenstrom_Min:
 			case ALREREL.Messgroesse.Massenstrom_Max:
-				num = (float)((double)si / Divisor(_param.Faktor_SLPM));
+				result = (float)((double)si / Divisor(_param.Faktor_SLPM));
 				break;
 			case ALREREL.Messgroesse.Volumenstrom_l_min:
-				num = (float)((double)si / 1000.0 / 60.0 / Divisor(_param.Faktor_SLPM));
+				result = (float)((double)si / 1000.0 / 60.0 / Divisor(_param.Faktor_SLPM));
 				break;
 			case ALREREL.Messgroesse.Volumenstrom_l_s:
-				num = (float)((double)si / 1000.0 / Divisor(_param.Faktor_SLPM));
+				result = (float)((double)si / 1000.0 / Divisor(_param.Faktor_SLPM));
 				break;
 			case ALREREL.Messgroesse.Volumenstrom_m3_h:
-				num = (float)((double)si / 60.0 / 60.0 / Divisor(_param.Faktor_SCFM));
+				result = (float)((double)si / 60.0 / 60.0 / Divisor(_param.Faktor_SCFM));
 				break;
 			case ALREREL.Messgroesse.Volumenstrom_m3_min:
-				num = (float)((double)si / 60.0 / Divisor(_param.Faktor_SCFM));
+				result = (float)((double)si / 60.0 / Divisor(_param.Faktor_SCFM));
 				break;
 			case ALREREL.Messgroesse.VolumenKunde_m3:
 			case ALREREL.Messgroesse.Volumen_Min:
 			case ALREREL.Messgroesse.Volumen_Max:
-				num = (float)((double)si * _param.Faktor_M3ZuFt3);
+				result = (float)((double)si * _param.Faktor_M3ZuFt3);
 				break;
 			case ALREREL.Messgroesse.Druck:
 			case ALREREL.Messgroesse.Druck_Min:
 			case ALREREL.Messgroesse.Druck_Max:
-				num = (float)((double)si * _param.Faktor_BarZuPsi);
+				result = (float)((double)si * _param.Faktor_BarZuPsi);
 				break;
 			case ALREREL.Messgroesse.Kundenreferenzdruck:
 				si /= 1000f;
-				num = (float)((double)si * _param.Faktor_BarZuPsi);
+				result = (float)((double)si * _param.Faktor_BarZuPsi);
 				break;
 			}
-			return num;
+			return result;
 		}
 
 		private float USzuSI(float us, ALREREL.Messgroesse mg)
 		{
-			float num = us;
+			float result = us;
 			switch (mg)
 			{
 			case ALREREL.Messgroesse.Temperatur:
 			case ALREREL.Messgroesse.TemperaturMessbereichStart:
 			case ALREREL.Messgroesse.TemperaturMessbereichEnde:
 			case ALREREL.Messgroesse.Kundenreferenztemperatur:
-				num = (us - 32f) / 1.8f;
+				result = (us - 32f) / 1.8f;
 				break;
 			case ALREREL.Messgroesse.Normstroemungsgeschwindigkeit:
 			case ALREREL.Messgroesse.NormstroemungMessbereichStart:
 			case ALREREL.Messgroesse.NormstroemungMessbereichEnde:
-				num = (float)((double)us * _param.Faktor_SFPM);
+				result = (float)((double)us * _param.Faktor_SFPM);
 				break;
 			case ALREREL.Messgroesse.Volumenstrom:
 			case ALREREL.Messgroesse.Volumenstrom_m3_s:
 			case ALREREL.Messgroesse.Massenstrom_Min:
 			case ALREREL.Messgroesse.Massenstrom_Max:
-				num = (float)((double)us * _param.Faktor_SLPM);
+				result = (float)((double)us * _param.Faktor_SLPM);
 				break;
 			case ALREREL.Messgroesse.Volumenstrom_l_min:
-				num = (float)((double)us * _param.Faktor_SLPM * 1000.0 * 60.0);
+				result = (float)((double)us * _param.Faktor_SLPM * 1000.0 * 60.0);
 				break;
 			case ALREREL.Messgroesse.Volumenstrom_l_s:
-				num = (float)((double)us * _param.Faktor_SLPM * 1000.0);
+				result = (float)((double)us * _param.Faktor_SLPM * 1000.0);
 				break;
 			case ALREREL.Messgroesse.Volumenstrom_m3_h:
-				num = (float)((double)us * _param.Faktor_SCFM * 60.0 * 60.0);
+				result = (float)((double)us * _param.Faktor_SCFM * 60.0 * 60.0);
 				break;
 			case ALREREL.Messgroesse.Volumenstrom_m3_min:
-				num = (float)((double)us * _param.Faktor_SCFM * 60.0);
+				result = (float)((double)us * _param.Faktor_SCFM * 60.0);
 				break;
 			case ALREREL.Messgroesse.VolumenKunde_m3:
 			case ALREREL.Messgroesse.Volumen_Min:
 			case ALREREL.Messgroesse.Volumen_Max:
-				num = (float)((double)us / Divisor(_param.Faktor_M3ZuFt3));
+				result = (float)((double)us / Divisor(_param.Faktor_M3ZuFt3));
 				break;
 			case ALREREL.Messgroesse.Druck:
 			case ALREREL.Messgroesse.Druck_Min:
 			case ALREREL.Messgroesse.Druck_Max:
-				num = (float)((double)us / Divisor(_param.Faktor_BarZuPsi));
+				result = (float)((double)us / Divisor(_param.Faktor_BarZuPsi));
 				break;
 			case ALREREL.Messgroesse.Kundenreferenzdruck:
-				num = (float)((double)us / Divisor(_param.Faktor_BarZuPsi));
-				num *= 1000f;
+				result = (float)((double)us / Divisor(_param.Faktor_BarZuPsi));
+				result *= 1000f;
 				break;
 			}
-			return num;
+			return result;
 		}
 
 		private void BerechneLimitsFuerMessgroesse(ALREREL.Messgroesse mg, bool fixedMaxValues, out float min, out float max)
@@ -648,10 +648,10 @@ namespace ZalveVex.GUI
 			case ALREREL.Messgroesse.Volumenstrom_l_min:
 			case ALREREL.Messgroesse.Volumenstrom_l_s:
 			{
-				ALREREL.Einheit einheit2 = ((!rbtnA1US.Checked) ? ALREREL.Einheit.SI : ALREREL.Einheit.US);
-				min = BerechneWertAusNormstroemung(minNormstroemung, mg, einheit2);
-				max = ((!maxNormstroemung.HasValue) ? ((einheit2 == ALREREL.Einheit.SI) ? _fixedUpperLimitsSI[mg] : _fixedUpperLimitsUS[mg]) : BerechneWertAusNormstroemung(maxNormstroemung.Value, mg, einheit2));
-				Trace.WriteLine($"BerechneLimitsFuerMessgroesse.... {mg}: Limit = {min}...{max} {einheit2}");
+				ALREREL.Einheit einheit = ((!rbtnA1US.Checked) ? ALREREL.Einheit.SI : ALREREL.Einheit.US);
+				min = BerechneWertAusNormstroemung(minNormstroemung, mg, einheit);
+				max = ((!maxNormstroemung.HasValue) ? ((einheit == ALREREL.Einheit.SI) ? _fixedUpperLimitsSI[mg] : _fixedUpperLimitsUS[mg]) : BerechneWertAusNormstroemung(maxNormstroemung.Value, mg, einheit));
+				Trace.WriteLine($"BerechneLimitsFuerMessgroesse.... {mg}: Limit = {min}...{max} {einheit}");
 				break;
 			}
 			case ALREREL.Messgroesse.Temperatur:
