@@ -797,7 +797,7 @@ private void LeseDatenAusA1Schaltpunkt()
 /// </summary>
 private void FuelleCboA1MessgroesseEinheit()
 {
-    string Eenhden = rbtnA1US.Checked ? "US" : "SI";
+    string Einheitensystem = rbtnA1US.Checked ? "US" : "SI";
 
     // Messgroesse
     cboA1MBvonEinh.Items.Clear();
@@ -810,21 +810,21 @@ private void FuelleCboA1MessgroesseEinheit()
             {
                 for(eeMassendurchflussEinheitUS Mfe = eeMassendurchflussEinheitUS.mekg_h; Mfe < eeMassendurchflussEinheitUS.Anzahl; Mfe++)
                 {
-                    cboA1MBvonEinh.Items.Add(_locRM.GetString(Mfe.ToString() + Eenhden));
+                    cboA1MBvonEinh.Items.Add(_locRM.GetString(Mfe.ToString() + Einheitensystem));
                 }
             }
             else
             {
                 for(eeMassendurchflussEinheitSI Mfe = eeMassendurchflussEinheitSI.mekg_h; Mfe < eeMassendurchflussEinheitSI.Anzahl; Mfe++)
                 {
-                    cboA1MBvonEinh.Items.Add(_locRM.GetString(Mfe.ToString() + Eenhden));
+                    cboA1MBvonEinh.Items.Add(_locRM.GetString(Mfe.ToString() + Einheitensystem));
                 }
             }
         break;
         case (int)eeMessgroesseA1.mgNormstroemung: // Normstroemung
             for(eeNormstroemungEinheit Ne = eeNormstroemungEinheit.mem_sec; Ne < eeNormstroemungEinheit.Anzahl; Ne++)
             {
-                cboA1MBvonEinh.Items.Add(_locRM.GetString(Ne.ToString() + Eenhden)); // mem_sec
+                cboA1MBvonEinh.Items.Add(_locRM.GetString(Ne.ToString() + Einheitensystem)); // mem_sec
             }
         break;
         case (int)eeMessgroesseA1.mgNormvolumenstrom: // Normvolumendurchfluss
@@ -832,14 +832,14 @@ private void FuelleCboA1MessgroesseEinheit()
             {
                 for(eeNormvolumendurchflussEinheitUS Nve = eeNormvolumendurchflussEinheitUS.mem3_min; Nve < eeNormvolumendurchflussEinheitUS.Anzahl; Nve++)
                 {
-                    cboA1MBvonEinh.Items.Add(_locRM.GetString(Nve.ToString() + Eenhden));
+                    cboA1MBvonEinh.Items.Add(_locRM.GetString(Nve.ToString() + Einheitensystem));
                 }
             }
             else
             {
                 for(eeNormvolumendurchflussEinheitSI Nve = eeNormvolumendurchflussEinheitSI.mem3_h; Nve < eeNormvolumendurchflussEinheitSI.Anzahl; Nve++)
                 {
-                    cboA1MBvonEinh.Items.Add(_locRM.GetString(Nve.ToString() + Eenhden));
+                    cboA1MBvonEinh.Items.Add(_locRM.GetString(Nve.ToString() + Einheitensystem));
                 }
             }
         break;
@@ -849,7 +849,7 @@ private void FuelleCboA1MessgroesseEinheit()
 
             for(eeTemperaturEinheit Te = eeTemperaturEinheit.meGrad; Te < eeTemperaturEinheit.Anzahl; Te++)
             {
-                cboA1MBvonEinh.Items.Add(_locRM.GetString(Te.ToString() + Eenhden));
+                cboA1MBvonEinh.Items.Add(_locRM.GetString(Te.ToString() + Einheitensystem));
             }
         break;
     }

@@ -12,7 +12,7 @@ namespace ZalveVex.GUI
     {
         private void BerechneLimitsFuerMessgroessenA1()
         {
-            string    szTemp = "";
+            string    szBereich = "";
             int       i;
             int       nDez = 0;
             int       nDezAnzeige = 0;
@@ -76,7 +76,7 @@ namespace ZalveVex.GUI
                     szFormat = szFormat + "0";
                 }
                 
-                szTemp = (string.Format("{0} {1:" + szFormat + "} ... {2:" + szFormat + "} {3}", _locRM.GetString("infoMessbereich"), fLimitLow, fLimitHigh, cboA1MBvonEinh.SelectedItem.ToString()));
+                szBereich = (string.Format("{0} {1:" + szFormat + "} ... {2:" + szFormat + "} {3}", _locRM.GetString("infoMessbereich"), fLimitLow, fLimitHigh, cboA1MBvonEinh.SelectedItem.ToString()));
 
                 try
                 {
@@ -94,7 +94,7 @@ namespace ZalveVex.GUI
                 }
             }
 
-            lblA1MbBereich.Text = szTemp;
+            lblA1MbBereich.Text = szBereich;
 
             txtA1MBvon       .DecimalPlaces = nDez;
             txtA1MBbis       .DecimalPlaces = nDez;
@@ -107,7 +107,7 @@ namespace ZalveVex.GUI
         }
         private void BerechneLimitsFuerMinimalStroemungsAbschaltungA1()
         {
-            string    szTemp = "";
+            string    szBereich = "";
             int       i;
             int       nDez = 0;
             int       nDezAnzeige = 0;
@@ -169,7 +169,7 @@ namespace ZalveVex.GUI
                     szFormat = szFormat + "0";
                 }
                 
-                szTemp = (string.Format("{0:" + szFormat + "} ... {1:" + szFormat + "} {2}", fMinL, fMinH, cboA1MBvonEinh.SelectedItem.ToString()));
+                szBereich = (string.Format("{0:" + szFormat + "} ... {1:" + szFormat + "} {2}", fMinL, fMinH, cboA1MBvonEinh.SelectedItem.ToString()));
 
                 try
                 {
@@ -183,7 +183,7 @@ namespace ZalveVex.GUI
                 }
             }
 
-            lblA10PAbschaltBereich.Text = szTemp;
+            lblA10PAbschaltBereich.Text = szBereich;
 
             txtA1Abschaltwert         .DecimalPlaces = nDez;
             txtA1Hysterese            .DecimalPlaces = nDez;
@@ -316,7 +316,7 @@ namespace ZalveVex.GUI
         }     
         private void BerechneLimitsFuerAusgangssignalA1()
         {
-            string    szTemp = "";
+            string    szBereich = "";
             int       i;
             int       nDez = 0;
             int       nDezAnzeige = 0;
@@ -384,7 +384,7 @@ namespace ZalveVex.GUI
                     szFormat = szFormat + "0";
                 }
                 
-                szTemp = (string.Format("{0:" + szFormat + "} ... {1:" + szFormat + "} {2}", 
+                szBereich = (string.Format("{0:" + szFormat + "} ... {1:" + szFormat + "} {2}", 
                                         fLimitLow, 
                                         fLimitHigh, 
                                         cboA1ABvonEinh.SelectedItem.ToString()));
@@ -401,7 +401,7 @@ namespace ZalveVex.GUI
                 }
             }
 
-            lblA1AbBereich.Text = szTemp;
+            lblA1AbBereich.Text = szBereich;
 
             txtA1ABvon.DecimalPlaces = nDez;
             txtA1ABbis.DecimalPlaces = nDez;
@@ -436,23 +436,23 @@ namespace ZalveVex.GUI
         }
         private decimal BerechneNullpunktabschaltungWertA1()
         {
-            float   fMeww;
+            float   fFaktor;
 
-            CfgNullpunktabschaltungFaktorWert(out fMeww);
+            CfgNullpunktabschaltungFaktorWert(out fFaktor);
 
             return (decimal)(BerechneWertAusNormstroemung(
-                fMeww,
+                fFaktor,
                 ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(),
                 rbtnA1US.Checked ? ALREREL.Einheit.US : ALREREL.Einheit.SI));
         }
         private decimal BerechneNullpunktabschaltungHystereseA1()
         {
-            float   fMeww;
+            float   fFaktor;
 
-            CfgNullpunktabschaltungFaktorHysterese(out fMeww);
+            CfgNullpunktabschaltungFaktorHysterese(out fFaktor);
 
             return (decimal)(BerechneWertAusNormstroemung(
-                fMeww,
+                fFaktor,
                 ErmittleA1MessgroesseIdVonMessgroesseUndMesseinheit(),
                 rbtnA1US.Checked ? ALREREL.Einheit.US : ALREREL.Einheit.SI));
         }
@@ -618,22 +618,22 @@ namespace ZalveVex.GUI
 
         private void AktiviereFelderNachAenderungA2AusgangsArt()
         {
-            bool blWert = false;
+            bool blSchalter = false;
 
             if (cboA2AusgangsArt.SelectedIndex == (int)eeAusgangsArtA2.aaSchalter)
             {
-                blWert = true;
+                blSchalter = true;
             }
             else
             {
-                blWert = false;
+                blSchalter = false;
             }
-            lblA2SchalterMode.Enabled   = blWert;
-            cboA2SchalterMode.Enabled   = blWert;
-            gboA2Messbereich.Enabled    = blWert;
-            gboA2Impuls.Enabled         = !blWert;
-            gboA2Schaltpunkt.Enabled    = blWert;
-            if (blWert)
+            lblA2SchalterMode.Enabled   = blSchalter;
+            cboA2SchalterMode.Enabled   = blSchalter;
+            gboA2Messbereich.Enabled    = blSchalter;
+            gboA2Impuls.Enabled         = !blSchalter;
+            gboA2Schaltpunkt.Enabled    = blSchalter;
+            if (blSchalter)
             {
                 AktiviereFelderNachAenderungA2SchalterMode();
             }
@@ -641,7 +641,7 @@ namespace ZalveVex.GUI
 
         private void AktiviereFelderNachAenderungA2SchalterMode()
         {
-            bool   blWert = false;
+            bool   blFensterMode = false;
             bool   blSetDefault;
             double dDefault;
 
@@ -649,13 +649,13 @@ namespace ZalveVex.GUI
             if (cboA2SchalterMode.SelectedIndex == (int)eeFensterMode.fmFenster)
             {
                 /// Fenster-Mode
-                blWert = true;
+                blFensterMode = true;
                 CfgDefaultFensterMode_A2(out blSetDefault, out dDefault);
             }
             else
             {
                 /// Hystererse-Mode
-                blWert = false;
+                blFensterMode = false;
                 CfgDefaultHystereseMode_A2(out blSetDefault, out dDefault);
             }
             if (blSetDefault)
@@ -679,12 +679,12 @@ namespace ZalveVex.GUI
                     txtA2Hysterese2.Value = txtA2Hysterese2.Minimum;
                 }
             }
-            lblA2Hysterese      .Enabled = !blWert;
-            txtA2Hysterese1     .Enabled = !blWert;
-            lblA2Hysterese1Einh .Enabled = !blWert;
+            lblA2Hysterese      .Enabled = !blFensterMode;
+            txtA2Hysterese1     .Enabled = !blFensterMode;
+            lblA2Hysterese1Einh .Enabled = !blFensterMode;
 
-            lblA2Schaltpunkt2   .Enabled = blWert;
-            txtA2Schaltpunkt2   .Enabled = blWert;
+            lblA2Schaltpunkt2   .Enabled = blFensterMode;
+            txtA2Schaltpunkt2   .Enabled = blFensterMode;
             txtA2Hysterese2     .Enabled = false;
             lblA2Hysterese2Einh .Enabled = false;
         }

@@ -428,11 +428,11 @@ namespace ZalveVex.GUI
         /// </summary>
         private void InitialisiereCboEDTMessgroesseEinheit()
         {
-            string mask = rbtnA1US.Checked ? "US" : "SI";
+            string postfix = rbtnA1US.Checked ? "US" : "SI";
 
             cboEDTMBvonEinh.Items.Clear();
             for (eeProzessdruckEinheit i = eeProzessdruckEinheit.mebar; i <= eeProzessdruckEinheit.mebar; i++)
-                cboEDTMBvonEinh.Items.Add(_locRM.GetString(i.ToString() + mask));
+                cboEDTMBvonEinh.Items.Add(_locRM.GetString(i.ToString() + postfix));
             if (0 < cboEDTMBvonEinh.Items.Count)
                 cboEDTMBvonEinh.SelectedIndex = 0;
         }
@@ -585,27 +585,27 @@ namespace ZalveVex.GUI
             // Inkrement
             decimal inkrement = 1.0m;
 
-            int anzahl;
-            int dezinalStellen;
+            int dezimalStellenAnzeige;
+            int dezimalStellen;
             
             //Dezimalstellen und Inkrement aus Config-File
-            CfgDezimalDrucktransmitter(out dezinalStellen, out anzahl);
+            CfgDezimalDrucktransmitter(out dezimalStellen, out dezimalStellenAnzeige);
 
             //Inkrement ermitteln
-            for (int i = 0; i < dezinalStellen && i < 3; i++)
+            for (int i = 0; i < dezimalStellen && i < 3; i++)
                 inkrement /= 10;
 
             
             // Beschreibung des Messbereichs/Druckgrenzen
             string bereich = "";
-            string formatierter = "";
+            string format = "";
 
-            formatierter = "0.";
-            for (int i = 0; i < anzahl; i++)
-                formatierter += "0";
+            format = "0.";
+            for (int i = 0; i < dezimalStellenAnzeige; i++)
+                format += "0";
 
             //Anzeige der Limits falls Nutzer verrutschen will
-            bereich = string.Format("{0:" + formatierter + "} ... {1:" + formatierter + "} {2}", minimum, maximum,
+            bereich = string.Format("{0:" + format + "} ... {1:" + format + "} {2}", minimum, maximum,
                                     _locRM.GetString(eeProzessdruckEinheit.mebar.ToString() + (rbtnA1US.Checked ? "US" : "SI")));
 
             // Messbereich zuweisen
@@ -619,8 +619,8 @@ namespace ZalveVex.GUI
             lblEDTMbBereich.Text = bereich;
 
             // Dezimalstellen und Inkrement zuweisen
-            txtEDTMBvon.DecimalPlaces = dezinalStellen;
-            txtEDTMBbis.DecimalPlaces = dezinalStellen;
+            txtEDTMBvon.DecimalPlaces = dezimalStellen;
+            txtEDTMBbis.DecimalPlaces = dezimalStellen;
 
             txtEDTMBvon.Increment = inkrement;
             txtEDTMBbis.Increment = inkrement;

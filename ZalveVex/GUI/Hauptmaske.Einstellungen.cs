@@ -440,11 +440,11 @@ namespace ZalveVex.GUI
             string sFormat = "";
             double fMin, fMax;
             float fWertMin, fWertMax;
-            int i, n;
-            decimal digits = 1.0M;
+            int nDezAnzeige, nDez;
+            decimal inkrement = 1.0M;
 
             CfgLimitProzessdruckMinMax(out fMin, out fMax);
-            CfgDezimalProzessdruck(out n, out i);
+            CfgDezimalProzessdruck(out nDez, out nDezAnzeige);
 
             fWertMin = (float)fMin;
             fWertMax = (float)fMax;
@@ -455,13 +455,13 @@ namespace ZalveVex.GUI
                 fWertMax = SIzuUS(fWertMax, ALREREL.Messgroesse.Druck);
             }
 
-            for (int j = 0; (j < n) && (j < 3); j++)
+            for (int j = 0; (j < nDez) && (j < 3); j++)
             {
-                digits /= 10.0M;
+                inkrement /= 10.0M;
             }
 
             sFormat = "0.";
-            for (int j = 0; j < i; j++)
+            for (int j = 0; j < nDezAnzeige; j++)
             {
                 sFormat += "0";
             }
@@ -469,8 +469,8 @@ namespace ZalveVex.GUI
             sBereich = string.Format("{0:" + sFormat + "} ... {1:" + sFormat + "} {2}", fWertMin, fWertMax, sEinh);
 
             lblEPDruckBereich.Text = sBereich;
-            txtEProzessdruck.DecimalPlaces = n;
-            txtEProzessdruck.Increment = digits;
+            txtEProzessdruck.DecimalPlaces = nDez;
+            txtEProzessdruck.Increment = inkrement;
             txtEProzessdruck.Minimum = (decimal)fWertMin;
             txtEProzessdruck.Maximum = (decimal)fWertMax;
             lblEProzessdruckEinh.Text = sEinh;
@@ -478,24 +478,24 @@ namespace ZalveVex.GUI
 
         private void BerechneWerteUndLimitsFuerProzessdruckE()
         {
-            decimal _Druck = txtEProzessdruck.Value;
+            decimal druck = txtEProzessdruck.Value;
 
             Trace.WriteLine("BerechneWerteUndLimitsFuerProzessdruckE...");
 
             if (rbtnA1US.Checked && (_aktDlgEinheit == ALREREL.Einheit.SI))
             {//MesseinheitImDialogGeaendert = US
-                _Druck = (decimal)SIzuUS((float)txtEProzessdruck.Value, ALREREL.Messgroesse.Druck);
+                druck = (decimal)SIzuUS((float)txtEProzessdruck.Value, ALREREL.Messgroesse.Druck);
             }
             if (rbtnA1SI.Checked && (_aktDlgEinheit == ALREREL.Einheit.US))
             {//MesseinheitImDialogGeaendert = SI
-                _Druck = (decimal)USzuSI((float)txtEProzessdruck.Value, ALREREL.Messgroesse.Druck);
+                druck = (decimal)USzuSI((float)txtEProzessdruck.Value, ALREREL.Messgroesse.Druck);
             }
 
             BerechneLimitsFuerProzessdruckE();
 
             try
             {
-                txtEProzessdruck.Value = _Druck;
+                txtEProzessdruck.Value = druck;
             }
             catch (Exception ex)
             {
@@ -511,10 +511,10 @@ namespace ZalveVex.GUI
             string sFormat = "";
             double fMin = _DNmin;
             double fMax = _DNmax;
-            int i, n;
-            decimal digits = 1M;
+            int nDezAnzeige, nDez;
+            decimal inkrement = 1M;
 
-            CfgDezimalRohrnennweite(out n, out i);
+            CfgDezimalRohrnennweite(out nDez, out nDezAnzeige);
 
             if (rbtnA1US.Checked)
             {//US
@@ -522,13 +522,13 @@ namespace ZalveVex.GUI
                 fMax /= Divisor(_param.Faktor_InchZuMm);
             }
 
-            for (int j = 0; (j < n) && (j < 3); j++)
+            for (int j = 0; (j < nDez) && (j < 3); j++)
             {
-                digits /= 10;
+                inkrement /= 10;
             }
 
             sFormat = "0.";
-            for (int j = 0; j < i; j++)
+            for (int j = 0; j < nDezAnzeige; j++)
             {
                 sFormat += "0";
             }
@@ -536,8 +536,8 @@ namespace ZalveVex.GUI
             sBereich = string.Format("{0:" + sFormat + "} ... {1:" + sFormat + "} {2}", fMin, fMax, sEinh);
 
             lblERWeiteBereich.Text = sBereich;
-            txtERohrnennweite.DecimalPlaces = n;
-            txtERohrnennweite.Increment = digits;
+            txtERohrnennweite.DecimalPlaces = nDez;
+            txtERohrnennweite.Increment = inkrement;
             txtERohrnennweite.Minimum = (decimal)fMin;
             txtERohrnennweite.Maximum = (decimal)fMax;
             lblERohrnennweiteEinh.Text = sEinh;
@@ -545,24 +545,24 @@ namespace ZalveVex.GUI
 
         private void BerechneWerteUndLimitsFuerRohrnennweiteE()
         {
-            decimal _Weite = txtERohrnennweite.Value;
+            decimal weite = txtERohrnennweite.Value;
 
             Trace.WriteLine("BerechneWerteUndLimitsFuerRohrnennweiteE...");
 
             if (rbtnA1US.Checked && (_aktDlgEinheit == ALREREL.Einheit.SI))
             {//MesseinheitImDialogGeaendert = US
-                _Weite = (decimal)((double)txtERohrnennweite.Value / Divisor(_param.Faktor_InchZuMm));
+                weite = (decimal)((double)txtERohrnennweite.Value / Divisor(_param.Faktor_InchZuMm));
             }
             if (rbtnA1SI.Checked && (_aktDlgEinheit == ALREREL.Einheit.US))
             {//MesseinheitImDialogGeaendert = SI
-                _Weite = (decimal)((double)txtERohrnennweite.Value * _param.Faktor_InchZuMm);
+                weite = (decimal)((double)txtERohrnennweite.Value * _param.Faktor_InchZuMm);
             }
 
             BerechneLimitsFuerRohrnennweiteE();
 
             try
             {
-                txtERohrnennweite.Value = _Weite;
+                txtERohrnennweite.Value = weite;
             }
             catch (Exception ex)
             {
@@ -577,11 +577,11 @@ namespace ZalveVex.GUI
             string sFormat = "";
             double fMin, fMax;
             float fWertMin, fWertMax;
-            int i, n;
-            decimal digits = 1.0M;
+            int nDezAnzeige, nDez;
+            decimal inkrement = 1.0M;
 
             CfgLimitNormTemperaturMinMax(out fMin, out fMax);
-            CfgDezimalNormTemperatur(out n, out i);
+            CfgDezimalNormTemperatur(out nDez, out nDezAnzeige);
 
             fWertMin = (float)fMin;
             fWertMax = (float)fMax;
@@ -592,20 +592,20 @@ namespace ZalveVex.GUI
                 fWertMax = SIzuUS(fWertMax, ALREREL.Messgroesse.Kundenreferenztemperatur);
             }
 
-            for (int j = 0; (j < n) && (j < 3); j++)
+            for (int j = 0; (j < nDez) && (j < 3); j++)
             {
-                digits /= 10.0M;
+                inkrement /= 10.0M;
             }
 
             sFormat = "0.";
-            for (int j = 0; j < i; j++)
+            for (int j = 0; j < nDezAnzeige; j++)
             {
                 sFormat += "0";
             }
             sEinh = _locRM.GetString(eeNormTemperaturEinheitSI.meGrad.ToString() + (rbtnA1US.Checked ? "US" : "SI"));
 
-            txtENormbedingungTemperatur.DecimalPlaces = n;
-            txtENormbedingungTemperatur.Increment = digits;
+            txtENormbedingungTemperatur.DecimalPlaces = nDez;
+            txtENormbedingungTemperatur.Increment = inkrement;
             txtENormbedingungTemperatur.Minimum = (decimal)fWertMin;
             txtENormbedingungTemperatur.Maximum = (decimal)fWertMax;
             lblENormbedingungTemperaturEinh.Text = sEinh;
@@ -613,24 +613,24 @@ namespace ZalveVex.GUI
 
         private void BerechneWerteUndLimitsFuerNormTemperaturE()
         {
-            decimal _Temperatur = txtENormbedingungTemperatur.Value;
+            decimal temperatur = txtENormbedingungTemperatur.Value;
 
             Trace.WriteLine("BerechneWerteUndLimitsFuerNormTemperaturE...");
 
             if (rbtnA1US.Checked && (_aktDlgEinheit == ALREREL.Einheit.SI))
             {//MesseinheitImDialogGeaendert = US
-                 _Temperatur = (decimal)BerechneNormTemperaturUS((float)txtENormbedingungTemperatur.Value);
+                 temperatur = (decimal)BerechneNormTemperaturUS((float)txtENormbedingungTemperatur.Value);
             }
             if (rbtnA1SI.Checked && (_aktDlgEinheit == ALREREL.Einheit.US))
             {//MesseinheitImDialogGeaendert = SI
-                 _Temperatur = (decimal)BerechneNormTemperaturSI((float)txtENormbedingungTemperatur.Value);
+                 temperatur = (decimal)BerechneNormTemperaturSI((float)txtENormbedingungTemperatur.Value);
             }
 
             BerechneLimitsFuerNormTemperaturE();
 
             try
             {
-                txtENormbedingungTemperatur.Value = _Temperatur;
+                txtENormbedingungTemperatur.Value = temperatur;
             }
             catch (Exception ex)
             {
@@ -641,24 +641,24 @@ namespace ZalveVex.GUI
 
         private void BerechneWerteUndLimitsFuerNormDruckE()
         {
-            decimal _Druck = txtENormbedingungDruck.Value;
+            decimal druck = txtENormbedingungDruck.Value;
 
             Trace.WriteLine("BerechneWerteUndLimitsFuerProzessdruckE...");
 
             if (rbtnA1US.Checked && (_aktDlgEinheit == ALREREL.Einheit.SI))
             {//MesseinheitImDialogGeaendert = US
-                 _Druck = (decimal)SIzuUS((float)txtENormbedingungDruck.Value, ALREREL.Messgroesse.Kundenreferenzdruck);
+                 druck = (decimal)SIzuUS((float)txtENormbedingungDruck.Value, ALREREL.Messgroesse.Kundenreferenzdruck);
             }
             if (rbtnA1SI.Checked && (_aktDlgEinheit == ALREREL.Einheit.US))
             {//MesseinheitImDialogGeaendert = SI
-                 _Druck = (decimal)USzuSI((float)txtENormbedingungDruck.Value, ALREREL.Messgroesse.Kundenreferenzdruck);
+                 druck = (decimal)USzuSI((float)txtENormbedingungDruck.Value, ALREREL.Messgroesse.Kundenreferenzdruck);
             }
 
             BerechneLimitsFuerNormDruckE();
 
             try
             {
-                txtENormbedingungDruck.Value = _Druck;
+                txtENormbedingungDruck.Value = druck;
             }
             catch (Exception ex)
             {
@@ -673,11 +673,11 @@ namespace ZalveVex.GUI
             string sFormat = "";
             double fMin, fMax;
             float fWertMin, fWertMax;
-            int i, n;
-            decimal digits = 1.0M;
+            int nDezAnzeige, nDez;
+            decimal inkrement = 1.0M;
 
             CfgLimitNormDruckMinMax(out fMin, out fMax);
-            CfgDezimalNormDruck(out n, out i);
+            CfgDezimalNormDruck(out nDez, out nDezAnzeige);
 
             fWertMin = (float)fMin;
             fWertMax = (float)fMax;
@@ -688,20 +688,20 @@ namespace ZalveVex.GUI
                 fWertMax = SIzuUS(fWertMax, ALREREL.Messgroesse.Kundenreferenzdruck);
             }
 
-            for (int j = 0; (j < n) && (j < 3); j++)
+            for (int j = 0; (j < nDez) && (j < 3); j++)
             {
-                digits /= 10.0M;
+                inkrement /= 10.0M;
             }
 
             sFormat = "0.";
-            for (int j = 0; j < i; j++)
+            for (int j = 0; j < nDezAnzeige; j++)
             {
                 sFormat += "0";
             }
             sEinh = _locRM.GetString(eeNormDruckEinheitSI.membar.ToString() + (rbtnA1US.Checked ? "US" : "SI"));
 
-            txtENormbedingungDruck.DecimalPlaces = n;
-            txtENormbedingungDruck.Increment = digits;
+            txtENormbedingungDruck.DecimalPlaces = nDez;
+            txtENormbedingungDruck.Increment = inkrement;
             txtENormbedingungDruck.Minimum = (decimal)fWertMin;
             txtENormbedingungDruck.Maximum = (decimal)fWertMax;
             lblENormbedingungDruckEinh.Text = sEinh;
@@ -877,11 +877,11 @@ namespace ZalveVex.GUI
         {
             btnEWerksJustageAktivieren.Enabled = false;
 
-            ushort seg;
-            ushort sel;
+            ushort gruppe;
+            ushort bitmaske;
 
-            seg = (ushort)ALREREL.B0x38Gruppe.KundenKonfiguration;
-            sel = 0x0000;
+            gruppe = (ushort)ALREREL.B0x38Gruppe.KundenKonfiguration;
+            bitmaske = 0x0000;
             if (chkEProzessdruck.Checked)
             {
                 chkEProzessdruck.Checked = false;
@@ -889,7 +889,7 @@ namespace ZalveVex.GUI
                 {
                     EinstellungenDruckSpeichern(_tm.EE97_LuftdruckWerk, true);
                     chkEProzessdruck.Enabled = false;
-                    sel += (ushort)ALREREL.B0x38Index.Prozessdruck;
+                    bitmaske += (ushort)ALREREL.B0x38Index.Prozessdruck;
                 }
                 catch (Exception ex)
                 {
@@ -903,7 +903,7 @@ namespace ZalveVex.GUI
                 {
                     EinstellungenRohrnennweiteSpeichern(_tm.EE97_RohrnennweiteWerk, true);
                     chkERohrnennweite.Enabled = false;
-                    sel += (ushort)ALREREL.B0x38Index.Rohrnennweite;
+                    bitmaske += (ushort)ALREREL.B0x38Index.Rohrnennweite;
                 }
                 catch (Exception ex)
                 {
@@ -936,7 +936,7 @@ namespace ZalveVex.GUI
 
             if (_tm.ComOeffnen())
             {
-                _tm.B0x38_WerkseinstellungAktivieren(seg, sel);
+                _tm.B0x38_WerkseinstellungAktivieren(gruppe, bitmaske);
                 System.Threading.Thread.Sleep(250);
                 _tm.ComSchliessen();
             }
