@@ -654,7 +654,7 @@ namespace ZalveVex.GUI
             }
             else
             {
-                /// Hystererse-Mode
+                /// Hysterese-Mode
                 blFensterMode = false;
                 CfgDefaultHystereseMode_A2(out blSetDefault, out dDefault);
             }

@@ -560,7 +560,7 @@ namespace ZalveVex.GUI
         }
 
         /// <summary>
-        /// Berechne zulässige Wertebereich für nummerische Eingaben auf Eingangsseite DruckTransmitter.
+        /// Berechne zulässige Wertebereich für numerische Eingaben auf Eingangsseite DruckTransmitter.
         /// </summary>
         private void BerechneLimitsFuerMessgroessenEDT()
         {
@@ -575,7 +575,7 @@ namespace ZalveVex.GUI
             float minimum = (float)limitMin;
             float maximum = (float)limitMax;
             
-            //umrechen der Limits falls nicht in SI
+            //umrechnen der Limits falls nicht in SI
             if (rbtnA1US.Checked)
             {
                 minimum = SIzuUS(minimum, ALREREL.Messgroesse.Druck);

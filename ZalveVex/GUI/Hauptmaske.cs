@@ -26,7 +26,7 @@ namespace ZalveVex.GUI
         private string Sprache { get; set; }
         private DefDaten _defMessgroesse;
         /// <summary>
-        /// Aktuellte Einheit der Messgröße im Transmitter
+        /// Aktuelle Einheit der Messgröße im Transmitter
         /// </summary>
         private ALREREL.Einheit _aktDlgEinheit;
         private Konfiguration _Konfiguration;
