@@ -26,7 +26,7 @@ namespace ZalveVex.GUI
             toolStripStatusLabelInfo.Text = _locRM.GetString("txtKonfigVonTMLesen");
             SchreibeMeldungInListe(_locRM.GetString("logTransmitterLesen"), _locRM.GetString("txtKonfigVonTMLesen"));
 
-            int AnzLesevorgaenge = 48;
+            int AnzLesevorgaenge = (int)eeLeseTM.Anzahl;
             toolStripProgressBarTM.Maximum = AnzLesevorgaenge;
             toolStripProgressBarTM.Step = 1;
 
@@ -37,7 +37,7 @@ namespace ZalveVex.GUI
             {
                 switch (Schritt)
                 {
-                    case 0:
+                    case (int)eeLeseTM.tmPortOeffnen:
                         RetCode = _tm.ComOeffnen();
                         if (!RetCode)
                         {
@@ -46,7 +46,7 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 1:
+                    case (int)eeLeseTM.tmSNrEE77x:
                         // Seriennnummer einlesen
                         _tm.ResetEmpfangsdaten();
                         RetCode = _tm.B0x61_SerienNrAusgeben(Geraet.EE77x);
@@ -58,7 +58,7 @@ namespace ZalveVex.GUI
 
                         break;
 
-                    case 2:
+                    case (int)eeLeseTM.tmSNrFuehler:
                         RetCode = _tm.B0x61_SerienNrAusgeben(Geraet.EE97);
 
                         if (!RetCode)
@@ -68,28 +68,28 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 3:
+                    case (int)eeLeseTM.tmSI_US:
                         RetCode = _tm.B0x6A_EinheitAusgeben();
                         MesseinheitImTransmitterGeaendert = false;
                         break;
 
-                    case 4:
+                    case (int)eeLeseTM.tmModellEE77x:
                         RetCode = _tm.B0x31_ModellKlartextausgeben(Geraet.EE77x);
                         break;
 
-                    case 5:
+                    case (int)eeLeseTM.tmModellFuehler:
                         RetCode = _tm.B0x31_ModellKlartextausgeben(Geraet.EE97);
                         break;
 
-                    case 6:
+                    case (int)eeLeseTM.tmFreierText:
                         RetCode = _tm.B0x32_FreienTextAusgeben();
                         break;
 
-                    case 7:
+                    case (int)eeLeseTM.tmNormdatenBinaer:
                         RetCode = _tm.B0x34_NormdatenBinaerAusgeben();
                         break;
 
-                    case 8:
+                    case (int)eeLeseTM.tmFwVersEE77x:
                         RetCode = _tm.B0x64_SwVersionAusgeben(Geraet.EE77x);
                         if ((RetCode) && _tm.SWVersionIstGroesserAlsUnterstuetzt())
                         {
@@ -99,114 +99,114 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 9:
+                    case (int)eeLeseTM.tmFwVersFuehler:
                         RetCode = _tm.B0x64_SwVersionAusgeben(Geraet.EE97);
                         break;
 
-                    case 10:
+                    case (int)eeLeseTM.tmLuftdruckWerk:
                         RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.LuftdruckWerk);
                         break;
 
-                    case 11:
+                    case (int)eeLeseTM.tmLuftdruckKunde:
                         RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.LuftdruckKunde);
                         break;
 
-                    case 12:
+                    case (int)eeLeseTM.tmTemperaturWerk:
                         RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.TemperaturWerk);
                         break;
 
-                    case 13:
+                    case (int)eeLeseTM.tmTemperaturKunde:
                         RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.TemperaturKunde);
                         break;
 
-                    case 14:
+                    case (int)eeLeseTM.tmMediumFaktor:
                         if (!_tm.UnterstuetzungWahlMedium())
                         {
                             RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.MediumFaktor);
                         }
                         break;
 
-                    case 15:
+                    case (int)eeLeseTM.tmBauform:
                         RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.Bauform);
 
                         break;
 
-                    case 16:
+                    case (int)eeLeseTM.tmMessbereich:
                         RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.Messbereich);
 
                         break;
 
-                    case 17:
+                    case (int)eeLeseTM.tmRohrnennweiteWerk:
                         RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteWerk);
 
                         break;
 
-                    case 18:
+                    case (int)eeLeseTM.tmRohrnennweiteKunde:
                         RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteKunde);
 
                         break;
 
-                    case 19:
+                    case (int)eeLeseTM.tmKundenjustTemperaturAktiv:
                         RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.KundenjustTemperaturAktiv);
 
                         break;
 
-                    case 20:
+                    case (int)eeLeseTM.tmKundenjustStroemungAktiv:
                         RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.KundenjustStroemungAktiv);
 
                         break;
 
-                    case 21:
+                    case (int)eeLeseTM.tmDatumKundeJustStroemung:
                         RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.DatumKundeJustStroemung);
 
                         break;
 
-                    case 22:
+                    case (int)eeLeseTM.tmDatumKundeJustTemperatur:
                         RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.DatumKundeJustTemperatur);
 
                         break;
 
-                    case 23:
+                    case (int)eeLeseTM.tmAusgangRelais1:
                         RetCode = _tm.B0xDD_AusgangRelaisKonfigAusgeben(AusgangsNummer.Ausgang1);
 
                         break;
 
-                    case 24:
+                    case (int)eeLeseTM.tmAusgangRelais2:
                         RetCode = _tm.B0xDD_AusgangRelaisKonfigAusgeben(AusgangsNummer.Ausgang2);
 
                         break;
 
-                    case 25:
+                    case (int)eeLeseTM.tmDrucktransmitterBereich:
                         RetCode = _tm.B0xDD_DrucktransmitterBereichAusgeben(AusgangsNummer.Eingang1);
 
                         break;
 
-                    case 26:
+                    case (int)eeLeseTM.tmDisplayMode:
                         RetCode = _tm.B0xBA_DisplayModeAusgeben();
 
                         break;
 
-                    case 27:
+                    case (int)eeLeseTM.tmMesswerteStroemung:
                         RetCode = HoleMMesswerteFuerStroemungVolumenstromMassenstrom();
 
                         break;
 
-                    case 28:
+                    case (int)eeLeseTM.tmMesswerteDruck:
                         RetCode = HoleMMesswerteFuerTemperaturDruck();
 
                         break;
 
-                    case 29:
+                    case (int)eeLeseTM.tmVerbrauchZaehler:
                         RetCode = HoleMNormverbrauchZaehler();
 
                         break;
 
-                    case 30:
+                    case (int)eeLeseTM.tmTemperaturMB:
                         RetCode = HoleTemperaturMessbereich();
 
                         break;
 
-                    case 31:
+                    case (int)eeLeseTM.tmAktivesMedium:
                         if (_tm.UnterstuetzungWahlMedium())
                         {
                             RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.AktivesMedium);
@@ -214,7 +214,7 @@ namespace ZalveVex.GUI
 
                         break;
 
-                    case 32:
+                    case (int)eeLeseTM.tmMediumBerechnungVers:
                         if (_tm.UnterstuetzungWahlMedium())
                         {
                             RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.MediumBerechnungVersion);
@@ -222,7 +222,7 @@ namespace ZalveVex.GUI
 
                         break;
 
-                    case 33:
+                    case (int)eeLeseTM.tmMediumParameter:
                         if (_tm.UnterstuetzungWahlMedium())
                         {
                             RetCode = _tm.B0x9F_MediumParameterAusgeben(false);
@@ -236,7 +236,7 @@ namespace ZalveVex.GUI
 
                         break;
 
-                    case 34:
+                    case (int)eeLeseTM.tmNormstroemungMB:
                         RetCode = _normDat.InitNormDatListe(_tm.EE97_Messbereich, _param.NormstroemunggeschwindigkeitMedKzDefault, _tm.EE97_RohrnennweiteKundeTM);
                         if (RetCode)
                         {
@@ -265,7 +265,7 @@ namespace ZalveVex.GUI
 
                         break;
 
-                    case 35:
+                    case (int)eeLeseTM.tmNormbedingung:
                         // für Abschaltwert vom M-BUS
                         // Normdruck und NormTemperatur für die Durchflusstransmitter
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
@@ -281,7 +281,7 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 36:
+                    case (int)eeLeseTM.tm0PunktAbschaltung:
                         // Abschaltwert Analogausgang vom TM lesen
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
@@ -289,7 +289,7 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 37:
+                    case (int)eeLeseTM.tmBusProtokoll:
                         // 0-Punktabschaltung
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
@@ -297,7 +297,7 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 38:
+                    case (int)eeLeseTM.tmBusParameter:
                         // 0-Punktabschaltung
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
@@ -305,7 +305,7 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 39:
+                    case (int)eeLeseTM.tmBusAdresse:
                         // 0-Punktabschaltung
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
@@ -313,7 +313,7 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 40:
+                    case (int)eeLeseTM.tmDruckoffset:
                         // 0-Punktabschaltung
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
@@ -323,49 +323,49 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 41:
+                    case (int)eeLeseTM.tmRohrnennweiteWerkMin:
                         if (_tm.UnterstuetzungMessrate())
                         {
                             RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteWerkMIN);
                         }
                         break;
 
-                    case 42:
+                    case (int)eeLeseTM.tmRohrnennweiteWerkMax:
                         if (_tm.UnterstuetzungMessrate())
                         {
                             RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteWerkMAX);
                         }
                         break;
 
-                    case 43:
+                    case (int)eeLeseTM.tmRohrnennweiteKundeMin:
                         if (_tm.UnterstuetzungMessrate())
                         {
                             RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteKundeMIN);
                         }
                         break;
 
-                    case 44:
+                    case (int)eeLeseTM.tmRohrnennweiteKundeMax:
                         if (_tm.UnterstuetzungMessrate())
                         {
                             RetCode = _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.RohrnennweiteKundeMAX);
                         }
                         break;
 
-                    case 45:
+                    case (int)eeLeseTM.tmMessrate:
                         if (_tm.UnterstuetzungMessrate())
                         {
                             RetCode = _tm.B0xD5_MessrateAusgeben(Geraet.EE77x);
                         }
                         break;
 
-                    case 46:
+                    case (int)eeLeseTM.tmBitfeldFreigaben:
                         if (_tm.UnterstuetzungMessrate())
                         {
                             RetCode = _tm.B0xD5_BitfeldFreigabenAusgeben(Geraet.EE77x);
                         }
                         break;
 
-                    case 47:
+                    case (int)eeLeseTM.tmCheckEE776Config:
                         if (_tm.UnterstuetzungMessrate())
                         {
                             if ((_tm.ALREREL_BitfeldFreigaben & 1) == 0) // nur testen wenn noch nicht freigegeben
@@ -545,7 +545,7 @@ namespace ZalveVex.GUI
             toolStripStatusLabelInfo.Text = "";
 
             // Fortschrittsbalken:
-            toolStripProgressBarTM.Maximum = 19;
+            toolStripProgressBarTM.Maximum = (int)eeSchreibeTM.Anzahl;
             toolStripProgressBarTM.Step = 1;
 
             int Stelle;
@@ -554,7 +554,7 @@ namespace ZalveVex.GUI
             {
                 switch (Schritt)
                 {
-                    case 0:
+                    case (int)eeSchreibeTM.tmPortOeffnen:
                         RetCode = _tm.ComOeffnen();
                         if (!RetCode)
                         {
@@ -565,13 +565,13 @@ namespace ZalveVex.GUI
 
                         break;
 
-                    case 1:
+                    case (int)eeSchreibeTM.tmSI_US:
                         RetCode = _tm.B0x53_EinheitEingeben(_tm.ALREREL_MessEinheitDlg);
                         MesseinheitImTransmitterGeaendert = RetCode;
 
                         break;
 
-                    case 2:
+                    case (int)eeSchreibeTM.tmAusgangRelais1:
                         Stelle = cboA1AusgangsArt.SelectedIndex;
 
                         switch (Stelle)
@@ -598,7 +598,7 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 3:
+                    case (int)eeSchreibeTM.tmAusgangRelais2:
                         Stelle = cboA2AusgangsArt.SelectedIndex;
 
                         switch (Stelle)
@@ -625,22 +625,22 @@ namespace ZalveVex.GUI
 
                         break;
 
-                    case 4:
+                    case (int)eeSchreibeTM.tmDisplayMode:
                         RetCode = _tm.B0xB9_DisplayModeEingeben();
 
                         break;
 
-                    case 5:
+                    case (int)eeSchreibeTM.tmFreierText:
                         RetCode = _tm.B0x3B_FreienTextEingeben();
 
                         break;
 
-                    case 6:
+                    case (int)eeSchreibeTM.tmDrucktransmitterBereich:
                         RetCode = _tm.B0xDC_DrucktransmitterBereichEingeben();
 
                         break;
 
-                    case 7:
+                    case (int)eeSchreibeTM.tmAktivesMedium:
                         if (_tm.UnterstuetzungWahlMedium())
                         {
                             RetCode = _tm.B0xDE_EEPROMDatenEingeben(Geraet.EE77x, Eeprom.AktivesMedium);
@@ -648,7 +648,7 @@ namespace ZalveVex.GUI
 
                         break;
 
-                    case 8:
+                    case (int)eeSchreibeTM.tmMediumParameter:
                         if (_tm.UnterstuetzungWahlMedium())
                         {
                             if (chkEMediumFreigabe.Checked)
@@ -658,7 +658,7 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 9:
+                    case (int)eeSchreibeTM.tmBusParameter:
                         // 0-Punktabschaltung
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
@@ -666,7 +666,7 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 10:
+                    case (int)eeSchreibeTM.tmBusAdresse:
                         // 0-Punktabschaltung
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
@@ -675,7 +675,7 @@ namespace ZalveVex.GUI
 
                         break;
 
-                    case 11:
+                    case (int)eeSchreibeTM.tm0PunktAbschaltung:
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
                             // 0-Punktabschaltung
@@ -754,7 +754,7 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 12:
+                    case (int)eeSchreibeTM.tmDruckoffset:
                         // 0-Punktabschaltung
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
@@ -762,7 +762,7 @@ namespace ZalveVex.GUI
                         }
                         break;
 
-                    case 13:
+                    case (int)eeSchreibeTM.tmMessrate:
                         if (_tm.UnterstuetzungMessrate())
                         {
                             RetCode = _tm.B0xD5_MessrateEingeben(Geraet.EE77x, (byte)this.txtMMessrate.Value);
@@ -770,33 +770,33 @@ namespace ZalveVex.GUI
 
                         break;
 
-                    case 14:
+                    case (int)eeSchreibeTM.tmPortSchliessen:
                         RetCode = _tm.ComSchliessen();
 
                         break;
 
-                    case 15:
+                    case (int)eeSchreibeTM.tmProzessDruck:
                         // Druck an die richtige Stelle schreiben - wurde eben schon im Bus überschrieben:
                         this.EinstellungenDruckSpeichern((float)this.txtEProzessdruck.Value);
 
                         Thread.Sleep(500);
                         break;
 
-                    case 16:
+                    case (int)eeSchreibeTM.tmRohrnennweiteKunde:
                         if (_DNfreigabe)
                         {
                             this.EinstellungenRohrnennweiteSpeichern((float)this.txtERohrnennweite.Value);
                         }
                         break;
 
-                    case 17:
+                    case (int)eeSchreibeTM.tmNormbedingungDruck:
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
                             this.EinstellungenNormDruckSpeichern((float)this.txtENormbedingungDruck.Value);
                         }
                         break;
 
-                    case 18:
+                    case (int)eeSchreibeTM.tmNormbedingungTemperatur:
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
                             this.EinstellungenNormTemperaturSpeichern((float)this.txtENormbedingungTemperatur.Value);
