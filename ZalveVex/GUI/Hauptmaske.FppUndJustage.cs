@@ -273,7 +273,7 @@ namespace ZalveVex.GUI
         {
             cboJJustage.Items.Clear();
 
-            for (eeKundenJustage item = eeKundenJustage.jjStroemung; (int)item < 2; item++)
+            for (eeKundenJustage item = eeKundenJustage.jjStroemung; item < eeKundenJustage.Anzahl; item++)
             {
                 cboJJustage.Items.Add(_locRM.GetString(item.ToString()));
             }

@@ -33,14 +33,14 @@ namespace ZalveVex.GUI
 		  tblMesswerte.Columns.Add(dcEinheit);
 
 		  DataRow szeile;
-		  for (int i = 0; i < 5; i++)
+		  for (int i = 0; i < (int)eeMessTabelle.Anzahl; i++)
 		  {
 			szeile = tblMesswerte.NewRow();
 			szeile[0] = ((eeMessTabelle)i).ToString();
 			tblMesswerte.Rows.Add(szeile);
 		  }
 
-		  for (int i = 0; i < 5; i++)
+		  for (int i = 0; i < (int)eeMessTabelle.Anzahl; i++)
 		  {
 			tblMesswerte.Rows[i][0] = _locRM.GetString(((eeMessTabelle)i).ToString());
 		  }
@@ -65,7 +65,7 @@ namespace ZalveVex.GUI
 			dgvMMesswert.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
 		  }
 
-		  for (int i = 0; i < 5; i++)
+		  for (int i = 0; i < (int)eeMessTabelle.Anzahl; i++)
 		  {
 			dgvMMesswert.Rows[i].Resizable = DataGridViewTriState.False;
 			dgvMMesswert.Rows[i].Height = 20;
@@ -75,7 +75,7 @@ namespace ZalveVex.GUI
 		private void InitialisiereLboMMinMaxReset()
 		{
 		  lboMMinMaxReset.Items.Clear();
-		  for (int i = 0; i < 5; i++)
+		  for (int i = 0; i < (int)eeMinMaxTabelle.Anzahl; i++)
 		  {
 			lboMMinMaxReset.Items.Add(_locRM.GetString(((eeMinMaxTabelle)i).ToString()));
 		  }
@@ -218,23 +218,23 @@ namespace ZalveVex.GUI
 		  {
 			switch (lboMMinMaxReset.Items.IndexOf(item))
 			{
-			  case 3:
+			  case (int)eeMinMaxTabelle.tabMMinMaxMassenstrom:
 				min_max_rqst[count] = (Byte)'6';
 				min_max_rqst[count + 1] = (Byte)'7';
 				break;
-			  case 0:
+			  case (int)eeMinMaxTabelle.tabMMinMaxStroemung:
 				min_max_rqst[count] = (Byte)'8';
 				min_max_rqst[count + 1] = (Byte)'9';
 				break;
-			  case 2:
+			  case (int)eeMinMaxTabelle.tabMMinMaxTemperatur:
 				min_max_rqst[count] = (Byte)'2';
 				min_max_rqst[count + 1] = (Byte)'3';
 				break;
-			  case 1:
+			  case (int)eeMinMaxTabelle.tabMMinMaxVolumenstrom:
 				min_max_rqst[count] = (Byte)'4';
 				min_max_rqst[count + 1] = (Byte)'5';
 				break;
-			  case 4:
+			  case (int)eeMinMaxTabelle.tabMMinMaxDruck:
 				min_max_rqst[count] = (Byte)'<';
 				min_max_rqst[count + 1] = (Byte)'=';
 				break;

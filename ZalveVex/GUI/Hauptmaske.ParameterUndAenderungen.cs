@@ -28,7 +28,7 @@ namespace ZalveVex.GUI
             string druckEinheit = _locRM.GetString(eeProzessdruckEinheit.mebar.ToString() + einheitssystem);
             bool anzeigen = true;
 
-            for (eeInfoliste info = eeInfoliste.infoBeschreibung; (int)info < 24; info++)
+            for (eeInfoliste info = eeInfoliste.infoBeschreibung; info < eeInfoliste.Anzahl; info++)
             {
                 eintrag = new ListViewItem(_locRM.GetString(info.ToString()), (int)info);
                 anzeigen = true;

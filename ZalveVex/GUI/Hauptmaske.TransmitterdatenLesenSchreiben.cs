@@ -576,20 +576,20 @@ namespace ZalveVex.GUI
 
                         switch (Stelle)
                         {
-                            case 0:
+                            case (int)eeAusgangsArtA1.aaAnalog:
                                 RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenAnalog(AusgangsNummer.Ausgang1);
                                 break;
 
-                            case 1:
+                            case (int)eeAusgangsArtA1.aaSchalter:
                                 Stelle = cboA1SchalterMode.SelectedIndex;
 
                                 switch (Stelle)
                                 {
-                                    case 0:
+                                    case (int)eeFensterMode.fmHysterese:
                                         RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenSchalterHMode(AusgangsNummer.Ausgang1);
                                         break;
 
-                                    case 1:
+                                    case (int)eeFensterMode.fmFenster:
                                         RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenSchalterFMode(AusgangsNummer.Ausgang1);
                                         break;
                                 }
@@ -603,22 +603,22 @@ namespace ZalveVex.GUI
 
                         switch (Stelle)
                         {
-                            case 0:
+                            case (int)eeAusgangsArtA2.aaSchalter:
                                 Stelle = cboA2SchalterMode.SelectedIndex;
 
                                 switch (Stelle)
                                 {
-                                    case 0:
+                                    case (int)eeFensterMode.fmHysterese:
                                         RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenSchalterHMode(AusgangsNummer.Ausgang2);
                                         break;
 
-                                    case 1:
+                                    case (int)eeFensterMode.fmFenster:
                                         RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenSchalterFMode(AusgangsNummer.Ausgang2);
                                         break;
                                 }
                                 break;
 
-                            case 1:
+                            case (int)eeAusgangsArtA2.aaImpuls:
                                 RetCode = _tm.B0xDC_AusgangRelaisKonfigEingebenImpuls(AusgangsNummer.Ausgang2);
                                 break;
                         }
