@@ -84,9 +84,7 @@ namespace ZalveVex
 		}
 		public static void CheckDirectorySeparator(ref string path)
 		{
-			string s;
-			char c = System.IO.Path.DirectorySeparatorChar;
-			s = c.ToString();
+			string s = System.IO.Path.DirectorySeparatorChar.ToString();
 			if (path!=null && !path.EndsWith(s))
 				path = path + s;
 		}

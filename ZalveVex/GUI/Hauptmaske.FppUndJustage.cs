@@ -456,7 +456,7 @@ namespace ZalveVex.GUI
 
         private void JustageStroemungTemperatur()
         {
-            bool einheitUS = (Einheit.US == _tm.ALREREL_MessEinheitTM); ;
+            bool einheitUS = (Einheit.US == _tm.ALREREL_MessEinheitTM);
 
             btnJJustageSpeichern.Enabled = false;
             timerKundenJustage.Stop();

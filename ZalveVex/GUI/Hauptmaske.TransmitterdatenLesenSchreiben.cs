@@ -560,7 +560,7 @@ namespace ZalveVex.GUI
                         {
                             SchreibeMeldungInListe(_locRM.GetString("logTransmitterSenden"), _tm.HoleFehlerFormatiert);
 
-                            DialogResult DiaRes = MessageBox.Show(_tm.HoleFehlerMeldung, _tm.HoleFehlerFunktion, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(_tm.HoleFehlerMeldung, _tm.HoleFehlerFunktion, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
 
                         break;
@@ -684,9 +684,7 @@ namespace ZalveVex.GUI
                             Trace.WriteLine(string.Format("    > {0,30}:", "0-Punkt-Abschaltung"));
                             Trace.WriteLine(string.Format("    > {0,30}: {1}", "Firmware-Vers.", _tm.ALREREL_SWVersion));
 
-                            Messgroesse AnzeigeMessgroesse = _tm.ALREREL_A1MessgroesseDlg;
-
-                            switch (AnzeigeMessgroesse)
+                            switch (_tm.ALREREL_A1MessgroesseDlg)
                             {
                                 case Messgroesse.Massenstrom_kg_h:
                                     meldung = "kg/h";
@@ -921,7 +919,7 @@ namespace ZalveVex.GUI
             {
                 SchreibeMeldungInListe(_locRM.GetString("logTransmitterLesen"), _tm.HoleFehlerFormatiert);
 
-                DialogResult DiaRes = MessageBox.Show(_tm.HoleFehlerMeldung, _tm.HoleFehlerFunktion, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(_tm.HoleFehlerMeldung, _tm.HoleFehlerFunktion, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         private void btnMMessrateSenden_Click(object sender, System.EventArgs e)

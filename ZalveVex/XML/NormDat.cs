@@ -232,7 +232,7 @@ namespace ZalveVex.XML
       }
       catch
       {
-        _Faktor = _Faktor = 1F;
+        _Faktor = 1F;
         erfolg = false;
         Trace.WriteLine(string.Format("HoleFaktor(): KZ = '{0}', MedKZ = '{1}', Durchmesser = '{2}', Faktor konnte nicht ermittelt werden!", TypKZ, MediumKZ, dnStr));
       }
