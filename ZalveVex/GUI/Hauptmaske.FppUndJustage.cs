@@ -462,18 +462,18 @@ namespace ZalveVex.GUI
             timerKundenJustage.Stop();
             System.Threading.Thread.Sleep(250);
 
-            GUI.KundenJustage jusTemperatur = new KundenJustage();
+            GUI.KundenJustage justageDialog = new KundenJustage();
 
-            jusTemperatur.InitTransmitter(_tm);
-            jusTemperatur.InitMesswert(txtJTMMesswert.DecimalPlaces, txtJTMMesswert.Increment, txtJTMMesswert.Minimum, txtJTMMesswert.Maximum, txtJTMMesswert.Value, lblJIstWertEinh.Text);
-            jusTemperatur.InitReferenzwert(txtJRefWert.DecimalPlaces, txtJRefWert.Increment, txtJRefWert.Minimum, txtJRefWert.Maximum, txtJRefWert.Value, lblJRefWertEinh.Text, lblJJReferenzBereich.Text);
+            justageDialog.InitTransmitter(_tm);
+            justageDialog.InitMesswert(txtJTMMesswert.DecimalPlaces, txtJTMMesswert.Increment, txtJTMMesswert.Minimum, txtJTMMesswert.Maximum, txtJTMMesswert.Value, lblJIstWertEinh.Text);
+            justageDialog.InitReferenzwert(txtJRefWert.DecimalPlaces, txtJRefWert.Increment, txtJRefWert.Minimum, txtJRefWert.Maximum, txtJRefWert.Value, lblJRefWertEinh.Text, lblJJReferenzBereich.Text);
 
             switch (cboJJustage.SelectedIndex)
             {
                 case (int)eeKundenJustage.jjStroemung:
                     string kz = HoleTextFuerMessgroesseEinheit(Messgroesse.Temperatur, _tm.ALREREL_MessEinheitTM);
 
-                    jusTemperatur.InitJustageartStroemung(true, einheitUS);
+                    justageDialog.InitJustageartStroemung(true, einheitUS);
 
                     int intDezKomma, intDezTemperatur;
 
@@ -489,7 +489,7 @@ namespace ZalveVex.GUI
                         tempMax = SIzuUS((float)tempMax, Messgroesse.TemperaturMessbereichEnde);
                     }
 
-                    jusTemperatur.InitTemperaturwert(intDezKomma, (decimal)0.01, (decimal)tempMin, (decimal)tempMax, (decimal)temperatur, kz, string.Format("{0} ... {1} {2}", tempMin, tempMax, kz));
+                    justageDialog.InitTemperaturwert(intDezKomma, (decimal)0.01, (decimal)tempMin, (decimal)tempMax, (decimal)temperatur, kz, string.Format("{0} ... {1} {2}", tempMin, tempMax, kz));
 
                     double prozessdruck = _tm.ALREREL_MessDruck;
                     string kzProzessdruck = HoleTextFuerMessgroesseEinheit(Messgroesse.Druck, _tm.ALREREL_MessEinheitTM);
@@ -517,7 +517,7 @@ namespace ZalveVex.GUI
                         tempMax = SIzuUS((float)tempMax, Messgroesse.Druck_Max);
                     }
 
-                    jusTemperatur.InitProzessdruck(intDezTemperatur, (decimal)0.01, (decimal)tempMin, (decimal)tempMax, (decimal)prozessdruck, kzProzessdruck, "");
+                    justageDialog.InitProzessdruck(intDezTemperatur, (decimal)0.01, (decimal)tempMin, (decimal)tempMax, (decimal)prozessdruck, kzProzessdruck, "");
 
                     string kzRn = _locRM.GetString(eeRohrnennweiteEinheit.memm.ToString() + (Einheit.US == _tm.ALREREL_MessEinheitTM ? "US" : "SI"));
                     double valueDN = _tm.EE97_RohrnennweiteKundeTM;
@@ -533,49 +533,49 @@ namespace ZalveVex.GUI
                         valueDN /= Divisor(_param.Faktor_InchZuMm);
                     }
 
-                    jusTemperatur.InitRohrnennweite(intDezTemperatur, (decimal)0.01, (decimal)tempMin, (decimal)tempMax, (decimal)valueDN, kzRn, "");
+                    justageDialog.InitRohrnennweite(intDezTemperatur, (decimal)0.01, (decimal)tempMin, (decimal)tempMax, (decimal)valueDN, kzRn, "");
 
-                    if (System.Windows.Forms.DialogResult.OK == jusTemperatur.ShowDialog())
+                    if (System.Windows.Forms.DialogResult.OK == justageDialog.ShowDialog())
                     {
                         _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.KundenjustStroemungAktiv);
 
-                        if (jusTemperatur.Ergebnis)
+                        if (justageDialog.Ergebnis)
                         {
-                            _tm.EE97_DatumKundeJustageStroemungTM = jusTemperatur.Justagedatum;
+                            _tm.EE97_DatumKundeJustageStroemungTM = justageDialog.Justagedatum;
                             FuelleInfoListe();
                         }
                         else
                         {
-                            SchreibeMeldungInListe(jusTemperatur.Feld, jusTemperatur.Meldung);
+                            SchreibeMeldungInListe(justageDialog.Feld, justageDialog.Meldung);
                         }
                     }
 
                     break;
 
                 case (int)eeKundenJustage.jjTemperatur:
-                    jusTemperatur.InitJustageartStroemung(false, einheitUS);
+                    justageDialog.InitJustageartStroemung(false, einheitUS);
 
-                    if (System.Windows.Forms.DialogResult.OK == jusTemperatur.ShowDialog())
+                    if (System.Windows.Forms.DialogResult.OK == justageDialog.ShowDialog())
                     {
                         // Neuen Kundenjustagewert übernehmen
-                        txtJRefWert.Value = jusTemperatur.Referenzwert;
+                        txtJRefWert.Value = justageDialog.Referenzwert;
 
                         _tm.B0x6E_EEPROMDatenAusgeben(Eeprom.KundenjustTemperaturAktiv);
 
-                        if (jusTemperatur.Ergebnis)
+                        if (justageDialog.Ergebnis)
                         {
-                            _tm.EE97_DatumKundeJustageTemperaturTM = jusTemperatur.Justagedatum;
+                            _tm.EE97_DatumKundeJustageTemperaturTM = justageDialog.Justagedatum;
                             FuelleInfoListe();
                         }
                         else
                         {
-                            SchreibeMeldungInListe(jusTemperatur.Feld, jusTemperatur.Meldung);
+                            SchreibeMeldungInListe(justageDialog.Feld, justageDialog.Meldung);
                         }
                     }
 
                     break;
             }
-            jusTemperatur.Dispose();
+            justageDialog.Dispose();
 
             // Nun darf wieder die Werkseinstellung freigegeben werden.
             AktiviereFelderJAufWerkseinstellungRuecksetzen();

@@ -287,7 +287,7 @@ namespace ZalveVex.GUI
 		{
 		  string grenzenText = "";
 		  int dezimalstellen = 0;
-		  int v = 0;
+		  int dezimalstellenBereich = 0;
 		  decimal inkrement = (decimal)1.0;
 
 		  Trace.WriteLine("BerechneLimitsFuerMessrate...");
@@ -297,22 +297,22 @@ namespace ZalveVex.GUI
 			inkrement /= 10;
 		  }
 
-		  string format2;
+		  string format;
 
 		  double min = _param.Limit_MessrateMin;
 		  double max = _param.Limit_MessrateMax;
 		  CfgLimitMessrateMinMax(out min, out max);
 
-		  format2 = "0.";
+		  format = "0.";
 
-		  for (int k = 0; k < v; k++)
+		  for (int k = 0; k < dezimalstellenBereich; k++)
 		  {
-			format2 += "0";
+			format += "0";
 		  }
 
 		  grenzenText =
-		  String.Format("{0:" + format2 +
-						"} ... {1:" + format2 +
+		  String.Format("{0:" + format +
+						"} ... {1:" + format +
 						"}", min, max);
 		  try
 		  {

@@ -679,7 +679,7 @@ namespace ZalveVex.GUI
                         if (_tm.UnterstuetzungMBus0Punktabschaltung())
                         {
                             // 0-Punktabschaltung
-                            string meldung = "";
+                            string einheit = "";
                             Trace.WriteLine("SchreibeTransmitterdaten:");
                             Trace.WriteLine(string.Format("    > {0,30}:", "0-Punkt-Abschaltung"));
                             Trace.WriteLine(string.Format("    > {0,30}: {1}", "Firmware-Vers.", _tm.ALREREL_SWVersion));
@@ -687,47 +687,47 @@ namespace ZalveVex.GUI
                             switch (_tm.ALREREL_A1MessgroesseDlg)
                             {
                                 case Messgroesse.Massenstrom_kg_h:
-                                    meldung = "kg/h";
+                                    einheit = "kg/h";
                                     break;
 
                                 case Messgroesse.Massenstrom_kg_min:
-                                    meldung = "kg/miin";
+                                    einheit = "kg/miin";
                                     break;
 
                                 case Messgroesse.Massenstrom_kg_s:
-                                    meldung = "kg/s";
+                                    einheit = "kg/s";
                                     break;
 
                                 case Messgroesse.Normstroemungsgeschwindigkeit:
-                                    meldung = "m/s";
+                                    einheit = "m/s";
                                     break;
 
                                 case Messgroesse.Temperatur:
-                                    meldung = "°C|°F";
+                                    einheit = "°C|°F";
                                     break;
 
                                 case Messgroesse.Volumenstrom_l_min:
-                                    meldung = "l/min";
+                                    einheit = "l/min";
                                     break;
 
                                 case Messgroesse.Volumenstrom_l_s:
-                                    meldung = "l/s";
+                                    einheit = "l/s";
                                     break;
 
                                 case Messgroesse.Volumenstrom_m3_h:
-                                    meldung = "m³/h";
+                                    einheit = "m³/h";
                                     break;
 
                                 case Messgroesse.Volumenstrom_m3_min:
-                                    meldung = "m³/min";
+                                    einheit = "m³/min";
                                     break;
 
                                 case Messgroesse.Volumenstrom_m3_s:
-                                    meldung = "m³/s";
+                                    einheit = "m³/s";
                                     break;
 
                                 default:
-                                    meldung = _tm.ALREREL_A1MessgroesseDlg.ToString();
+                                    einheit = _tm.ALREREL_A1MessgroesseDlg.ToString();
                                     break;
                             }
 
@@ -737,8 +737,8 @@ namespace ZalveVex.GUI
                                 float AbschaltwertNorm = this.BerechneNormstroemungAusWert(_tm.ALREREL_AbschaltwertDlg, _tm.ALREREL_A1MessgroesseDlg, _tm.ALREREL_MessEinheitDlg);
                                 float HystereseNorm    = this.BerechneNormstroemungAusWert(_tm.ALREREL_HystereseDlg, _tm.ALREREL_A1MessgroesseDlg, _tm.ALREREL_MessEinheitDlg);
 
-                                Trace.WriteLine(string.Format("    > {0,30}: berechne {1} m/s aus {2} {3} ({4})", "Abschaltwert", AbschaltwertNorm, _tm.ALREREL_AbschaltwertDlg, meldung, _tm.ALREREL_MessEinheitDlg));
-                                Trace.WriteLine(string.Format("    > {0,30}: berechne {1} m/s aus {2} {3} ({4})", "Hysterese", HystereseNorm, _tm.ALREREL_HystereseDlg, meldung, _tm.ALREREL_MessEinheitDlg));
+                                Trace.WriteLine(string.Format("    > {0,30}: berechne {1} m/s aus {2} {3} ({4})", "Abschaltwert", AbschaltwertNorm, _tm.ALREREL_AbschaltwertDlg, einheit, _tm.ALREREL_MessEinheitDlg));
+                                Trace.WriteLine(string.Format("    > {0,30}: berechne {1} m/s aus {2} {3} ({4})", "Hysterese", HystereseNorm, _tm.ALREREL_HystereseDlg, einheit, _tm.ALREREL_MessEinheitDlg));
 
                                 RetCode = _tm.B0xCA_AbschaltwertHystereseAusgangAnalogEingeben(_tm.ALREREL_A1MessgroesseDlg, AbschaltwertNorm, HystereseNorm);
                             }
