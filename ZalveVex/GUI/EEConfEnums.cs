@@ -2,7 +2,7 @@ namespace ZalveVex.GUI
 {
 	#region Konfigurationssoft GUI Enumerationen 
 	/// <summary>
-	/// Enumarationen die im Programmablauf definiert worden sind
+	/// Enumerationen die im Programmablauf definiert worden sind
 	/// Konstanten nehmen sich EnumName.Konstante her
 	/// </summary>
 	// Auswahl eines aktiven Tabs außerhalb des Constructors

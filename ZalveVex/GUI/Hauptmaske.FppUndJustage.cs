@@ -44,7 +44,7 @@ namespace ZalveVex.GUI
 
                     _DNfreigabe = _tm.FreigabeRohrnennweiteAenderungInFw;
 
-                    // Nur bei True aus dem TM holen Min und Max holen
+                    // Nur bei True Min und Max aus dem TM holen
                     if (_DNfreigabe)
                     {
                         System.Diagnostics.Trace.WriteLine("ErmittleRohrnennweiteZuModell(): TM hat Freigabe für 'Rohrnennweite-Änderung per Display-Tasten'");
@@ -136,7 +136,7 @@ namespace ZalveVex.GUI
         }
 
         /// <summary>
-        /// Aus der aktull Uhrzeit das Passwort für die Datenübertragung erzeugen.
+        /// Aus der aktuellen Uhrzeit das Passwort für die Datenübertragung erzeugen.
         /// Jede Minute besitzt ein anderes Passwort.
         /// </summary>
         private string ErzeugePasswort()

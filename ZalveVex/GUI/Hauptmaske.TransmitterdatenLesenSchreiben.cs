@@ -47,7 +47,7 @@ namespace ZalveVex.GUI
                         break;
 
                     case (int)eeLeseTM.tmSNrEE77x:
-                        // Seriennnummer einlesen
+                        // Seriennummer einlesen
                         _tm.ResetEmpfangsdaten();
                         RetCode = _tm.B0x61_SerienNrAusgeben(Geraet.EE77x);
                         if (!RetCode)
@@ -458,7 +458,7 @@ namespace ZalveVex.GUI
             // Umrechnung auf Normstroemung falls nötig: Jetzt gelten TM-Abmessungen
             if (this._tm.UnterstuetzungMessrate())
             {
-                // Abschaltwerte geghen die Messrate
+                // Abschaltwerte gegen die Messrate
                 float NormAbschaltwert = this.BerechneWertAusNormstroemung(this._tm.ALREREL_AbschaltwertTM, this._tm.ALREREL_A1MessgroesseTM, this._tm.ALREREL_MessEinheitTM);
                 float NormHysterese    = this.BerechneWertAusNormstroemung(this._tm.ALREREL_HystereseTM, this._tm.ALREREL_A1MessgroesseTM, this._tm.ALREREL_MessEinheitTM);
 

@@ -144,5 +144,5 @@ namespace ZalveVex.XML
     private bool _DateiGelesen = false;
     #endregion
 
-  } // von class ModelltDat
+  } // von class ModellDat
 } // von namespace ZalveVex.XML

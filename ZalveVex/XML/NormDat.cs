@@ -165,7 +165,7 @@ namespace ZalveVex.XML
       // Datei lesen
       erfolg &= LeseNormDaten(Datei);
 
-      // alle Metoden, die mit der gelesenen Datei arbeiten müssen müssen!
+      // alle Methoden, die mit der gelesenen Datei arbeiten müssen!
       erfolg &= HoleBezeichnung();
       erfolg &= HoleMessbereich(durchmesser);
       erfolg &= HoleDurchmesserMinMax(durchmesser);
@@ -211,7 +211,7 @@ namespace ZalveVex.XML
 
       _Faktor = 1F;
 
-      // DecimalSeperator in den Durchmesser auf '.' setzen
+      // DecimalSeparator in den Durchmesser auf '.' setzen
       string dnStr = durchmesser.ToString("0.00", CultureInfo.CreateSpecificCulture("en"));
 
       try
@@ -247,7 +247,7 @@ namespace ZalveVex.XML
       _DurchmesserMin = DurchmesserMinDefault;
       _DurchmesserMax = DurchmesserMaxDefault;
 
-      // DecimalSeperator in den Durchmesser auf '.' setzen
+      // DecimalSeparator in den Durchmesser auf '.' setzen
       string dnStr = durchmesser.ToString("0.00", CultureInfo.CreateSpecificCulture("en"));
 
       try
@@ -285,7 +285,7 @@ namespace ZalveVex.XML
       _NormstroemungMin = NormstroemungMinDefault;
       _NormstroemungMax = NormstroemungMaxDefault;
 
-      // DecimalSeperator in den Durchmesser auf '.' setzen
+      // DecimalSeparator in den Durchmesser auf '.' setzen
       string dnStr = durchmesser.ToString("0.00", CultureInfo.CreateSpecificCulture("en"));
 
       try
